@@ -1,0 +1,322 @@
+using DORVOLIO.Models;
+using DORVOLIO.Models.Context;
+using DORVOLIO.Models.Dto;
+using DORVOLIO.Models.Entity;
+using DORVOLIO.Models.Restaurant;
+using DORVOLIO.Models.TBaica;
+using DORVOLIO.Services.Interface;
+using DORVOLIO.Services.Service;
+using DORVOLIO.Services.Service.Restaurant;
+using DORVOLIO.TicketBAI.Tbai;
+using Densen.DataAccess.SqlServer;
+using FreeSql;
+using Newtonsoft.Json;
+using System.Data;
+using System.Drawing;
+using System.Net.Http;
+
+namespace DORVOLIO.Restaurant
+{
+    public partial class Rservice
+    {
+        public DeskRes DeskInit(MesasOptions _reportOptions)
+        {
+            var rowOrders = fsql.Select<ResOrders>()
+                 .WhereIf(_reportOptions.IsSelectCusGroup2 == false, a => a.Status != ("注销") && a.Status != ("已结账"))
+                  .WhereIf(_reportOptions.IsSelectCusGroup2 == true, a => a.Status != ("注销") && a.Status != ("已结账"))
+                .ToList(a => new
+                {
+                    a.CustomerID,
+                    a.Status,
+                    a.OrderID,
+                    a.RequiredDate,
+                    a.ShipType,
+                    a.SubTotal,
+                    a.ShipCustomerID
+                });
+            var rowData = fsql.Select<ResCustomersDto>()
+               .Include(a => a.groupName)
+               .WhereIf(!string.IsNullOrWhiteSpace(_reportOptions.WhereSQL), _reportOptions.WhereSQL)
+               .WhereIf(!string.IsNullOrWhiteSpace(_reportOptions.Search), a => a.CompanyName.Contains(_reportOptions.Search) || a.Phone.Contains(_reportOptions.Search))
+               .WhereIf(_reportOptions.CusGroupID != null, a => a.CusGroup == _reportOptions.CusGroupID)
+               .OrderBy(a => a.CusGroup)
+               .OrderBy(a => a.CustomerID.Length)
+               .OrderBy(a => a.CustomerID)
+               .ToList();
+            foreach (var ordersDto2 in rowOrders.Where(a => a.CustomerID != null).ToList())
+            {
+                var dc = rowData.FirstOrDefault(a => a.CustomerID == ordersDto2.CustomerID);
+                if (dc != null)
+                {
+                    dc.Status = ordersDto2.Status;
+                    dc.OrderID = ordersDto2.OrderID;
+                    dc.RequiredDate = ordersDto2.RequiredDate;
+                    dc.ShipType = ordersDto2.ShipType;
+                    dc.SubTotal = ordersDto2.SubTotal ?? 0;
+                    dc.ShipCustomerID = ordersDto2.ShipCustomerID;//允许挂2级账户
+                    dc.ShipCustomerInfo = $"{dc.CompanyName}{Environment.NewLine}{dc.Phone}{Environment.NewLine}{dc.Address}, {dc.City}";
+                    if (!string.IsNullOrWhiteSpace(ordersDto2.ShipCustomerID))
+                    {
+                        dc.ShipCustomerStr = ordersDto2.ShipCustomerID + " (" + dc.CompanyName + ")";
+                    }
+
+                }
+            }
+
+            rowData.ForEach(a => a.ShipCustomerID = string.IsNullOrWhiteSpace(a.ShipCustomerID) ? "" : "* " + a.CompanyName);
+            if (_reportOptions.CurrentCustomerID != null)
+            {
+                rowData = rowData.Where(a => a.Status == null).ToList();
+            }
+            if (_reportOptions.IsSelectCusGroup2)
+            {
+                rowData = rowData.Where(a => a.ShipCustomerID != null).ToList();
+            }
+            //在桌卡里按最近占用排序
+            if (_reportOptions.OrderbyBusyDesk || (_reportOptions.PageLimit.HasValue && rowData.Count > _reportOptions.PageLimit.Value))
+            {
+                rowData = rowData
+                .OrderByDescending(a => a.Status).ToList();
+            }
+            var Desknumber = rowData.Count;
+            if (_reportOptions.PageLimit.HasValue)
+            {
+                rowData = rowData.Take(_reportOptions.PageLimit.Value).ToList();
+            }
+
+            return new DeskRes()
+            {
+                DeskList = rowData,
+                DeskConut = Desknumber
+            };
+        }
+
+
+
+        public int TestAddCustomers()
+        {
+            var ee = fsql.Select<ResCustomersLite>().Count();
+            var susE = ee + 1;
+            List<ResCustomersLite> item = [];
+            for (int i = 0; i < 1000; i++)
+            {
+                var uses = (Convert.ToInt32(susE) + i).ToString();
+                var tese = (888800000 + Convert.ToInt32(susE) + i).ToString();
+                var FF = new ResCustomersLite
+                {
+
+                    username = uses,
+                    password = uses,
+                    CustomerID = uses,
+                    CompanyName = tese,
+                    Address = "",
+                    City = "",
+                    PostalCode = "",
+                    Phone = tese,
+                    CusGroup = 2,
+                    TaxNumber = "",
+                    Color = nameof(Color.White),
+
+                };
+
+                item.Add(FF);
+            }
+            return fsql.Insert<ResCustomersLite>().AppendData(item).ExecuteAffrows();
+        }
+
+
+        public long DeleteCustomer(string CustomerID)
+
+        {
+            return fsql.Delete<ResCustomersLite>().Where(a => a.CustomerID == CustomerID).ExecuteAffrows();
+
+        }
+
+        public long AddCustomer(ResCustomersLite item)
+        {
+            return fsql.Insert<ResCustomersLite>().AppendData(item).ExecuteAffrows();
+        }
+
+        public long EditCustomer(ResCustomersLite item)
+
+        {
+            return fsql.Update<ResCustomersLite>().SetSource(item)
+                .IgnoreColumns(a => new
+                {
+                    a.username,
+                    a.password,
+
+                })
+
+              .ExecuteAffrows();
+
+        }
+
+        public ResReportFull LoadOrder(OrdersOptions _reportOptions = null)
+        {
+            return null;
+        }
+
+
+        public ResOrders GetTicket(int prnOrderID)
+        {
+            return fsql.Select<ResOrders>().Where(a => a.OrderID == prnOrderID).First();
+
+        }
+        //退款商品列表
+        public List<ResOrderDetails> GetTicketDetails(int prnOrderID)
+        {
+            var items = fsql.Select<ResOrderDetails>().Where(a => a.OrderID == prnOrderID)
+            .OrderBy(a => a.UserCode.Length)
+               .OrderBy(a => a.UserCode)
+            .ToList();
+            items.ForEach(a =>
+            {
+                if (!string.IsNullOrWhiteSpace(a.Remark))
+                {
+                    a.ProductName = a.ProductName + "#" + a.Remark;
+                }
+                a.Quantity = a.Quantity ?? 0;
+                a.Tax = a.Tax ?? 0.1f;
+            });
+            return items;
+
+        }
+
+        //打印全单单据
+        public List<string> GetTicketActions(int prnOrderID)
+        {
+            return fsql.Select<ResOrderDetails>().Where(a => a.OrderID == prnOrderID && a.Action != "")
+                .GroupBy(a => a.Action)
+               .Having(a => a.Count() > 0)
+               .ToList(a => a.Key);
+        }
+        /// <summary>
+        /// 打印单据
+        /// </summary>
+        /// <param name="prnOrderID"></param>
+        /// <param name="prntype"></param>
+        /// <param name="userPrintGroup">下单加菜调用</param>
+        /// <returns></returns>
+        public List<TicketCookDetails> GetTicketCookDetails(int prnOrderID, EnumsRes.PrintType prntype, bool userPrintGroup)
+        {
+            var prntypestr = prntype.ToString();
+            var dt = fsql.Select<ResOrderDetails>()
+                .RightJoin(a => a.ProductsLite.ProductID == a.ProductID)
+                 .RightJoin(a => a.Category.CategoryID == a.ProductsLite.CategoryID)
+         .Include(a => a.ProductsLite)
+            .Where(a => a.OrderID == prnOrderID)
+                .WhereIf(prntype != EnumsRes.PrintType.None, a => a.Action == prntypestr)
+             .OrderByIf(userPrintGroup, a => a.ProductsLite.Option2, false)
+             .OrderBy(a => a.Category.PrintGroup)
+              .OrderBy(a => a.UserCode.Length)
+               .OrderBy(a => a.UserCode)
+            .ToList(a => new TicketCookDetails
+            {
+                UserCode = a.ProductID,
+                ProductName = a.ProductName,
+                Quantity = a.Quantity,
+                SalesAmount = a.SalesAmount,
+                Action = a.Action,
+                PrnQty = a.PrnQty,
+                Remark = a.Remark,
+                ProduceName = a.ProduceName,
+                ProductID = a.ProductID,
+                CategoryID = a.ProductsLite.CategoryID,
+                Option0 = a.Category.PrintGroup,
+                Option2 = (int?)a.ProductsLite.Option2
+
+
+            });
+            dt.ForEach(a =>
+            {
+                if (!string.IsNullOrWhiteSpace(a.Remark))
+                {
+                    a.ProductName = a.ProductName + "#" + a.Remark;
+                }
+
+                if (!string.IsNullOrWhiteSpace(a.Action) && a.Action != "cook" && a.Action != "bar")
+                {
+                    a.ProductName = a.ProductName + a.Action;
+                }
+                a.Quantity = a.Quantity ?? 0;
+                a.Option2 = a.Option2 ?? 0;
+                if (prntype != EnumsRes.PrintType.None)
+                {
+                    a.Quantity = a.PrnQty ?? 0;
+                }
+            });
+            return dt;
+        }
+        public Orders_hitory GetTicketHitory(int prnOrderID)
+        {
+            return fsql.Select<Orders_hitory>().Where(a => a.FacturaID == prnOrderID).First();
+
+        }
+        public List<Orders_hitory_Details> GetTicketDetailsHitory(int prnOrderID)
+        {
+            return fsql.Select<Orders_hitory_Details>().Where(a => a.OrderID == prnOrderID)
+            .OrderBy(a => a.UserCode.Length)
+               .OrderBy(a => a.UserCode)
+            .ToList();
+
+        }
+
+        public async void 结账操作菜品数量(int productID, int quantity)
+        {
+            await fsql.Update<Products>().Set(a => a.UnitsOnOrder == (a.UnitsOnOrder ?? 0) + quantity).Where(a => a.ProductID == productID).ExecuteAffrowsAsync();
+        }
+        /// <summary>
+        /// 打印后,标记
+        /// 改订单项目状态为已打印,
+        /// 根据菜系
+        /// </summary>
+        /// <param name="prntype"></param>
+        public async void 打印后取消对应标记(int orderID, EnumsRes.PrintType prntype)
+        {
+            if (prntype != EnumsRes.PrintType.None)
+            {
+                string TableName = string.Empty;
+                if (prntype == EnumsRes.PrintType.OrderDetails)
+                {
+                    TableName = nameof(ResOrderDetails);
+                }
+                else
+                {
+                    TableName = nameof(ResOrderDetailsLite);
+                }
+                var GF = prntype.ToString();
+                string sql = $"update {TableName} set Action = 'Process' where OrderID=@OrderID and Action= @Action";
+
+                await fsql.Ado.ExecuteNonQueryAsync(CommandType.Text, sql, new { OrderID = orderID, Action = GF });
+            }
+        }
+
+        public string 单据税率(List<ResOrderDetails> items)
+        {
+            var DetailByTax = items
+              .GroupBy(a => a.Tax)
+              .Select(g => $@"{(g.Key ?? 0.1) * 100:N0}%    {g.Sum(a => a.BaseTotal):N2}    {g.Sum(a => a.TaxTotal):N2}    {g.Sum(a => a.Total):N2}")
+              .ToList();
+            string Line1 = "Tipo    Base    IVA    Total" + Environment.NewLine;
+            DetailByTax.ForEach(a =>
+            {
+                Line1 = Line1 + a + Environment.NewLine;
+            });
+            return Line1;
+        }
+        public string 单据税率(List<Orders_hitory_Details> items)
+        {
+            var DetailByTax = items
+              .GroupBy(a => a.Tax)
+              .Select(g => $@"{(g.Key ?? 0.1) * 100:N0}%    {g.Sum(a => a.BaseTotal):N2}    {g.Sum(a => a.TaxTotal):N2}    {g.Sum(a => a.Total):N2}")
+              .ToList();
+            string Line1 = "Tipo    Base    IVA    Total" + Environment.NewLine;
+            DetailByTax.ForEach(a =>
+            {
+                Line1 = Line1 + a + Environment.NewLine;
+            });
+            return Line1;
+        }
+    }
+}

@@ -1,0 +1,872 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using DORVOLIO.Model;
+using DORVOLIO.Models;
+using DORVOLIO.Models.Dto;
+using DORVOLIO.Models.Restaurant;
+using DORVOLIO.Services;
+using FreeSql;
+using static DORVOLIO.Models.EnumsRes;
+using static DORVOLIO.Models.Tool;
+
+
+namespace DORVOLIO.Restaurant
+{
+    public partial class Rservice
+    {
+        #region printone
+        /// <summary>
+        /// orderID:在取消结账时，orderID为请求原始单号
+        /// </summary>
+        public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions somethins, bool forceEInvoice,
+            Func<string, string, string, bool> 打印预览)
+        {
+            Orders_hitory OrdersModel = GetTicketHitory(somethins.OrderID);
+            string head = OrdersModel.FacturaID?.ToString() ?? "";
+            string head2 = "";
+            string sFacturation = "";
+            string TicketBAIsEPSON = "";
+            string TicketBAIsleft = "";
+
+            if (GetConfigBool(ConfigKey.IsInvoiceII))
+            {
+                head2 =
+                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={somethins.OrderID} and FacturaID>0 and DATALENGTH(InvoiceLabel)>0";
+                head2 = SQL_quiry1(head2);
+            }
+
+            if (!string.IsNullOrEmpty(S.TicketBAICode))
+            {
+                处理票号(ref TicketBAIsleft, somethins.OrderID, ref sFacturation, ref TicketBAIsEPSON);
+            }
+
+            //=== 18316防止从数据库服务端读取打印机名有问题 =================
+            string isEPSONinvoice = G.CFG_Printer;
+            string PrintTypeStr = "";
+            int
+                PrinterLineWords =
+                    48; // EPSON, POS-80, AURES, Bixolon and probably 80% of printers. Widely used for store receipt.
+
+            //*=== 18316防止从数据库服务端读取打印机名有问题 =================
+            // 选择打印机:变量 ==============================================
+            选择打印机(prntype, (head.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref isEPSONinvoice,
+                ref PrinterLineWords);
+
+
+            string borderLet = "=".PadRight(PrinterLineWords, '=') + Environment.NewLine;
+            string borderLet2 = "-".PadRight(PrinterLineWords, '-') + Environment.NewLine;
+            //* 图片 =================================================
+            string NVlogoOUT = "";
+            string? companyOUT = null;
+            string? head_OUT = null;
+            string? TaxOut = null;
+            string? TelOut = null;
+            // 小票抬头
+            if (somethins.PrnTicketFootNvLogo)
+            {
+                NVlogoOUT = DORVOLIO.Services.Printer_ESC_POS.PrnNVlogo(NVlogoOUT) + Environment.NewLine;
+            }
+
+            小票抬头(somethins, ref NVlogoOUT, ref companyOUT, TaxOut, TelOut);
+            抬头客户资料(somethins, borderLet2, ref companyOUT, true);
+
+
+            try
+            {
+                string InvoiceInfo = OrdersModel.txtInvoice;
+                if (!string.IsNullOrWhiteSpace(InvoiceInfo) && InvoiceInfo.Contains(":"))
+                {
+                    string[] arrInvoice = InvoiceInfo.Split(':');
+                    somethins.InvoiceInfo = "Cliente: " + "\r\n" + "  "
+                                                       + arrInvoice[0]
+                                                       + "\r\n" + "  CIF: " + arrInvoice[1]
+                                                       + "\r\n" + "  " + arrInvoice[2] + "   " +
+                                                       arrInvoice[5] + arrInvoice[3]
+                                                       + "\r\n" + "  Tlf: " + arrInvoice[4]
+                                                       + "\r\n";
+                }
+            }
+            catch
+            {
+            }
+
+
+            if (companyOUT == null)
+            {
+                companyOUT = "";
+            }
+
+
+            companyOUT = companyOUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
+
+            string head2_OUT = GetConfig(ConfigKey.PrnDate) + OrdersModel.OrderDate.Value.ToString("dd/MM/yyyy");
+            head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+            if (somethins.Head != null)
+            {
+                head_OUT = somethins.Head;
+            }
+            else if (sFacturation != null && sFacturation.Length > 0)
+            {
+                head2_OUT = "";
+                head_OUT = "";
+            }
+            else if (head2.Length > 0 || (somethins.InvoiceInfo != null && string.IsNullOrWhiteSpace(somethins.InvoiceInfo)))
+            {
+                head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
+            }
+            else if (head.Length > 0)
+            {
+                head_OUT = GetConfig(ConfigKey.PrnInvoice) + head;
+            }
+            else
+            {
+                head_OUT = GetConfig(ConfigKey.PrnOrder) + somethins.OrderID;
+            }
+
+            head_OUT = head_OUT?.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+
+
+            string ECPOSHEAD2 = NVlogoOUT;
+            //若不打印按键KEY2
+            if (!GetConfigBool(ConfigKey.isPrintPrnhead2))
+            {
+                ECPOSHEAD2 = "";
+                companyOUT = "";
+            }
+
+            // 头信息串联 head
+            string ECPOSHEAD = borderLet;
+
+            ECPOSHEAD += companyOUT; //客户信息（到这为止）：column 0..PrinterLineWords-
+            ECPOSHEAD += head2_OUT;
+            ECPOSHEAD += head_OUT;
+            //FacturaID、AlbaranID、OrderID
+            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            {
+                ECPOSHEAD = ECPOSHEAD + borderLet2 + somethins.InvoiceInfo + borderLet2 + Environment.NewLine;
+            }
+
+            //输出顾客订单
+            string inpt = "";
+            char Adds = ' ';
+            //输出 定单明细行1-Titles
+            int netLineWords = PrinterLineWords - 4 - 6 - 6;
+            inpt += GetConfig(ConfigKey.PrnQTY).PadRight(4, Adds);
+            inpt += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, Adds);
+            inpt += GetConfig(ConfigKey.PrnUnit).PadRight(5, Adds);
+            inpt += GetConfig(ConfigKey.PrnAmount).PadLeft(6, Adds);
+            inpt += Environment.NewLine;
+            // 输出行分隔符 '------
+            inpt += borderLet2;
+
+
+            int prnLino = 0;
+            //查询结果资料集处理
+            List<Orders_hitory_Details> zt = GetTicketDetailsHitory(somethins.OrderID);
+            foreach (Orders_hitory_Details details in zt)
+            {
+                prnLino++;
+                //显示输出 行资料
+                inpt += details.Quantity.ToString("F0").PadRight(4, Adds);
+                //去除产品名称中 * 编号
+                if (details.ProductName.Contains("*"))
+                {
+                    if (GetConfigBool(ConfigKey.ReceiptEs))
+                    {
+                        details.ProductName = GetNamePart(details.ProductName, 0);
+                    }
+                    else if (GetConfigBool(ConfigKey.ReceiptCh))
+                    {
+                        details.ProductName = GetNamePart(details.ProductName, 1);
+                    }
+                }
+
+                //中文处理
+                int chnLength = Encoding.Default.GetByteCount(details.ProductName);
+                if (chnLength > netLineWords)
+                {
+                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(details.ProductName), 0,
+                        netLineWords);
+                    details.ProductName = new string(CharText);
+                    details.ProductName = details.ProductName.Replace("?", " ");
+                }
+                else
+                {
+                    string ps = " ";
+                    try
+                    {
+                        ps = ps.PadRight(netLineWords - chnLength, Adds);
+                    }
+                    catch
+                    {
+                        try
+                        {
+                            ps = ps.PadRight(netLineWords - chnLength, Adds);
+                        }
+                        catch
+                        {
+                        }
+                    }
+
+                    details.ProductName = details.ProductName + ps;
+                }
+
+                inpt += details.ProductName;
+                inpt += details.UnitPrice.ToString("N2").PadLeft(6, Adds);
+                inpt += details.Total.ToString("N2").PadLeft(6, Adds);
+                inpt += Environment.NewLine;
+            }
+
+
+            // 输出 明细合计
+            inpt += borderLet2;
+
+
+            //foot
+            string outFooter = string.IsNullOrWhiteSpace(PrintTypeStr)
+                ? ""
+                : "Impresion：" + PrintTypeStr + Environment.NewLine
+                  + somethins.Remark;
+
+
+            try
+            {
+                if (sFacturation != null && sFacturation.Length > 0)
+                {
+                    TicketBAIsleft = TicketBAIsleft + TicketBAIsEPSON + "\r\n";
+                    TicketBAIsleft = TicketBAIsleft + Printer_ESC_POS.QrCode(sFacturation, 7, 0, 2) + "\r\n\r\n";
+
+
+                    outFooter = TicketBAIsleft;
+                }
+                else if (GetConfigBool(ConfigKey.isPrintDetailstaxType) ||
+                         head.Length > 0)
+                {
+                    outFooter = 单据税率(zt);
+                }
+            }
+            catch
+            {
+            }
+
+            outFooter = 票脚(somethins, outFooter);
+
+            string inpt2 = "";
+
+            decimal outTotal = OrdersModel.SubTotal ?? 0;
+
+            string PaidInfo =
+                $"{inpt2}{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
+            if (GetConfigBool(ConfigKey.isprnOrderDoneNo))
+            {
+                var OrderID_Str = somethins?.OrderID.ToString();
+                try
+                {
+
+                    PaidInfo +=
+                          Environment.NewLine + GetConfig(ConfigKey.PrnOrderDoneNo) + " : " + (OrderID_Str.Length > 3 ? OrderID_Str.Substring(OrderID_Str.Length - 3, 3):OrderID_Str) +
+                        Environment.NewLine;
+                }
+                catch { 
+                PaidInfo +=
+                          Environment.NewLine + GetConfig(ConfigKey.PrnOrderDoneNo) + " : " + OrderID_Str  +
+                        Environment.NewLine;
+                }
+            }
+
+            var Output = $"{ECPOSHEAD2}{ECPOSHEAD}{inpt}{PaidInfo + Environment.NewLine}{outFooter}";
+
+            if (打印预览(Output, PrintTypeStr, null))
+            {
+                return Output;
+            }
+
+            Printer_ESC_POS.PrnTicket(this, ECPOSHEAD2, ECPOSHEAD, inpt, PaidInfo, outFooter, isEPSONinvoice,
+                "9100", true, true, false);
+            return Output;
+        }
+
+
+        private string 抬头客户资料(PrintOptions somethins, string input2, ref string head2, bool Orders_hitory = false)
+        {
+            //客户资料（老行 18178）==============================
+            if (somethins.CustomerInfo?.CompanyName != null)
+            {
+                if (somethins.CustomerInfo?.CompanyName.Length > 0)
+                {
+                    var OrdersNumField = Orders_hitory == true ? "Orders_hitory" : "Orders";
+                    string soShipCustomerID =
+                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={somethins.OrderID}";
+                    soShipCustomerID = SQL_quiry1(soShipCustomerID);
+                    bool EntrycashorCard =
+                        GetConfigBool(ConfigKey.IsShipTelCheck) &&
+                        somethins.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
+                    //检查是否堂食
+                    bool ExternalDelivery = somethins.Remark.Contains("Forma: 外 卖") ||
+                                            somethins.Remark.Contains("Forma: TakeAway") ||
+                                            somethins.Remark.Contains("Forma: Para llevar");
+                    if (
+                        soShipCustomerID != "0"
+                        &&
+                        (EntrycashorCard
+                         ||
+                         ExternalDelivery))
+                    {
+                        head2 = head2 + Environment.NewLine +
+                                         input2 + GetConfig(ConfigKey.PrnDelivery) + somethins.CustomerInfo.CompanyName +
+                                         Environment.NewLine;
+                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        {
+                            somethins.ShipType = "takeaway";
+                        }
+                    }
+                    else
+                    {
+                        head2 = head2 + Environment.NewLine +
+                                         GetConfig(ConfigKey.PrnCustomer) + somethins.CustomerInfo.CompanyName +
+                                         Environment.NewLine;
+                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        {
+                            somethins.ShipType = "inside";
+                        }
+                    }
+
+                    head2 = 读取抬头信息(somethins.CustomerInfo.Address, head2);
+                    head2 = 读取抬头信息(somethins.CustomerInfo.City, head2, false, ",");
+                    head2 = 读取抬头信息(somethins.CustomerInfo.PostalCode, head2, true, ",");
+                    head2 = 读取抬头信息(somethins.CustomerInfo.Phone, head2, false, GetConfig(ConfigKey.PrnSep));
+                }
+            }
+
+            return head2;
+        }
+
+        public string ReplaceSimplo(string commands)
+        {
+            var species = "\x001b" + "@"; //打印机重置 
+            var building = (char)29;
+            ASCIIEncoding asciiEncoding = new ASCIIEncoding();
+            commands = commands.Replace(species, "")
+                .Replace(asciiEncoding.GetString(new byte[] { 28, 112, 1, 0 }), "")
+                .Replace(building + "\x0021" + (char)3, "")
+                .Replace(Printer_ESC_POS.SetFontSize("", 0), "")
+                .Replace(building + "H2" + building + "k" + "\x0049" + "{" + "B", "")
+                .Replace(((char)0).ToString(), "").Replace(((char)27).ToString(), "").Replace(((char)16).ToString(), "")
+                .Replace(((char)29).ToString(), "")
+                .Replace(((char)1).ToString(), "")
+                .Replace("!", "");
+            return commands;
+        }
+
+
+        private string 票脚(PrintOptions somethins, string foot)
+        {
+            foot += somethins.Remark;
+
+
+            if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnAdvert)))
+            {
+                foot = foot + Environment.NewLine + GetConfig(ConfigKey.PrnAdvert);
+            }
+
+            if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnAdvert2)))
+            {
+                foot = foot + Environment.NewLine + GetConfig(ConfigKey.PrnAdvert2);
+            }
+
+            if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnAdvert3)))
+            {
+                foot = foot + Environment.NewLine + GetConfig(ConfigKey.PrnAdvert3);
+            }
+
+            return foot;
+        }
+
+        private void 小票抬头(PrintOptions somethins, ref string LogoOUT, ref string head2, string companyOUT,
+            string TelOUT)
+        {
+            if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnHeader)))
+            {
+                LogoOUT = LogoOUT + GetConfig(ConfigKey.PrnHeader) + Environment.NewLine;
+                LogoOUT = 读取抬头信息(somethins.CompanyName2, LogoOUT, true);
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTitle), head2);
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnDir), head2, true);
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTax), head2);
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnParish), head2, false, ",");
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnCounty), head2, false, ",");
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTel), head2, false,
+                    Environment.NewLine + "Tel: ");
+                head2 = 读取抬头信息(GetConfig(ConfigKey.PrnWeb), head2, false,
+                    "  Wechat: ");
+            }
+            else if (somethins.Head2 != null)
+            {
+                head2 = somethins.Head2;
+            }
+            else if (companyOUT != null && TelOUT == null)
+            {
+                head2 = "WeChat: " + companyOUT;
+            }
+            else if (TelOUT != null)
+            {
+                head2 = "WeChat: " + TelOUT;
+            }
+        }
+
+        private string 读取抬头信息(string item, string head, bool CRLF = false,
+            string attText = "")
+        {
+            if (!string.IsNullOrWhiteSpace(item))
+            {
+                head = head + attText + item + (CRLF ? Environment.NewLine : "");
+            }
+
+            return head;
+        }
+
+
+
+        #endregion
+
+
+        public string PrintDayReport(PrintType prntype, PrintOptions somethins, DateTime orderDate1,
+            Func<string, string, string, bool> 打印预览)
+        {
+            ReportOptions _ReportOptions = new ReportOptions()
+            {
+                Status = "已结账",
+                OrderDate1 = orderDate1,
+                OrderDate2 = "",
+
+                IsOrderListOnlyApp = G.isOrderListOnlyApp,
+                IsReportMounth = G.isReportMounth,
+                IsReportHistory = G.isReportHistory,
+                IsReportHistoryByDay = G.isReportHistoryByDay
+            };
+
+            // 查询集合
+            ResReportFull ResReportFull = LoadReport(_ReportOptions)!;
+
+            string Output;
+            string PrintTypeStr = "";
+            //=== 18316防止从数据库服务端读取打印机名有问题 =================
+            string Printer = G.CFG_Printer;
+            int PrinterLineWords = 48;
+            选择打印机(prntype, false, ref PrintTypeStr, ref Printer, ref PrinterLineWords);
+
+            string borderLet = "=".PadRight(PrinterLineWords, '=') + Environment.NewLine;
+            string borderLet2 = "-".PadRight(PrinterLineWords, '-') + Environment.NewLine;
+            string head_OUT = "";
+            string head2_OUT = "";
+            string head = "";
+            string TaxOUT = "";
+            string TelOUT = "";
+            小票抬头(somethins, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
+
+
+            string head_OUT1 = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+            head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
+            head_OUT1 = "Fecha: " + head_OUT1;
+            head_OUT1 = head_OUT1.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+            if (somethins.Head != null)
+            {
+                head = somethins.Head;
+            }
+
+            head = head.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+            string PrinterHead1 = head_OUT;
+            string inpt = borderLet;
+            inpt += head2_OUT;
+            inpt += head_OUT1;
+            inpt += head;
+            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            {
+                inpt = inpt + borderLet2 + somethins.InvoiceInfo +
+                       borderLet2 + Environment.NewLine;
+            }
+
+            string inpt2 = "";
+            char Adds = ' ';
+            int netLineWords = PrinterLineWords - 23 - 10;
+            inpt2 += "Fecha ".PadRight(23, Adds);
+            inpt2 += "Factura ".PadRight(netLineWords, Adds);
+            inpt2 += "Subtotal".PadLeft(10, Adds);
+            inpt2 += Environment.NewLine;
+            inpt2 += borderLet2;
+            foreach (var res in ResReportFull.ResReport)
+            {
+                inpt2 += res.OrderDateStrES.PadRight(23, Adds);
+                //* 发票或单号
+                string? head2 = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
+                    ? res.EInvoiceNumber
+                    : res.FacturaID?.ToString() ?? "";
+                //中文处理
+                int chnLength = Encoding.Default.GetByteCount(head2);
+                if (chnLength > netLineWords)
+                {
+                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(head2), 0, netLineWords);
+                    head2 = new string(CharText);
+                    head2 = head2.Replace("?", " ");
+                }
+                else
+                {
+                    string ad = " ";
+                    try
+                    {
+                        ad = ad.PadRight(netLineWords - chnLength, Adds);
+                    }
+                    catch
+                    {
+                        try
+                        {
+                            ad = ad.PadRight(netLineWords - chnLength, Adds);
+                        }
+                        catch
+                        {
+                        }
+                    }
+
+                    head2 += ad;
+                }
+
+                inpt2 += head2;
+
+                inpt2 += res.SubTotal.ToString("N2").PadLeft(10, Adds);
+                inpt2 += Environment.NewLine;
+            }
+
+            inpt2 += borderLet2;
+
+            //Foot ###########################################
+
+            string foot = 票脚(somethins, "");
+
+
+            //Totals
+            string footTotals = "";
+            if (GetConfigBool(ConfigKey.WithPay))
+            {
+                footTotals += "Cash       " + 格式化金额(ResReportFull.ResReportTotal.First().Cash) + Environment.NewLine;
+                footTotals += "VISA       " + 格式化金额(ResReportFull.ResReportTotal.First().VISA) + Environment.NewLine;
+                footTotals += "Otros      " + 格式化金额(ResReportFull.ResReportTotal.First().PayOthers) + Environment.NewLine;
+                footTotals += "Tic. Res.  " + 格式化金额(ResReportFull.ResReportTotal.First().Vouchers) + Environment.NewLine;
+            }
+
+
+            footTotals +=
+                $"Iva({GetConfigInt(ConfigKey.CalculateIva, 10)}%)   " +
+                格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 10 / 110) + Environment.NewLine;
+            footTotals += "Base      " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 100 / 110) +
+                          Environment.NewLine;
+            footTotals += "TOTAL     " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal) + Environment.NewLine;
+            Output = $"{PrinterHead1}{inpt}{inpt2}{footTotals + Environment.NewLine}{foot}";
+            if (打印预览(Output, null, null))
+            {
+                return Output;
+            }
+
+            Printer_ESC_POS.PrnTicket(this, PrinterHead1, inpt, inpt2, footTotals, foot, Printer, "9100", true, true, false);
+            return Output;
+        }
+
+
+        private void 选择打印机(PrintType prntype, bool 专用发票打印机, ref string PrintTypeStr, ref string Printer,
+            ref int PrinterLineWords)
+        {
+            Printer = ConventPrinterName(prntype);
+            try
+            {
+                PrintTypeStr = (EnumsTools.DescriptionAttr(prntype))!;
+            }
+            catch
+            {
+                PrintTypeStr = (EnumsTools.DescriptionAttr(PrintType.Printone))!;
+            }
+
+            //=== 18316防止从数据库服务端读取打印机名有问题 =================
+            if (专用发票打印机)
+            {
+                Printer = G.CFG_PrinterInvoice;
+                PrintTypeStr = (EnumsTools.DescriptionAttr(PrintType.Printinvoice))!;
+            }
+
+            //=== 18316防止从数据库服务端读取打印机名有问题 =================
+            PrinterLineWords = 打印机每行字数(Printer, PrinterLineWords, prntype);
+        }
+
+
+        private string ConventPrinterName(PrintType prntype)
+        {
+            string rtv = prntype switch
+            {
+                PrintType.PrintC1 => G.CFG_PrinterCook,
+                PrintType.PrintC2 => G.CFG_PrinterCook,
+                PrintType.PrintC3 => G.CFG_PrinterCookII,
+                PrintType.PrintBar => G.CFG_PrinterBar,
+                _ => G.CFG_Printer
+            };
+            return EncryptTools.Decrypt(rtv, true);
+        }
+
+        private int 打印机每行字数(string Printer, int PrinterLineWords, PrintType prntype)
+        {
+            if (Printer.IndexOf(":") > 0)
+            {
+                string[] PrinterSet = Printer.Split(':');
+                object? PrinterLineWordsTmp;
+                if (PrinterSet.Length > 2 && PrinterSet[2] != null)
+                {
+                    PrinterLineWordsTmp = PrinterSet[2];
+                }
+                else if (PrinterSet.Length > 1 && PrinterSet[1] != null && PrinterSet[1].Length < 3)
+                {
+                    PrinterLineWordsTmp = PrinterSet[1];
+                }
+                else
+                {
+                    PrinterLineWordsTmp = PrinterLineWords;
+                }
+
+                PrinterLineWords = Convert.ToInt32(PrinterLineWordsTmp);
+            }
+            else if (GetConfigBool(ConfigKey.PaperWidthParm))
+            {
+                if (prntype == PrintType.PrintC2 || prntype == PrintType.PrintC3 || prntype == PrintType.PrintBar)
+                    PrinterLineWords /= 2;
+            }
+
+            return PrinterLineWords;
+        }
+        public string 格式化金额(decimal value)
+        {
+            return value.ToString("N2").PadLeft(9, ' ');
+        }
+        public bool PrintAuto(int OrderID, bool visa = false, bool prntxtInvoice = false, int miniFace = 100)
+        {
+            //miniFace = 100 强制开发票
+            //miniFace = 18 按全局配置，最小开发票金额为18
+            try
+            {
+                string addSQL = "";
+                if (miniFace == 100)
+                {
+                    visa = true; //开发票或票据
+                }
+
+                int? ftid = null;
+
+                //Mini pesount Face  强制发票面额
+                bool PrintTxtInvoice =
+                    false; //处理 Printone  prntype == PrintType.Printone  prntxtInvoice传入判断
+                if (GetConfigBool(ConfigKey.IsInvoiceII))
+                {
+                    if (prntxtInvoice)
+                    {
+                        //记录txt発票
+                        PrintTxtInvoice = true;
+                        ftid =
+                            fsql.Select<ResOrders>()
+                                .Where(a => a.OrderID == OrderID && a.FacturaID > 0 && (a.InvoiceLabel!.Length > 0))
+                                .First(a => a.FacturaID);
+                        addSQL = SQL_quiry1("SELECT kevalue FROM configWeb where keyname = 'InvoiceIILabel'");
+                        addSQL = PrintTxtInvoice ? ",InvoiceLabel='" + (addSQL ?? "").Replace("'", "''") + "'" : "";
+                    }
+                }
+                else
+                {
+                    ftid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.FacturaID > 0).First(a => a.FacturaID);
+                }
+
+                if (visa && ftid == null)
+                {
+                    //开发票模式直接开发票
+                    string FacturaID;
+                    //txt发票
+                    if (PrintTxtInvoice)
+                    {
+                        FacturaID =
+                            "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders where DATALENGTH(InvoiceLabel)>0";
+                    }
+                    //订单发票
+                    else
+                    {
+                        FacturaID =
+                            "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders";
+                    }
+
+                    SQL_quiry1($"Update Orders set FacturaID=({FacturaID}) {addSQL} where OrderID={OrderID}");
+
+                    return true;
+                }
+
+                int? albaran = 0;
+                int? albaranid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.AlbaranID > 0)
+                    .First(a => a.AlbaranID);
+
+                if (albaranid == null && ftid == null)
+                {
+                    //当日开票面额
+                    decimal ldFAcStockPrice = Convert.ToDecimal(
+                        SQL_quiry1(
+                            "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and CONVERT(varchar(100), RequiredDate, 23) =CONVERT(varchar(100), GETDATE (), 23)"));
+                    if (Convert.ToDecimal(
+                            SQL_quiry1(
+                                "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and CONVERT(varchar(100), RequiredDate, 23) =CONVERT(varchar(100), GETDATE (), 23)")) /
+                        ldFAcStockPrice * 100 < miniFace)
+                    {
+                        int newFID = fsql.Select<ResOrders>().Max(a => a.FacturaID ?? 0) + 1;
+                        if (PrintTxtInvoice)
+                        {
+                            newFID = fsql.Select<ResOrders>().Max(a => a.FacturaID ?? 0) + 1;
+                        }
+                        else
+                        {
+                            albaran = fsql.Select<ResOrders>().Max(a => a.AlbaranID ?? 0) + 1;
+                        }
+
+                        fsql.Update<ResOrders>()
+                            .Set(a => a.FacturaID == newFID)
+                            .Where(a => a.OrderID == OrderID)
+                            .ExecuteAffrows();
+                        SQL_quiry1($"Update Orders set FacturaID=({newFID}) {addSQL} where OrderID={OrderID}");
+                        return true;
+                    }
+                    else
+                    {
+                        albaran = fsql.Select<ResOrders>().Max(a => a.AlbaranID ?? 0) + 1;
+                        SQL_quiry1($"Update Orders set AlbaranID=({albaran}) where OrderID={OrderID}");
+                    }
+                }
+            }
+            catch
+            {
+            }
+
+            return false;
+        }
+
+
+
+        public async Task<string?> PrintIt(PrintType prntype, int? orderID, string? invoiceInfo,
+            Func<string, string, string, bool> 打印预览,
+            Action<int> onRefresh, bool forceEInvoice = false, int miniFace = 100, bool prnTicketFootNvLogo = false,
+            DateTime? orderDate1 = null)
+        {
+            if (G.CFG_Printer == null)
+            {
+                LazyInit();
+            }
+
+            if (prntype != PrintType.PrintdaySale && orderID == null)
+            {
+                return "数据不合法";
+            }
+
+            string Output = "";
+            var somethins = new PrintOptions()
+            {
+                OrderID = orderID ?? 0,
+                ShipType = "",
+                PaymentType = "",
+                Remark = "",
+                InvoiceInfo = invoiceInfo,
+                MiniFace = miniFace,
+                PrnTicketFootNvLogo = prnTicketFootNvLogo
+            };
+
+            if (!G.isReportHistory && orderID != null)
+            {
+                try
+                {
+                    int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).Count();
+                    if (count == 0)
+                    {
+                        {
+                            return null;
+                        }
+                    }
+                }
+                catch
+                {
+                }
+
+                try
+                {
+                    somethins.Remark = fsql.Select<ResOrders>()
+                        .Where(a => a.OrderID == somethins.OrderID)
+                        .First(a => a.Remark ?? "");
+                }
+                catch
+                {
+                }
+            }
+
+
+            loadCfg(false);
+            // 打印队列
+            if (GetConfigBool(ConfigKey.UsePrnTaskList))
+            {
+                var DbType = prntype switch
+                {
+#pragma warning disable CS0618 // Type or member is obsolete
+                    PrintType.Printone => EnumsRes.打印队列格式.账单,
+#pragma warning restore CS0618 // Type or member is obsolete
+                    PrintType.Printinvoice => EnumsRes.打印队列格式.专用发票,
+                    PrintType.PrintBar => EnumsRes.打印队列格式.调酒,
+                    PrintType.PrintC1 => 打印队列格式.一厨,
+                    PrintType.PrintC2 => 打印队列格式.二厨,
+                    PrintType.PrintC3 => 打印队列格式.三厨,
+                    PrintType.PrintdaySale => 打印队列格式.报表,
+                    PrintType.PrintdaySale20 => 打印队列格式.报表20,
+                    PrintType.PrintAuto => EnumsRes.打印队列格式.发票,
+#pragma warning disable CS0618 // Type or member is obsolete
+                    PrintType.改单 => EnumsRes.打印队列格式.改单,
+#pragma warning restore CS0618 // Type or member is obsolete
+                    PrintType.打印历史账单 => (G.isReportHistory ? EnumsRes.打印队列格式.报表Hitory : EnumsRes.打印队列格式.历史账单),
+                    _ => EnumsRes.打印队列格式.发票
+                };
+
+                long rt = AddTaskList(somethins.OrderID.ToString(), DbType, null);
+                打印预览?.Invoke("使用打印队列 " + (rt == 1 ? "" : "[出错]"), null, null);
+                return $"使用打印队列:{rt}";
+            }
+
+            switch (prntype)
+            {
+                case PrintType.Printone:
+                    Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                    break;
+                case PrintType.PrintAuto:
+                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    break;
+                case PrintType.PrintdaySale:
+                    Output = PrintDayReport(prntype, somethins, orderDate1 ?? DateTime.Now.Date, 打印预览);
+                    break;
+                case PrintType.打印历史账单:
+                    if (G.isReportHistory)
+                    {
+                        Output = PrintoneHistory(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                    }
+                    else
+                    {
+                        Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                    }
+
+                    break;
+                default:
+                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    break;
+            }
+
+            return Output;
+        }
+
+        public string 打印测试()
+        {
+            return 打印测试(GetConfig(ConfigKey.CFG_Printer), false);
+        }
+    }
+}

@@ -1,0 +1,457 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using FreeSql;
+using FreeSql.DataAnnotations;
+using DORVOLIO.Models;
+using DORVOLIO.Models.Entity;
+using DORVOLIO.Models.Dto;
+using DORVOLIO.Models.Restaurant;
+using DORVOLIO.Restaurant;
+using System.Net.Http;
+
+namespace DORVOLIO.Services;
+using System;
+using System.Collections.Generic;
+
+
+// 数据 导入 导出
+public class ImportExportServiceT<TModel> where TModel : class,new()
+{
+    public string 多点数据选定 { get; set; }
+
+    [DisplayName("更新")]
+    public bool ForceUpdate { get; set; }
+
+    [DisplayName("颜色")]
+    public bool ForceUpdateColor { get; set; }
+
+    [DisplayName("强制清空原始数据")]
+    public bool ForceClean { get; set; }
+
+    [DisplayName("BulkCopy 批量快速添加/修改")]
+    public bool BulkCopy { get; set; } = true;
+
+    public IEnumerable<ProductsImportRes> ImportFormText(string filePath, string[] datas)
+    {
+        //'.'替换成'\t'(针对#格式) 
+
+        string[] lines = datas ?? File.ReadAllLines(filePath);
+        var list = new List<ProductsImportRes>();
+        var lastCategory = "";
+        // 处理每一行数据
+        foreach (var line in lines)
+        {
+            try
+            {
+                var l = line;
+                if (l.IndexOf('.') > -1 && l.IndexOf('\t') == -1)
+                {
+                    if (l.IndexOf('.') < 4)
+                    {
+                        l = l.Substring(0, l.IndexOf('.')) + "\t" + l.Substring(l.IndexOf('.') + 1);
+                    }
+                    if (l.LastIndexOf('.') > -1 && l.LastIndexOf('.') < l.Length - 2)
+                    {
+                        for (int i = 4; i > 0; i--)
+                        {
+                            if (l.Substring(l.LastIndexOf('.') - i).IsNum( ))
+                            {
+                                l = l.Substring(0, l.LastIndexOf('.') - i) + "\t" + l.Substring(l.LastIndexOf('.') - i);
+                                break;
+                            }
+                        }
+                    }
+                }
+                var fields = l.Split('\t');
+
+                if (fields.Length > 2)
+                {
+                    var row = new ProductsImportRes { BarCode = fields[0], UserCode = fields[0], ProductName = fields[1].TrimEnd('.') };
+                    if (fields[2].IsNum( ))
+                    {
+                        row.UnitPrice = fields[2].ToDecimal( );
+                    }
+                    // 添加一行数据
+                    row.CategoryName = lastCategory;
+                    list.Add(row);
+                }
+                else if (fields.Length == 1) // 如果是长度1，那么type 0 是 类别
+                {
+                    lastCategory = l.TrimEnd('.').TrimEnd(':');
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+        }
+
+        if (list.Any( ))
+        {
+            return list;
+        }
+        return null;
+    }
+    
+    public int counts { get; set; } = 0;
+    public int modifycounts { get; set; } = 0;
+    public int faildcounts { get; set; } = 0;
+    public int oldcounts { get; set; } = 0;
+
+    public string ImportProductsMessage { get; set; }
+    public string ImportProductsErrorMessage { get; set; }
+    public async Task<List<int>> ImportProducts(IEnumerable<ProductsImportRes> items, bool 覆盖旧资料 = false, bool 清空旧资料 = false, bool 覆盖颜色 = false)
+    {
+        //添加、更新、失败、已存在
+
+        counts = 0;
+        modifycounts = 0;
+        faildcounts = 0;
+        oldcounts = 0;//防止重复导入
+
+        try
+        {
+            if (items == null || !items.Any( ))
+            {
+                return new List<int> {0,0,0,0};
+            }
+
+            // 重复的条码只保留第一个
+            items = items.GroupBy(a => a.BarCode).Select(a => a.First( ));
+            items = items.GroupBy(a => a.UserCode).Select(a => a.First( ));
+
+            if (items.Where(a => string.IsNullOrWhiteSpace(a.BarCode)).Any( ))
+            {
+                foreach (var item in items.Where(a => string.IsNullOrWhiteSpace(a.BarCode)))
+                {
+                    item.BarCode = item.UserCode;
+                }
+            }
+
+            if (items.Where(a => !string.IsNullOrWhiteSpace(a.BarCode)).Select(a => a.BarCode).ToList( ) == null || !items.Any( ))
+            {
+                return new List<int> {0,0,0,0};
+            }
+
+            if (清空旧资料)
+            {
+                try { Startup.fsql.Ado.ExecuteNonQuery("DROP TABLE " + nameof(ProductsImportRes) + "_Bak"); } catch { }
+                try { Startup.fsql.Ado.ExecuteNonQuery($"SELECT * INTO {nameof(ProductsImportRes)}_Bak FROM Products"); } catch { }
+                // 清空现存所有数据
+                Startup.fsql.Delete<ResProducts>().Where("1=1").ExecuteAffrows();
+            }
+
+            var tempTable = $"{nameof(ProductsImportRes)}_{Guid.NewGuid( ):N}";
+            Startup.fsql.CodeFirst.SyncStructure(typeof(ProductsImportRes), tempTable, false);
+            await
+            Startup.fsql.Insert<ProductsImportRes>().AsTable(tempTable).AppendData(items).ExecuteSqlBulkCopyAsync( );
+
+            ImportProductsMessage = "对比现存商品";
+
+            var existProducts = Startup.fsql.Select<ProductsBaseImport>( )
+                                          .InnerJoin(a => a.BarCode == a.ProductsResImports.BarCode || a.BarCode == a.ProductsResImports.UserCode)
+                                          .AsTable(( type, oldname ) => type == typeof(ProductsImportRes) ? tempTable : oldname)
+                                          .CommandTimeout(120)
+                                          .ToList( );
+            ImportProductsMessage = "已对比现存商品";
+            oldcounts = existProducts.Count;
+
+            // 搜索现存类别和新类别
+            var cates = items.Where(a => !string.IsNullOrWhiteSpace(a.CategoryName)).GroupBy(a => a.CategoryName).Select(a => new ResCategoriesDto { CategoryName = a.Key }).ToList( );
+            处理类别(cates);
+
+            ImportProductsMessage = "已处理类别";
+            var cates_db = Startup.fsql.Select<ResCategoriesDto>( ).ToList( );
+
+            if (覆盖旧资料)
+            {
+                if (BulkCopy) { await 更新商品_BulkCopy(items, Startup.fsql, existProducts, cates_db, 覆盖颜色); }
+                else { 更新商品(items, Startup.fsql, existProducts, cates_db, 覆盖颜色); };
+
+                ImportProductsMessage = "已处更新存在商品";
+            }
+
+            if (BulkCopy) { 添加新商品_BulkCopy(items, Startup.fsql, existProducts, cates_db); }
+            else { 添加新商品(items, Startup.fsql, existProducts.Select(a => a.BarCode).ToList( ), cates_db); };
+
+            ImportProductsMessage = "已添加新商品";
+
+            ImportProductsMessage = "同步商品备注到颜色分类表";
+
+            Startup.fsql.Delete<ProductsImportRes>().AsTable(tempTable)
+            .Where(a => true).ExecuteAffrows( );
+
+            ImportProductsMessage = "批量添加商品资料完成!";
+        }
+        catch (Exception ex)
+        {
+            ImportProductsErrorMessage = "批量添加商品资料出错:" + ex.Message;
+        }
+
+        List<int> result = new List<int> { counts, modifycounts, faildcounts, 覆盖旧资料 ? 0 : oldcounts };
+        Console.WriteLine($"提示: 操作成功,添加 {result[0]} , \n 更新 {result[1]}, \n 失败 {result[2]},{(result[3] > 0 ? $"\n已存在不重复添加 {result[3]}" : "")}");
+        return result;
+    }
+
+    private void 添加新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<string> existDatas, List<ResCategoriesDto> cates)
+    {
+        if (items == null || !items.Any( ))
+        {
+            return;
+        }
+
+        foreach (var item in items.Where(a => !existDatas.Contains(a.BarCode)))
+        {
+            try
+            {
+                var newone = new ResProducts
+                {
+                    BarCode = item.BarCode,
+                    UserCode = item.UserCode,
+                    ProductName = item.ProductName,
+                    UnitPrice = item.UnitPrice,
+                    UnitPrice2 = item.UnitPrice2,
+                    Discount = item.Discount,
+                    Tax = item.Tax
+                };
+                if (!string.IsNullOrWhiteSpace(item.CategoryName))
+                {
+                    newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                }
+
+                try
+                {
+                    counts += fsql.Insert<ResProducts>( ).AppendData(newone).ExecuteAffrows( );
+                }
+                catch (Exception e)
+                {
+                    ImportProductsErrorMessage = "添加新商品:" + e.Message;
+                    faildcounts += 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                ImportProductsErrorMessage = "添加新商品:" + ex.Message;
+                faildcounts += 1;
+            }
+        }
+    }
+
+    private void 添加新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existProducts, List<ResCategoriesDto> cates)
+    {
+        if (items == null || !items.Any( ))
+        {
+            return;
+        }
+
+        var newdatas = new List<ResProducts>( );
+        var existBarCodes = existProducts.Select(a => a.BarCode).ToList( );
+        var existUserCodes = existProducts.Select(a => a.UserCode).ToList( );
+
+        ImportProductsMessage = "添加新商品预处理";
+        foreach (var item in items.Where(a => !existBarCodes.Contains(a.BarCode) && !existBarCodes.Contains(a.UserCode) && !existUserCodes.Contains(a.BarCode) && !existUserCodes.Contains(a.UserCode)))
+        {
+            添加到集合(ref newdatas, cates, item);
+        }
+
+        ImportProductsMessage = "添加新商品处理中";
+        try
+        {
+            fsql.Insert<ResProducts>( ).AppendData(newdatas).ExecuteSqlBulkCopy( );
+
+            counts += newdatas.Count;
+            ImportProductsMessage = "添加完成";
+        }
+        catch (Exception e)
+        {
+            ImportProductsErrorMessage = "添加出错" + e.Message;
+            faildcounts += newdatas.Count;
+        }
+    }
+
+    private void 添加到集合(ref List<ResProducts> newdatas, List<ResCategoriesDto> cates, ProductsImportRes item)
+    {
+        try
+        {
+            var newone = new ResProducts
+            {
+                BarCode = item.BarCode,
+                UserCode = item.UserCode,
+                ProductName = item.ProductName,
+                UnitPrice = item.UnitPrice,
+                UnitPrice2 = item.UnitPrice2,
+                Discount = item.Discount,
+                Tax = item.Tax
+            };
+            if (!string.IsNullOrWhiteSpace(item.CategoryName))
+            {
+                newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+            }
+            newdatas.Add(newone);
+        }
+        catch (Exception e)
+        {
+            ImportProductsMessage = "添加到集合出错" + e.Message;
+            faildcounts += 1;
+        }
+    }
+
+    private void 更新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> cates, bool 覆盖颜色)
+    {
+        if (items == null || !items.Any( ) || existDatas == null || !existDatas.Any( ))
+        {
+            return;
+        }
+        foreach (var item in items.Where(a => existDatas.Select(b => b.BarCode).ToList( ).Contains(a.BarCode)))
+        {
+            try
+            {
+                var newone = existDatas.Where(a => a.BarCode.Equals(item.BarCode)).FirstOrDefault( );
+                newone.UserCode = item.UserCode;
+                newone.ProductName = item.ProductName;
+                newone.PricePurchase = item.PricePurchase;
+                newone.UnitPrice = item.UnitPrice;
+                newone.UnitPrice2 = item.UnitPrice2;
+                newone.Discount = item.Discount;
+                newone.Tax = item.Tax;
+
+                if (!string.IsNullOrWhiteSpace(item.CategoryName))
+                {
+                    newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                }
+
+                try
+                {
+                    // 并发没开启事务
+                    fsql.Update<ProductsBaseImport>( ).SetSource(newone).ExecuteAffrowsAsync( );
+                    modifycounts += 1;
+                }
+                catch (Exception e)
+                {
+                    ImportProductsErrorMessage = ("更新商品:" + e.Message);
+                    faildcounts += 1;
+                }
+
+                if (覆盖颜色)
+                {
+                    // 颜色分类也需要更新...
+                    fsql.Delete<SpecList>( ).Where(a => a.ProductID == newone.ProductID).ExecuteAffrows( );
+                }
+            }
+            catch (Exception e)
+            {
+                ImportProductsErrorMessage = ("更新商品:" + e.Message);
+                faildcounts += 1;
+            }
+        }
+    }
+
+    private async Task 更新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> cates, bool 覆盖颜色)
+    {
+        if (items == null || !items.Any( ) || existDatas == null || !existDatas.Any( ))
+        {
+            return;
+        }
+        var updateDatas = new List<ProductsBaseImport>( );
+
+        var myTaskList = new List<Task>( );
+        items.ToList( ).ForEach(item =>
+        {
+            myTaskList.Add(更新商品集合(updateDatas, existDatas, item, cates, fsql, 覆盖颜色));
+        });
+        await Task.WhenAll(myTaskList);
+
+        try
+        {
+            fsql.Update<ProductsBaseImport>().SetSource(updateDatas).ExecuteSqlBulkCopy( );
+            modifycounts += myTaskList.Count;
+            ImportProductsMessage = "更新完成";
+
+        }
+        catch (Exception e)
+        {
+            ImportProductsMessage = "更新出错" + e.Message;
+            faildcounts += myTaskList.Count;
+        }
+    }
+
+    private async Task 更新商品集合(List<ProductsBaseImport> updateDatas, List<ProductsBaseImport> existDatas, ProductsImportRes item, List<ResCategoriesDto> cates, IFreeSql fsql, bool 覆盖颜色)
+    {
+        try
+        {
+            var newone = existDatas.Where(a => a.BarCode == item.BarCode).First( );
+            if (newone == null)
+            {
+                return;
+            }
+            newone.UserCode = item.UserCode;
+            newone.ProductName = item.ProductName;
+            newone.PricePurchase = item.PricePurchase;
+            newone.UnitPrice = item.UnitPrice;
+            newone.UnitPrice2 = item.UnitPrice2;
+            newone.Discount = item.Discount;
+            newone.Tax = item.Tax;
+            newone.ProductName3 = DateTime.Now.ToString("yyyy-MM-dd");
+            if (!string.IsNullOrWhiteSpace(item.CategoryName))
+            {
+                newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+            }
+
+            updateDatas.Add(newone);
+            if (覆盖颜色) { await fsql.Delete<SpecList>( ).Where(a => a.ProductID == newone.ProductID).ExecuteAffrowsAsync( ); }
+        }
+        catch (Exception e)
+        {
+            faildcounts += 1;
+            ImportProductsMessage = "添加修改商品集出错" + e.Message;
+        }
+    }
+
+    /// <summary>
+    /// 先检测是否存在
+    /// </summary>
+    /// <param name="_items"></param>
+    public void 处理类别(List<ResCategoriesDto> _items)
+    {
+        if (_items == null || !_items.Any( ))
+        {
+            return;
+        }
+        var items = _items.GroupBy(a => a.CategoryName).Select(a=>a.Key).ToList();
+
+        var repo = Startup.fsql.GetRepository<ResCategoriesDto>( );
+
+        var exist = repo.Where(a => items.Contains(a.CategoryName)).ToList();
+        var @do = items.Where(p => !exist.Any(x => x.CategoryName.Equals(p)));
+        var datas = new List<ResCategoriesDto>();
+        foreach (var item in @do)
+        {
+            datas.Add(new ResCategoriesDto { CategoryName = item });
+        }
+        repo.Insert(datas);
+    }
+
+    public List<ProductsImportRes> ExportProducts( )
+    {
+        var tempTable = $"{Guid.NewGuid( ):N}";
+        return Startup.fsql.Select<ResProducts>( ).CommandTimeout(120).ToList(a => new ProductsImportRes
+        {
+            UserCode = a.UserCode,
+            BarCode = a.BarCode,
+            ProductName = a.ProductName,
+            PricePurchase = 0,
+            UnitPrice = a.UnitPrice,
+            Discount = a.Discount,
+            UnitsInStock = 0,
+            CategoryName = a.resCategories.CategoryName,
+            Remark = a.Remark,
+            ProductName2 = a.ProductName2,
+            UnitPrice2 = a.UnitPrice2,
+            Tax = a.Tax
+        });
+    }
+}

@@ -1,0 +1,494 @@
+using System.Text;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using DORVOLIO.Models.Restaurant;
+using DORVOLIO.Models.Entity;
+using Microsoft.Win32;
+using FreeSql;
+using System;
+using System.Linq;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Net.Http;
+using Newtonsoft.Json;
+using DORVOLIO.TicketBAI;
+using DORVOLIO.Services;
+
+namespace DORVOLIO.Restaurant;
+
+public partial class Rservice
+{
+    public async Task<string> 打印单据预览(
+        PrintOptions somethins,
+        int orderID,
+        EnumsRes.PrintType prntype,
+        bool forceEInvoice,
+        Func<string, string, string, bool> 打印预览)
+    {
+        // 获取客户信息
+        if (somethins.CustomerInfo == null)
+        {
+            var customerInfo = GetCustomerInfo(orderID);
+            somethins.CustomerInfo = customerInfo;
+        }
+
+        if (prntype != EnumsRes.PrintType.prn_invoice)
+        {
+            // 自动打印相关发票信息
+            PrintAuto(orderID, false, false, somethins.MiniFace);
+
+            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' + InvoiceLabel +']'  else '' end + case when FacturaID is not null then cast(FacturaID as varchar(max))  else '' end as FacturaID  FROM Orders where OrderID={somethins.OrderID}");
+        }
+
+        // 查询不含退单的发票信息
+        var ticket = GetTicket(somethins.OrderID);
+        string invoice = ticket.FacturaID == null ? "" : ticket.FacturaID.ToString() ?? "";
+        string vouching = "";
+        string QRcode = "";
+        string ba_result = "";
+        string ba_hasvog = "";
+
+        // 系统配置开启 订单重复保修功能
+        if (GetConfigBool(EnumsRes.ConfigKey.Repeated_Warranty))
+        {
+            var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={somethins.OrderID} and FacturaID>0 and DATALENGTH(InvoiceLabel)>0";
+            vouching = SQL_quiry1(sql_vouching);
+        }
+
+        // TicketBAi激活状态下
+        if (!string.IsNullOrEmpty(S.TicketBAICode))
+        {
+            // 处理TicketBAI相关信息
+            处理票号(ref ba_result, somethins.OrderID, ref ba_hasvog, ref QRcode);
+
+            // 是否强制生成发票
+            if (forceEInvoice && string.IsNullOrEmpty(QRcode))
+            {
+                // 导出TicketBAI发票
+                var ticketBAI = await 导出TicketBAI(somethins.OrderID, GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup), GetConfigInt(EnumsRes.ConfigKey.Export_Qr_Max_Size) / 100);
+                if (ticketBAI.ErrorCode == 0)
+                {
+                    var qr = ticketBAI.factura.qr;
+                    处理票号(ref ba_result, somethins.OrderID, ref ba_hasvog, ref QRcode);
+                }
+                else
+                {
+                    打印预览(null, null, "TicketBAI 电子发票错误:" + Environment.NewLine + ticketBAI.Error);
+                }
+            }
+        }
+        // 根据打印类型选择打印机
+        string result = "";
+        string printername = "";
+        string AB_Word = G.CFG_Printer;
+        int maxWidth = 48;
+        选择打印机(prntype, invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0, ref printername, ref AB_Word, ref maxWidth);
+        string newline = ("".PadRight(maxWidth, '=') + Environment.NewLine);
+        string newline2 = ("".PadRight(maxWidth, '-') + Environment.NewLine);
+        
+        string sSqlStr = "";
+        // 初始化各个区块变量
+        string top = null;
+        string customerInfo = null;
+        string other = null;
+        string dateLine = null;
+        string PrnParameter = null;
+        decimal total = OrderTotal(somethins.OrderID, prntype != EnumsRes.PrintType.prn_invoice);
+
+        // 打印NV Logo相关
+        if (somethins.PrnTicketFootNvLogo)
+        {
+            sSqlStr = Printer_ESC_POS.PrnNVlogo(sSqlStr) + Environment.NewLine;
+        }
+
+        // 更新历史总价
+        if (prntype != EnumsRes.PrintType.prn_invoice)
+        {
+            string sql = $"Update  Orders set  HisTotal=SubTotal where (HisTotal<SubTotal or HisTotal is null) and OrderID={somethins.OrderID}";
+            SQL_quiry1(sql);
+        }
+
+        // 生成小票抬头
+        小票抬头(somethins, ref sSqlStr, ref top, PrnParameter, other);
+
+        // 客户资料部分
+        if (!forceEInvoice || string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+        {
+            抬头客户资料(somethins, newline2, ref top, false);
+        }
+
+        // 日期信息
+        string NowDate = prntype == EnumsRes.PrintType.prn_invoice ? ticket.OrderDate.Value.ToString("dd/MM/yyyy") : DateTime.Now.ToString(GetConfig(EnumsRes.ConfigKey.ShiftPattern));
+        top = (top ?? "").PadRight(maxWidth, ' ') + Environment.NewLine + Environment.NewLine;
+        dateLine = GetConfig(EnumsRes.ConfigKey.DateGroup) + NowDate;
+        dateLine = dateLine.PadRight(maxWidth, ' ') + Environment.NewLine;
+
+        // 发票/单据号信息
+        if (somethins.Head != null)
+        {
+            customerInfo = somethins.Head;
+        }
+        else if (ba_hasvog != null && ba_hasvog.Length > 0)
+        {
+            dateLine = "";
+            customerInfo = "";
+        }
+        else if (vouching?.Length > 0 || (somethins.InvoiceInfo != null && string.IsNullOrWhiteSpace(somethins.InvoiceInfo)))
+        {
+            customerInfo = GetConfig(EnumsRes.ConfigKey.Voucher) + invoice;
+        }
+        else if (invoice.Length > 0)
+        {
+            customerInfo = GetConfig(EnumsRes.ConfigKey.Number) + invoice;
+        }
+        else
+        {
+            customerInfo = GetConfig(EnumsRes.ConfigKey.Number_No_Ticket) + somethins?.OrderID;
+        }
+
+        customerInfo = (customerInfo?.PadRight(maxWidth, ' ') + Environment.NewLine);
+
+        string ticketHead = sSqlStr;
+        if (!GetConfigBool(EnumsRes.ConfigKey.Print_Qr_Head))
+        {
+            ticketHead = "";
+            top = "";
+        }
+
+        // 组合票头部分
+        string head = newline;
+        head += top;
+        head += dateLine;
+        head += customerInfo;
+        if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+        {
+            head += newline2 + somethins.InvoiceInfo + newline2 + Environment.NewLine;
+        }
+
+        // 产品列表部分
+        string body = "";
+        char c = ' ';
+        int detailsWidth = (maxWidth - 4) - (6 + 6); //除去数量，价格，小计后的名称列的宽度
+        body += (GetConfig(EnumsRes.ConfigKey.Amount)).PadRight(4, c); //数量
+        body += (GetConfig(EnumsRes.ConfigKey.Name_Item)).PadRight(detailsWidth, c); //品名
+        body += (GetConfig(EnumsRes.ConfigKey.Unit_Price)).PadRight(5, c); //单价
+        body += (GetConfig(EnumsRes.ConfigKey.SubTotal)).PadLeft(6, c);  //小计
+        body += Environment.NewLine;
+        body += newline2;
+
+        int iSum = 0;
+        var details = GetTicketDetails(somethins.OrderID);
+
+        foreach (ResOrderDetails RSDetail in details)
+        {
+            iSum = iSum + 1;
+            if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice)
+            {
+                body = body + (RSDetail.PrnQty ?? 0).ToString("F0").PadRight(4, c);
+            }
+            else
+            {
+                body = body + (RSDetail.Quantity ?? 0).ToString("F0").PadRight(4, c);
+            }
+            if (RSDetail.ProductName.Contains("*"))
+            {
+                if (GetConfigBool(EnumsRes.ConfigKey.isFirstPart))
+                {
+                    RSDetail.ProductName = GetNamePart(RSDetail.ProductName, 0);
+                }
+                else if (GetConfigBool(EnumsRes.ConfigKey.isTwoPart))
+                {
+                    RSDetail.ProductName = GetNamePart(RSDetail.ProductName, 1);
+                }
+            }
+            int len = (Encoding.Default.GetByteCount(RSDetail.ProductName));
+            if (len > detailsWidth)
+            {
+                var yy = Encoding.Default.GetChars(Encoding.Default.GetBytes(RSDetail.ProductName), 0, detailsWidth);
+                RSDetail.ProductName = new string(yy).Replace("?", " ");
+            }
+            else
+            {
+                String temppp = " ";
+                try
+                {
+                    temppp = temppp.PadRight(detailsWidth - len, c);
+                }
+                catch
+                {
+                    try
+                    {
+                        temppp = temppp.PadRight(detailsWidth - len, c);
+                    }
+                    catch
+                    {
+                    }
+                }
+                RSDetail.ProductName = RSDetail.ProductName + temppp;
+            }
+            body = body + RSDetail.ProductName;
+            body = body + RSDetail.UnitPrice.ToString("N2").PadLeft(6, c); //单价
+            body = body + RSDetail.Total.ToString("N2").PadLeft(6, c); //小计
+            body = body + Environment.NewLine;
+
+            if (prntype != EnumsRes.PrintType.prn_invoice)
+            {
+                if (prntype == EnumsRes.PrintType.prn_all)
+                {
+                    // 处理数量
+                    结账操作菜品数量(RSDetail.ProductID, (int)(RSDetail.Quantity ?? 0));
+                }
+
+                if (prntype != EnumsRes.PrintType.prn_all)
+                {
+                    // 清除打印标记
+                    打印后取消对应标记(somethins.OrderID, prntype);
+                }
+            }
+        }
+
+        body = body + newline2;
+
+        // 处理配送类型和支付方式
+        string other2 = "";
+        string shiptypestr = "";
+        string paymenttypestr = "";
+        string prntypestr;
+
+        if (prntype == EnumsRes.PrintType.prn_all)
+        {
+            other2 = "";
+            prntypestr = (somethins.ShipType ?? "takeaway") switch
+            {
+                "takeaway" => "外卖",
+                "inside" => "店内",
+                "takemyself" => "自提",
+                _ => "外卖"
+            };
+            other2 = prntypestr;
+            paymenttypestr = "";
+            prntypestr = (somethins.PaymentType ?? "cash") switch
+            {
+                "cash" => "现金",
+                "vor" => "饭票",
+                "other" => "其他",
+                _ => "现金"
+            };
+            paymenttypestr = prntypestr;
+
+            var jiezhang = fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).First(a => a.Status);
+            if (prntype != EnumsRes.PrintType.prn_invoice && jiezhang != "已结账")
+            {
+                string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                string sql = @"UPDATE Orders SET 
+                                    [Status] = N'结账中',
+                                    Remark = @Remark,
+                                    ShipType = @ShipType,
+                                    PaymentType = @PaymentType,
+                                    OrderDate = @OrderDate,
+                                    RequiredDate = @RequiredDate,
+                                    SubTotal = @SubTotal
+                                    WHERE OrderID = @OrderID";
+
+                fsql.Ado.ExecuteNonQuery(sql, new
+                {
+                    Remark = somethins.Remark ?? "",
+                    ShipType = somethins.ShipType ?? "",
+                    PaymentType = somethins.PaymentType ?? "",
+                    OrderDate = DateTime.Now.Date,
+                    RequiredDate = now,
+                    SubTotal = total,
+                    OrderID = somethins.OrderID
+                });
+            }
+            
+            other = "Tipo：" + other2 + Environment.NewLine +
+                   "Metodo de pago： " + paymenttypestr + Environment.NewLine +
+                   (string.IsNullOrWhiteSpace(printername) ? "" : " Impresion：") + printername + Environment.NewLine +
+                   somethins.Remark;
+        }
+        else
+        {
+            other = (string.IsNullOrWhiteSpace(printername) ? "" : "Impresion：") + printername + Environment.NewLine +
+                   somethins.Remark;
+        }
+
+        // 设置票脚
+        try
+        {
+            if (ba_hasvog != null && ba_hasvog.Length > 0)
+            {
+                ba_result = ba_result + QRcode + "\r\n";
+                ba_result = ba_result + Printer_ESC_POS.QrCode(ba_hasvog, 7, 0, 2, 0) + "\r\n\r\n";
+                other = ba_result;
+            }
+            else if (GetConfigBool(EnumsRes.ConfigKey.show_vat) || invoice.Length > 0)
+            {
+                other = 单据税率(details);
+            }
+        }
+        catch { }
+
+        other = 票脚(somethins, other);
+
+        var discount = ObjectExtensions.ToDecimal(fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).First(a => a.Discount ?? 0));
+
+        string ss111;
+        if (discount != 0)
+        {
+            ss111 = GetConfig(EnumsRes.ConfigKey.Amount2) + (total + discount).ToString("N2") + Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Discounts) + discount.ToString("N2") + Environment.NewLine;
+        }
+        else
+        {
+            ss111 = "";
+        }
+
+        string ss11 = ss111;
+        string ss = ss11 + GetConfig(EnumsRes.ConfigKey.Total) + total.ToString("N2") + Environment.NewLine;
+
+        if (GetConfigBool(EnumsRes.ConfigKey.PhoneFoot))
+        {
+            string phoneDigits = somethins.OrderID.ToString();
+            try
+            {
+                ss += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (phoneDigits.Length > 3 ? phoneDigits.Substring(phoneDigits.Length - 3, 3) : phoneDigits) + Environment.NewLine;
+            }
+            catch
+            {
+                ss += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + phoneDigits + Environment.NewLine;
+            }
+        }
+
+        string needprint = ticketHead + head + body + ss + Environment.NewLine + other;
+
+        // 打印预览
+        if (打印预览(needprint, printername, null))
+        {
+            if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && other2 == "外卖")
+            {
+                打印预览(needprint + "<Copia>", printername, null);
+            }
+            return needprint;
+        }
+
+        // 生成ESC/POS打印命令
+        Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, ss, other, AB_Word, "9100", true, true, false, 0, null);
+        if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && other2 == "外卖")
+        {
+            Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, ss, other, AB_Word, "9100", true, true, false, 1, "<Copia>");
+        }
+
+        return needprint;
+    }
+
+    /// <summary>
+    /// 查询税务局系统中是否存在该发票
+    /// </summary>
+    public async Task<FacturaExistRespone> VerificarFactura(int OrderID, string taxNumber)
+    {
+        try
+        {
+
+            var justForTicketBai = 查询TicketBAI_不含退单(OrderID);
+            //需要确保该发票存在，否则返回NULL
+            if (justForTicketBai?.ResponseTbai != null && justForTicketBai != null && justForTicketBai?.ResponseTbai?.ErrorCode == 0)
+            {
+
+                FacturaExist invoice = new FacturaExist();
+                invoice.titular = GetTitular(taxNumber);
+                invoice.factura = new FacturasAlta.FacturaInfo();
+                invoice.factura.serie = justForTicketBai.serie;
+                invoice.factura.numero = Convert.ToInt32(justForTicketBai.numero);
+                invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
+                var json_request = JsonConvert.SerializeObject(invoice, setting);
+                Console.WriteLine(JsonConvert.SerializeObject(invoice, setting2).Green());
+                var response_str = await VerificarFactura(json_request);
+                var response_ = JsonConvert.DeserializeObject<FacturaExistRespone>(response_str);
+                if (response_ == null)
+                {
+                    return new FacturaExistRespone()
+                    {
+                        ErrorCodigo = 1,
+                        ErrorDescripcion = "La operación falló, verifique la información. 操作失败,请检查."
+                    };
+                }
+                Console.WriteLine(JsonConvert.SerializeObject(response_, Formatting.Indented).Orange());
+                return response_;
+
+            }
+            return new FacturaExistRespone()
+            {
+                ErrorCodigo = 1,
+                ErrorDescripcion = "null"
+            };
+
+        }
+        catch (Exception wfe)
+        {
+            return new FacturaExistRespone()
+            {
+                ErrorCodigo = 1,
+                ErrorDescripcion = wfe.Message
+            };
+        }
+    }
+
+    public async Task<FormatoRetornoRespone> 导出Retorno(int OrderID, string taxNumber)
+    {
+        try
+        {
+            var justForTicketBai = 查询TicketBAI_不含退单(OrderID);
+            //需要确保该发票存在，否则返回NULL
+            if (justForTicketBai?.ResponseTbai != null && justForTicketBai != null && justForTicketBai?.ResponseTbai?.ErrorCode == 0)
+            {
+                FormatoRetorno invoice = new FormatoRetorno();
+                invoice.titular = GetTitular(taxNumber);
+                invoice.factura = new FacturasAlta.FacturaInfo();
+                invoice.factura.serie = justForTicketBai.serie;
+                invoice.factura.numero = Convert.ToInt32(justForTicketBai.numero);
+                invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
+                var json_request = JsonConvert.SerializeObject(invoice, setting);
+                Console.WriteLine(JsonConvert.SerializeObject(invoice, setting2).Green());
+                var responseA = await FacturaAnulacion(json_request);
+                var response = JsonConvert.DeserializeObject<FormatoRetornoRespone>(responseA);
+                if (response == null)
+                {
+                    return new DORVOLIO.TicketBAI.FormatoRetornoRespone()
+                    {
+                        ErrorCodigo = 1,
+                        ErrorDescripcion = "La operación falló, verifique la información. 操作失败,请检查."
+                    };
+                }
+
+                var json = JsonConvert.SerializeObject(response, Formatting.Indented);
+                var model = new E_Invoice()
+                {
+                    OrderID = OrderID,
+                    CustomerName = "Retorno",
+                    serie = response.factura.serie ?? "",
+                    numero = response.factura.numero.ToString(),
+                    Error = response.factura.estado,
+                };
+                fsql.Insert<E_Invoice>().AppendData(model).ExecuteIdentity();
+                Console.WriteLine(json.Orange());
+                return response;
+
+            }
+            return new DORVOLIO.TicketBAI.FormatoRetornoRespone()
+            {
+                ErrorCodigo = 1,
+                ErrorDescripcion = "null"
+            };
+
+        }
+        catch (Exception wfe)
+        {
+            return new DORVOLIO.TicketBAI.FormatoRetornoRespone()
+            {
+                ErrorCodigo = 1,
+                ErrorDescripcion = wfe.Message
+            };
+        }
+    }
+
+}
