@@ -1,4 +1,4 @@
-using FacturasAlta;
+using MiniExcelLibs.Attributes;
 using MiniExcelLibs;
 using MiniExcelLibs.Csv;
 using Newtonsoft.Json;

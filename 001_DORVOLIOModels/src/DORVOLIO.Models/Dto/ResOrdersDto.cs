@@ -1,5 +1,3 @@
-using DORVOLIO.Models.Extensions;
-using DORVOLIO.Models.Interfaces;
 using BootstrapBlazor.Components;
 using Newtonsoft.Json;
 using FreeSql.DataAnnotations;

@@ -6,10 +6,10 @@ using Newtonsoft.Json;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.TicketBAI;
-using DORVOLIO.TicketBAI.EcuadorEInvoice;
-using DORVOLIO.TicketBAI.PanamaModels;
-using DORVOLIO.TicketBAI.PeruModels;
-using DORVOLIO.TicketBAI.PortugalModels;
+using static DORVOLIO.TicketBAI.EcuadorEInvoice;
+using static DORVOLIO.TicketBAI.PanamaModels;
+using static DORVOLIO.TicketBAI.PeruModels;
+using static DORVOLIO.TicketBAI.PortugalModels;
 using SyteNex;
 
 namespace DORVOLIO.Models.Entity

@@ -1,5 +1,3 @@
-using uss.FiscalPrinters.NetCore;
-using uss_direct.FiscalPrinters.Request;
 using Newtonsoft.Json;
 using System;
 using System.CodeDom.Compiler;

@@ -98,5 +98,5 @@ public class Logrecords {
     public DateTime LogDate { get; set; } = DateTime.Now;
 
     [DisplayName("类型")]
-    public LogType? LogType { get; set; } = LogType.Unknown;
+    public LogType? LogType { get; set; } = Dto.LogType.Unknown;
 }

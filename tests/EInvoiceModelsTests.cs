@@ -1,0 +1,108 @@
+using System.Runtime.Serialization;
+using System.Xml;
+using DORVOLIO.Models.Entity;
+using DORVOLIO.TicketBAI;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using SyteNex;
+using Xunit;
+
+namespace DORVOLIO.Tests;
+
+/// <summary>E-invoice models of 003 and their JSON columns in 001.</summary>
+public class EInvoiceModelsTests
+{
+    [Fact]
+    public void TicketBAI_request_sends_enums_as_their_description_and_response_parses()
+    {
+        var alta = new FacturasAlta
+        {
+            factura = new FacturasAlta.Factura { FacturaTipo = FacturasAlta.FacturaTipo.简易发票, CodigoRectificativa = FacturasAlta.CodigoRectificativa.R1 },
+            detalles = [new FacturasAlta.Detalle { nombre = "Café", precio_unidad = 1.5m, Causa_exenta = FacturasAlta.Causa_exenta.E2 }],
+        };
+        var json = JObject.Parse(JsonConvert.SerializeObject(alta));
+        Assert.Equal("Simplificada", (string)json["factura"]!["tipo"]!);
+        Assert.Equal("R1", (string)json["factura"]!["codigo_rectificativa"]!);
+        Assert.Null(json["factura"]!["FacturaTipo"]);
+        Assert.Equal("E2", (string)json["detalles"]![0]!["causa_exenta"]!);
+
+        var res = JsonConvert.DeserializeObject<FacturasRespone>(
+            """{"factura":{"serie":"A","numero":"7","qr":"https://tbai/qr?id=1","total":12.1},"ivas":[{"base":10,"tipo_iva":21,"cuota_iva":2.1,"total":12.1}]}""")!;
+        Assert.Equal("7", res.factura.numero);
+        Assert.Equal(10m, res.ivas[0]._base);
+        Assert.Equal(2.1m, res.ivas[0].cuota_iva);
+    }
+
+    [Fact]
+    public void Peru_verification_url_and_demo_invoice()
+    {
+        Assert.Equal("https://api.peruapis.com/v1/ruc?document=20100000001&api_token=tk",
+            PeruEInvoice.Peru验证客户税号Get("20100000001", PeruModels.PeruVerificationType.ruc, "tk"));
+        var demo = PeruEInvoice.Demo();
+        Assert.Equal(2, demo.items.Count);
+        Assert.Equal("PEPSI COLA", demo.items[1].name);
+        var json = JObject.Parse(JsonConvert.SerializeObject(demo));
+        Assert.Equal("01", (string)json["invoice_type"]!);
+        Assert.Equal("6", (string)json["customer_document_type"]!);
+    }
+
+    [Fact]
+    public void Panama_document_is_filled_from_the_arguments_and_serializes()
+    {
+        var cliente = ClienteDemo.crearCliente("01");
+        Assert.Equal("100000003-2-2016", cliente.numeroRUC);
+        Assert.Equal("00", cliente.digitoVerificadorRUC);
+        var exento = Producto.crearItem("10.00", "0.00", "2", "20.00", "20.00", "0.00");
+        Assert.Equal("00", exento.tasaITBMS);
+        Assert.Equal("01", Producto.crearItem("10.00", "0.00", "2", "21.40", "20.00", "1.40").tasaITBMS);
+        var totales = Totales.generarTotales("21.40", "20.00", "1.40", 2);
+
+        var doc = new DocumentoElectronico
+        {
+            datosTransaccion = new datosTransaccion { cliente = cliente },
+            listaItems = [Producto.item],
+            totalesSubTotales = totales,
+        };
+        var sw = new StringWriter();
+        using (var xw = XmlWriter.Create(sw))
+            new DataContractSerializer(typeof(DocumentoElectronico)).WriteObject(xw, doc);
+        var xml = sw.ToString();
+        Assert.Contains("<valorCuotaPagada>21.40</valorCuotaPagada>", xml);
+        Assert.Contains("<tasaITBMS>01</tasaITBMS>", xml);
+        Assert.Contains("<digitoVerificadorRUC>00</digitoVerificadorRUC>", xml);
+    }
+
+    [Fact]
+    public void Ecuador_Guatemala_Portugal_models_round_trip_with_the_api_names()
+    {
+        var ec = EcuadorEInvoice.TestDates(null!, 12);
+        var ecJson = JObject.Parse(JsonConvert.SerializeObject(ec));
+        Assert.Equal("000000012", (string)ecJson["Emisor"]!["Secuencial"]!);
+        Assert.Equal("01", (string)ecJson["CodigoDoc"]!);
+        var back = JsonConvert.DeserializeObject<EcuadorEInvoice.EcuadorInvoice>(ecJson.ToString())!;
+        Assert.Equal("0990000000001", back.Comprador.Identificacion);
+        Assert.Equal(10, back.Items[0].Precio_unitario);
+
+        var gt = GuatemalaEInvoice.TestDates(new GuatemalaEInvoice.Encabezadonit { Nombre = "Ana" });
+        var gtBack = JsonConvert.DeserializeObject<GuatemalaEInvoice>(JsonConvert.SerializeObject(gt))!;
+        Assert.Equal(1m, gtBack.encabezadonit.MontoTicket);
+        Assert.Equal("Name test1", gtBack.detallecuerpo[0].Codigo_ProductoNombre);
+
+        var pt = JsonConvert.DeserializeObject<PortugalModels.PortugalInvoice>("""{"api_key":"k","codigoDoc":"FT"}""")!;
+        Assert.Equal("FT", pt.codigoDoc);
+    }
+
+    [Fact]
+    public void E_Invoice_shows_each_country_request_and_response_as_json()
+    {
+        var e = new E_Invoice
+        {
+            RequestPeru = PeruEInvoice.Demo(),
+            ResponseTbai = new FacturasRespone { factura = new FacturasRespone.FacturaR { serie = "A", numero = "3" } },
+        };
+        Assert.Contains("\"customer_name\": \"EMPRESA DEMO\"", e.RequestPeruStr);
+        Assert.Contains("\"numero\": \"3\"", e.ResponseTbaiStr);
+        Assert.DoesNotContain("null", e.ResponseTbaiStr);
+        Assert.Null(e.RequestGuatemalaStr);
+    }
+}
