@@ -478,7 +478,19 @@ namespace DORVOLIO
             产品列表 = 13,
             单据类型 = 14,
             会员等级 = 15,
-            客户分组 = 16
+            客户分组 = 16,
+            GetStaffList = 销售员列表,
+            GetPayTypeName = 付款方式WMS,
+            Get电子发票收到 = 电子发票收到WMS,
+            Get支付情况 = 支付情况WMS,
+            付款天数 = 付款天数WMS,
+            单据类型2 = 单据类型2WMS,
+            GetCustomerList = 客户列表,
+            GetCustomerList1 = 客户列表ID,
+            GetSupplierList1 = 供应商列表,
+            GetCategoryList = 类别列表,
+            GetProductList1 = 产品列表,
+            GetCusGroup = 客户分组,
         }
 
         public enum MessengerType

@@ -1,6 +1,5 @@
 using DORVOLIO.Models.Restaurant;
 using Densen.DataAcces;
-using Densen.DataAcces.Entities;
 using FreeSql;
 using Microsoft.Extensions.Configuration;
 
@@ -26,7 +25,7 @@ namespace DORVOLIO.Restaurant
                 {
                     db = "res_data";
                 }
-                connstr = $"Data Source=pos.example\\sqlexpress,1200;Initial Catalog={db};Persist Security Info=True;MultipleActiveResultSets=true;User ID=sa;Password={Rservice.PP2011};Connect Timeout=30";
+                connstr = Configuration["ConnectionString"].Replace("demo", db);
                 GlobalValues v = GlobalValues.Create("LazyInit");
                 GlobalSettings.Create(null, "LazyInit");
                 v.ConnectionString = connstr;
@@ -40,18 +39,28 @@ namespace DORVOLIO.Restaurant
             }
         }
         public static string connstr { get; set; }
+        /// <summary>
+        /// 数据库设置: ConnectionString ("demo" 换成数据库名), TpvOptions:DataType
+        /// </summary>
+        public static IConfiguration Configuration { get; set; }
+        public static DataType DataType => Configuration.GetValue("TpvOptions:DataType", DataType.Sqlite);
 
         public static IFreeSql getfsql(string connstr)
         {
-            connstr += ";connection lifetime=15;min pool size=1;";
+            if (DataType == DataType.SqlServer) connstr += ";connection lifetime=15;min pool size=1;";
             IFreeSql fsql = new FreeSqlBuilder()
-            .UseConnectionString(DataType.SqlServer, connstr, typeof(FreeSql.SqlServer.SqlServerProvider<>))
+            .UseConnectionString(DataType, connstr, DataType == DataType.SqlServer ? typeof(FreeSql.SqlServer.SqlServerProvider<>) : null)
             .UseNoneCommandParameter(true)
             .Build();
             fsql.UseJsonMap();
             fsql.Aop.AuditValue += Densen.DataAcces.FsqlCloudExtensions.AuditValue;
             fsql.Aop.ConfigEntityProperty += Densen.DataAcces.FsqlCloudExtensions.ConfigEntityProperty;
             fsql.Aop.CommandBefore += (_, e) => { e.Command.CommandTimeout = 300; };
+            if (DataType == DataType.Sqlite && Convert.ToInt64(fsql.Ado.ExecuteScalar("SELECT count(*) FROM sqlite_master WHERE name='configWeb'")) == 0)
+            {
+                using var schema = typeof(Startup).Assembly.GetManifestResourceStream("schema.sqlite.sql")!;
+                fsql.Ado.ExecuteNonQuery(new StreamReader(schema).ReadToEnd());
+            }
             return fsql;
 
         }

@@ -8,7 +8,6 @@ using FreeSql;
 using System;
 using System.Linq;
 using System.Data.Common;
-using System.Data.SqlClient;
 using System.Net.Http;
 using Newtonsoft.Json;
 using DORVOLIO.TicketBAI;
@@ -28,8 +27,8 @@ public partial class Rservice
         // 获取客户信息
         if (somethins.CustomerInfo == null)
         {
-            var customerInfo = GetCustomerInfo(orderID);
-            somethins.CustomerInfo = customerInfo;
+            var customer = GetCustomerInfo(orderID);
+            somethins.CustomerInfo = customer;
         }
 
         if (prntype != EnumsRes.PrintType.prn_invoice)
@@ -37,7 +36,7 @@ public partial class Rservice
             // 自动打印相关发票信息
             PrintAuto(orderID, false, false, somethins.MiniFace);
 
-            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' + InvoiceLabel +']'  else '' end + case when FacturaID is not null then cast(FacturaID as varchar(max))  else '' end as FacturaID  FROM Orders where OrderID={somethins.OrderID}");
+            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' || InvoiceLabel ||']'  else '' end || case when FacturaID is not null then cast(FacturaID as text)  else '' end as FacturaID  FROM Orders where OrderID={somethins.OrderID}");
         }
 
         // 查询不含退单的发票信息
@@ -51,7 +50,7 @@ public partial class Rservice
         // 系统配置开启 订单重复保修功能
         if (GetConfigBool(EnumsRes.ConfigKey.Repeated_Warranty))
         {
-            var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={somethins.OrderID} and FacturaID>0 and DATALENGTH(InvoiceLabel)>0";
+            var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={somethins.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
             vouching = SQL_quiry1(sql_vouching);
         }
 
@@ -281,7 +280,7 @@ public partial class Rservice
             {
                 string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 string sql = @"UPDATE Orders SET 
-                                    [Status] = N'结账中',
+                                    [Status] = '结账中',
                                     Remark = @Remark,
                                     ShipType = @ShipType,
                                     PaymentType = @PaymentType,

@@ -79,6 +79,22 @@ namespace DORVOLIO.TicketBAI
 
             public decimal cantidad { get; set; } = 1;
             public int iva { get; set; } = 21;
+
+            public int? numero { get; set; }
+            public string descripcion { get; set; }
+            public decimal? importe_total_sin_iva { get; set; }
+            public decimal? importe_total_con_iva { get; set; }
+            public decimal? importe { get; set; }
+            public List<DesgloseIva> desglose_iva { get; set; }
+        }
+
+        public class DesgloseIva
+        {
+            [JsonProperty("base")]
+            public decimal? _base { get; set; }
+            public decimal? cuota { get; set; }
+            public float tipo_iva { get; set; }
+            public bool operacion_sujeta_no_exenta { get; set; }
         }
 
         public class Factura
@@ -168,6 +184,10 @@ namespace DORVOLIO.TicketBAI
             更正完整发票,
             [Description("Sustitutiva")]
             简易发票转完整发票,
+            [Description("Completa")]
+            F1 = 完整发票,
+            [Description("Simplificada")]
+            F2 = 简易发票,
         }
         public enum RectificativaTipo
         {

@@ -1,14 +1,7 @@
 using DORVOLIO.Models;
-using DORVOLIO.Models.Context;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Entity;
 using DORVOLIO.Models.Restaurant;
-using DORVOLIO.Models.TBaica;
-using DORVOLIO.Services.Interface;
-using DORVOLIO.Services.Service;
-using DORVOLIO.Services.Service.Restaurant;
-using DORVOLIO.TicketBAI.Tbai;
-using Densen.DataAccess.SqlServer;
 using FreeSql;
 using Newtonsoft.Json;
 using System.Data;
@@ -213,7 +206,7 @@ namespace DORVOLIO.Restaurant
                .OrderBy(a => a.UserCode)
             .ToList(a => new TicketCookDetails
             {
-                UserCode = a.ProductID,
+                UserCode = a.UserCode,
                 ProductName = a.ProductName,
                 Quantity = a.Quantity,
                 SalesAmount = a.SalesAmount,
@@ -235,7 +228,7 @@ namespace DORVOLIO.Restaurant
                     a.ProductName = a.ProductName + "#" + a.Remark;
                 }
 
-                if (!string.IsNullOrWhiteSpace(a.Action) && a.Action != "cook" && a.Action != "bar")
+                if (!string.IsNullOrWhiteSpace(a.Action) && a.Action != EnumsRes.PrintType.cook.ToString() && a.Action != EnumsRes.PrintType.bar.ToString())
                 {
                     a.ProductName = a.ProductName + a.Action;
                 }
@@ -286,7 +279,7 @@ namespace DORVOLIO.Restaurant
                     TableName = nameof(ResOrderDetailsLite);
                 }
                 var GF = prntype.ToString();
-                string sql = $"update {TableName} set Action = 'Process' where OrderID=@OrderID and Action= @Action";
+                string sql = $"update [Order Details] set Action = '', PrnQty = 0 where OrderID=@OrderID and Action= @Action";
 
                 await fsql.Ado.ExecuteNonQueryAsync(CommandType.Text, sql, new { OrderID = orderID, Action = GF });
             }

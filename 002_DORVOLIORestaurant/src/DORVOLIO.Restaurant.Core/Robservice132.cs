@@ -9,8 +9,7 @@ using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Services;
 using FreeSql;
-using static DORVOLIO.Models.EnumsRes;
-using static DORVOLIO.Models.Tool;
+using static DORVOLIO.EnumsRes;
 
 
 namespace DORVOLIO.Restaurant
@@ -34,7 +33,7 @@ namespace DORVOLIO.Restaurant
             if (GetConfigBool(ConfigKey.IsInvoiceII))
             {
                 head2 =
-                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={somethins.OrderID} and FacturaID>0 and DATALENGTH(InvoiceLabel)>0";
+                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={somethins.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
                 head2 = SQL_quiry1(head2);
             }
 
@@ -688,7 +687,7 @@ namespace DORVOLIO.Restaurant
                     if (PrintTxtInvoice)
                     {
                         FacturaID =
-                            "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders where DATALENGTH(InvoiceLabel)>0";
+                            "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders where LENGTH(InvoiceLabel)>0";
                     }
                     //订单发票
                     else
@@ -711,10 +710,10 @@ namespace DORVOLIO.Restaurant
                     //当日开票面额
                     decimal ldFAcStockPrice = Convert.ToDecimal(
                         SQL_quiry1(
-                            "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and CONVERT(varchar(100), RequiredDate, 23) =CONVERT(varchar(100), GETDATE (), 23)"));
+                            "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and date(RequiredDate) =date('now','localtime')"));
                     if (Convert.ToDecimal(
                             SQL_quiry1(
-                                "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and CONVERT(varchar(100), RequiredDate, 23) =CONVERT(varchar(100), GETDATE (), 23)")) /
+                                "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and date(RequiredDate) =date('now','localtime')")) /
                         ldFAcStockPrice * 100 < miniFace)
                     {
                         int newFID = fsql.Select<ResOrders>().Max(a => a.FacturaID ?? 0) + 1;

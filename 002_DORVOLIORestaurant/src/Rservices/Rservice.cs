@@ -5,8 +5,7 @@ using DORVOLIO.Models;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Entity;
 using DORVOLIO.Models.Restaurant;
-using DORVOLIO.Print;
-using DORVOLIO.TicketBAI.Service;
+using static DORVOLIO.TicketBAI.Service;
 using FreeSql;
 using FreeSql.Cloud;
 using FreeSql.Internal;
@@ -15,7 +14,6 @@ using HGGResService;
 using HGGResService.mod;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using Sock.mod;
 
 namespace DORVOLIO.Restaurant;public partial class Rservice
 {
@@ -234,6 +232,9 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
             {
                 switch (verini)
                 {
+                    default:
+                        verini += 1;
+                        break;
                     case 106:
                         {
                             AddBool(EnumsRes.ConfigKey.Maintained, null, true);
@@ -373,7 +374,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                         {
                             fsql.CodeFirst.SyncStructure<ConfigWeb>();
                             SQL_quiry1("alter table configWeb add KeyType int Not NULL DEFAULT 0");
-                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.String)} where KeyType= NULL");
+                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.String)} where KeyType IS NULL");
                             SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Bool)} where kevalue='0' Or kevalue='1' Or kevalue='True' Or kevalue='False'");
                             SQL_quiry1("alter table configWeb add keyGroup nvarchar(128) NULL Default ''");
 
@@ -515,7 +516,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     public void Add(string keyname, string kevalue, string Descr )
     {
 
-        SQL_quiryParams($"if not exists(select * from configWeb where keyname= @keyname) INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) VALUES (@keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.String});", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
+        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.String} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
     }
   public void AddInt(EnumsRes.ConfigKey keyname, int kevalue, string? Description = null)
     {
@@ -525,7 +526,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     public void AddInt(string keyname, int kevalue, string Description )
     {
         
-        SQL_quiryParams($"if not exists(select * from configWeb where keyname= @keyname) INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) VALUES (@keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Int});", new { keyname = keyname ?? "", kevalue = kevalue.ToString(), descr = Description ?? "" });
+        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Int} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue.ToString(), descr = Description ?? "" });
     }
    public void AddBool(EnumsRes.ConfigKey keyname, string? Descr = null, bool kevalue = false)
     {
@@ -539,11 +540,11 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     }
     public void AddBool(string keyname, bool kevalue, string Description )
     {
-        SQL_quiryParams($"if not exists(select * from configWeb where keyname= @keyname) INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) VALUES (@keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Bool});", new { keyname = keyname ?? "", kevalue = kevalue ? "true" : "false", descr = Description ?? "" });
+        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Bool} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ? "true" : "false", descr = Description ?? "" });
     }
     public void 添加一个设置(string 字段, string 默认值, string 描述, bool 仅数字 = false, bool 仅文本 = false, string 表 = "configWeb", string? connectionString = null)
     {
-        SQL_quiryParams($"if not exists(select * from {表} where keyname= @field) INSERT INTO {表} (keyname, kevalue, Descr,bitOnly) VALUES (@field,@value,@descr,{(仅文本 ? "null" : (object)(仅数字 ? 0 : 1))});", new { field = 字段 ?? "", value = 默认值 ?? "", descr = 描述 ?? "" });
+        SQL_quiryParams($"INSERT INTO {表} (keyname, kevalue, Descr,bitOnly) SELECT @field,@value,@descr,{(仅文本 ? "null" : (object)(仅数字 ? 0 : 1))} WHERE not exists(select * from {表} where keyname= @field);", new { field = 字段 ?? "", value = 默认值 ?? "", descr = 描述 ?? "" });
     }
     public void UpVer(int ver )
     {

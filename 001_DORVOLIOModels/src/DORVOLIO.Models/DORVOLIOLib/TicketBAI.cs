@@ -57,6 +57,13 @@ namespace DORVOLIO.TicketBAI
         }
         public class TicketBai_InformesDeIvaBase
         {
+            public List<HGGResService.mod.TicketBai_SubjectAndList> SujetoILista { get; set; }
+            public string RazonSocialEmisor { get; set; }
+            public bool TipoFacturaSimplificadaEmitida { get; set; }
+            public bool EjerciciosAnteriores { get; set; }
+            public bool RenunciaExencion { get; set; }
+            public bool PagosFraccionados { get; set; }
+            public List<HGGResService.mod.TicketBai_IDFactura> IDFactura { get; set; }
             [DisplayName("Fecha")]
             [ExcelColumnWidth(20)]
             public string Date { get; set; }

@@ -92,6 +92,18 @@ namespace DORVOLIO.Models.Entity
             }
         }
         #endregion
+        #region DateCreated
+        [DisplayName("日期")]
+        [JsonProperty]
+        public DateTime DateCreated { get; set; } = DateTime.Now;
+        [AutoGenerateColumn(Visible = false)]
+        [JsonProperty]
+        [Column(StringLength = -2)]
+        public string EInvoiceUUID { get; set; }
+        [AutoGenerateColumn(Visible = false)]
+        [JsonProperty]
+        public string Einvoiceodenacriaticket { get; set; }
+        #endregion
         #region IsTicket
         private bool _isTicket;
         [DisplayName("小票")]

@@ -64,4 +64,22 @@ namespace DORVOLIO.Models.Restaurant
         [Column(IsIgnore = true)] public string ShipCustomerInfo { get; set; }
         [Column(IsIgnore = true)] public string ShipCustomerStr { get; set; }
     }
+
+    /// <summary>
+    /// 客户联系方式 (电子发票报表)
+    /// </summary>
+    [Table(Name = "Customers", DisableSyncStructure = true)]
+    public class CustomerLite
+    {
+        [Column(IsPrimary = true, StringLength = 128)]
+        public string CustomerID { get; set; }
+        [Column(Name = "Phone", StringLength = 50)]
+        public string PhoneNumber { get; set; }
+        [Column(Name = "TelPhone", StringLength = 50)]
+        public string MobilePhone { get; set; }
+        [Column(StringLength = 50)]
+        public string HomePhone { get; set; }
+        [Column(StringLength = 100)]
+        public string Email { get; set; }
+    }
 }

@@ -5,5 +5,8 @@ namespace DORVOLIO.Models.Dto
 		日报表,
 		历史报表,
 		历史报表_按日期分开,
+		日账,
+		月账,
+		订单,
 	}
 }

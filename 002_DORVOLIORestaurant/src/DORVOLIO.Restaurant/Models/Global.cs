@@ -20,7 +20,7 @@ namespace DORVOLIO.Models.Restaurant
         {
             get
             {
-                connectionString = connectionString ?? $"Data Source={serveraddr}\\sqlexpress,1200;Initial Catalog=res_data;Persist Security Info=True;User ID=sa;Password={DORVOLIO.Restaurant.Rservice.PP2011};Connect Timeout=5";
+                connectionString = connectionString ?? DORVOLIO.Restaurant.Startup.connstr;
                 return connectionString;
             }
             set
@@ -49,7 +49,7 @@ namespace DORVOLIO.Models.Restaurant
         public string? AppPath { get; set; } = System.AppDomain.CurrentDomain.BaseDirectory;
         public string? AppPhotoPath { get; set; } = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Photo");
         public string? AppName { get; set; } = AppDomain.CurrentDomain.FriendlyName;
-        public string serveraddr { get; set; } = "pos.example";
+        public string serveraddr { get; set; } = "127.0.0.1";
         public string dbname { get; set; } = "res_data";
         public string Global_LastOrderID { get; set; } = "";
         public string Global_RePrintOrderID { get; set; } = "";

@@ -1,23 +1,18 @@
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Services;
-using DORVOLIO.Tools;
 using FreeSql;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Densen.Informer;
 using DORVOLIO.Services;
-using Densen.Informer.Tasks;
 
 namespace DORVOLIO.Restaurant
 {
     public partial class Rservice
     {
-        public async Task 云打印测试()
-        {
-            var strOutputData = "\x1B@\x1B!\b\x1D!\x01\x1Ba\x01MESON EJEMPLO\r\n\x1Ba\0\x1B!\b\x1D!\0" +
+        static readonly string strOutputData = "\x1B@\x1B!\b\x1D!\x01\x1Ba\x01MESON EJEMPLO\r\n\x1Ba\0\x1B!\b\x1D!\0" +
                     "\x1Ba\x01================================================\r\n" +
                     "NIE:X12345678Y\r\n" +
                     "CALLE EJEMPLO 1 BAJO,VILLAEJEMPLO,00000\r\n" +
@@ -48,6 +43,8 @@ namespace DORVOLIO.Restaurant
                     "Gracias por su visita!\r\n" +
                     "Have a good day!\r\n" +
                     "Recargo de terraza ya salon inferio 10%\x1Bd\x04\x1DVA\x03";
+        public async Task 云打印测试()
+        {
             await LazyCloudPrint(strOutputData);
         }
         public string 打印测试(string printerName, bool enablePrintTaskList = false)
@@ -243,6 +240,45 @@ namespace DORVOLIO.Restaurant
             ListEInvoiceUUID = lis
                 .Where(a=>!string.IsNullOrEmpty(a.EInvoiceUUID) && a.EInvoiceUUID!="0")
                 .Select(a=>a.EInvoiceUUID)
+                .ToList();
+            return lis;
+        }
+
+        /// <summary>
+        /// 历史报表: 按日或按月, 来自 Orders_hitory
+        /// </summary>
+        public List<ResReport> LoadReportHistory(out List<string> ListEInvoiceUUID, ReportOptions _reportOptions = null)
+        {
+            _reportOptions ??= Startup.Options;
+            var day = _reportOptions.OrderDate1 ?? DateTime.Now.Date;
+            var lis = fsql.Select<Orders_hitory>()
+                .WhereIf(_reportOptions.IsReportHistoryByDay, a => a.OrderDate.Value.Date == day.Date)
+                .WhereIf(!_reportOptions.IsReportHistoryByDay, a => a.OrderDate.Value.Month == day.Month && a.OrderDate.Value.Year == day.Year)
+                .WhereIf(_reportOptions.IsOrderListOnlyApp == true, a => a.CustomerID.Length > 3)
+                .OrderBy(a => a.OrderID)
+                .ToList(a => new ResReport()
+                {
+                    CustomerID = a.CustomerID,
+                    OrderID = a.OrderID,
+                    FacturaID = a.FacturaID,
+                    OrderDate = a.OrderDate,
+                    RequiredDate = a.RequiredDate,
+                    Status = "已结账",
+                    Cash = a.Cash ?? 0,
+                    VISA = a.VISA ?? 0,
+                    PayOthers = a.PayOthers ?? 0,
+                    Vouchers = a.Vouchers ?? 0,
+                    SubTotal = a.SubTotal ?? 0,
+                    HisTotal = a.SubTotal ?? 0,
+                    EInvoiceUUID = a.EInvoiceUUID,
+                    EInvoiceNote = a.EInvoiceNote,
+                    EInvoiceNumber = a.EInvoiceNumber,
+                    txtInvoice = a.txtInvoice,
+                });
+            lis.ForEach(GetFacturaInfo);
+            ListEInvoiceUUID = lis
+                .Where(a => !string.IsNullOrEmpty(a.EInvoiceUUID) && a.EInvoiceUUID != "0")
+                .Select(a => a.EInvoiceUUID)
                 .ToList();
             return lis;
         }

@@ -1,4 +1,3 @@
-using DORVOLIO.Models.Models;
 
 namespace DORVOLIO.Services
 {

@@ -17,7 +17,7 @@ public partial class Rservice
         var bda = fsql.Delete<ResOrders>().Where(a => a.Status != "已结账").ExecuteAffrows();
         var sqlString = @$"INSERT INTO Orders_hitory_Details
             (OrderID, UserCode, UnitPrice, Quantity, ProductName, Discount)
-SELECT TOP(100) PERCENT Orders.FacturaID, [Order Details].UserCode, [Order Details].UnitPrice, SUM([Order Details].Quantity) 
+SELECT Orders.FacturaID, [Order Details].UserCode, [Order Details].UnitPrice, SUM([Order Details].Quantity) 
                 AS Quantity, [Order Details].ProductName, [Order Details].Discount
 FROM [Order Details] INNER JOIN
                 Orders ON[Order Details].OrderID = Orders.OrderID
@@ -144,7 +144,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
         string search = "";
         if (prntype != null && prntype.Equals("Cook"))
         {
-            actionWhere = " and [Action] like @prntype + '%'";
+            actionWhere = " and [Action] like @prntype || '%'";
             column = "PrnQty";
         }else if (prntype != null)
         {
@@ -153,14 +153,14 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
         }
         if(searchText != null)
         {
-            search = " and ProductName like '%' + @searchText + '%'";
+            search = " and ProductName like '%' || @searchText || '%'";
         }
         var parms = new { prntype = prntype ?? "", searchText = searchText ?? "" };
         if (GetConfigBool(EnumsRes.ConfigKey.PrnPerGroupKitchen))
         {
             if (searchText != null)
             {
-                search = " and [Order Details].ProductName like '%' + @searchText + '%'";
+                search = " and [Order Details].ProductName like '%' || @searchText || '%'";
             }
             var wantsql = @$"
 SELECT   
@@ -205,8 +205,8 @@ HAVING(SUM(Quantity) <> 0)";
         string pwhere = "";
         if (categoryID != null && SearchText != null)
         {
-            cwhere = $" where Categories.CategoryID={categoryID}" + " and ProductName like '%' + @SearchText + '%'";
-            pwhere = " and Products.ProductName like '%' + @SearchText + '%'";
+            cwhere = $" where Categories.CategoryID={categoryID}" + " and ProductName like '%' || @SearchText || '%'";
+            pwhere = " and Products.ProductName like '%' || @SearchText || '%'";
         }
         else if (categoryID != null)
         {
@@ -214,8 +214,8 @@ HAVING(SUM(Quantity) <> 0)";
         }
         else if (SearchText != null)
         {
-            cwhere = " where ProductName like '%' + @SearchText + '%'";
-            pwhere = " and Products.ProductName like '%' + @SearchText + '%'";
+            cwhere = " where ProductName like '%' || @SearchText || '%'";
+            pwhere = " and Products.ProductName like '%' || @SearchText || '%'";
         }
 
         var PrintGroup = GetConfigBool(EnumsRes.ConfigKey.PrnPerGroupKitchen) ? "Categories.PrintGroup," : "";
@@ -234,7 +234,7 @@ HAVING(SUM(Quantity) <> 0)";
     null as Quantity,
     null as Remark,
     null as [action], 
-    CAST(Products.Picture AS varchar(MAX)) AS Picture,
+    CAST(Products.Picture AS text) AS Picture,
     Categories.CategoryName,
     {PrintGroup1} as PrintGroup 
 FROM Products  LEFT OUTER JOIN
@@ -268,13 +268,13 @@ where Customers.CustomerID = (select CustomerID from Orders where OrderID =" + o
     derivedtbl_1.Quantity AS Quantity,
     derivedtbl_1.Remark,
     derivedtbl_1.[action], 
-    CAST(Products.Picture AS varchar(MAX)) AS Picture, 
+    CAST(Products.Picture AS text) AS Picture, 
     Products.Color,
     Categories.CategoryName,
     {PrintGroup1} as PrintGroup  
 FROM Products LEFT OUTER JOIN
     Categories ON Products.CategoryID = Categories.CategoryID {QueryGroup}
-    (SELECT top(100) percent SUM(Quantity) AS Quantity, UserCode, Remark ,[action]
+    (SELECT SUM(Quantity) AS Quantity, UserCode, Remark ,[action]
         FROM [Order Details]
         WHERE OrderID = {orderID} 
         GROUP BY UserCode,Remark,[action]) AS derivedtbl_1 ON derivedtbl_1.UserCode = Products.UserCode
@@ -283,7 +283,7 @@ FROM Products LEFT OUTER JOIN
         Products.UserCode,  Products.ProductName,   Products.ProductName2,
         Products.{unitPrice},    Products.ProductID, Products.CategoryID,    Products.Step,
         Products.limitQty,     derivedtbl_1.Quantity,  derivedtbl_1.Remark,    derivedtbl_1.[action],
-        CAST(Products.Picture AS varchar(MAX)),Products.Color,Categories.CategoryName";
+        CAST(Products.Picture AS text),Products.Color,Categories.CategoryName";
         }
 
         var sqlString = $" order by {PrintGroup} {orderby}LEN(Products.UserCode),Products.UserCode";

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SimpleTPV.Service.Help;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -300,7 +299,7 @@ namespace DORVOLIO.Restaurant
         }
         public string TableColumnSetDefaultValue(string tablename, string columnsName, string defaultValue)
         {
-            return @$"IF NOT EXISTS (SELECT name FROM sysobjects WHERE id = ( SELECT syscolumns.cdefault FROM sysobjects 
+            return fsql.Ado.DataType != FreeSql.DataType.SqlServer ? $"UPDATE {tablename} SET {columnsName} = '{defaultValue}' WHERE {columnsName} IS NULL" : @$"IF NOT EXISTS (SELECT name FROM sysobjects WHERE id = ( SELECT syscolumns.cdefault FROM sysobjects 
                     INNER JOIN syscolumns ON sysobjects.Id = syscolumns.Id
                         WHERE sysobjects.name = N'{tablename.TrimStart('[').TrimEnd(']')}' AND syscolumns.name = N'{columnsName}' ) )
                      ALTER TABLE {tablename}  ADD  DEFAULT (('{defaultValue}')) FOR[{columnsName}];";
@@ -308,10 +307,7 @@ namespace DORVOLIO.Restaurant
 
         public string TableAddColumn(string tablename, string columnsName, string datatype, string defaultValue = "")
         {
-            return @$"IF NOT EXISTS (SELECT name FROM sysobjects WHERE id = ( SELECT syscolumns.cdefault FROM sysobjects 
-                    INNER JOIN syscolumns ON sysobjects.Id = syscolumns.Id
-                        WHERE sysobjects.name = N'{tablename.TrimStart('[').TrimEnd(']')}' AND syscolumns.name = N'{columnsName}' ) )
-                     ALTER TABLE {tablename}  ADD {columnsName} {datatype} {(string.IsNullOrEmpty(defaultValue) ? "" : "DEFAULT " + defaultValue)};";
+            return @$"ALTER TABLE {tablename}  ADD {columnsName} {datatype} {(string.IsNullOrEmpty(defaultValue) ? "" : "DEFAULT " + defaultValue)};";
         }
 
         #endregion

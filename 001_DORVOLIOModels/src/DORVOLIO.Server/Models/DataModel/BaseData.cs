@@ -340,6 +340,27 @@ namespace DORVOLIO
             DisabledSoftKB,
             [Description("AlleRia使用打印队列")]
             EnablePrintTaskList,
+            IsInvoiceII, PrnDate, PrnInvoiceII, PrnInvoice, PrnOrder, isPrintPrnhead2, PrnQTY, PrnProduct, PrnUnit, PrnAmount,
+            ReceiptEs, ReceiptCh, isPrintDetailstaxType, PrnTotal, isprnOrderDoneNo, PrnOrderDoneNo, IsShipTelCheck, MiniFaceShipTel,
+            PrnDelivery, PrnCustomer, PrnSep, PrnAdvert, PrnAdvert2, PrnAdvert3, PrnHeader, PrnTitle, PrnDir, PrnTax, PrnParish,
+            PrnCounty, PrnTel, PrnWeb, WithPay, CalculateIva, PaperWidthParm, UsePrnTaskList, CFG_Printer, _不允许零金额结账, _凌晨5点前结账计入前一天,
+            _结账后打开钱箱, _启用钱箱, _打印任务队列模式, _预览厨单复制到出菜口打印机, _卡纸ReissuePrnWhenKitchenPaperJam出菜口有复印退款打印机时不发厨单, _出菜口出菜单打印机, _收银台是否启用彩色打印,
+            _小票头, _分类打印txt单排版_编号_名称_价格_数量, _一个分组一张厨单分组打印, _右侧长名称菜名在厨单后台及扫码点菜固定显示前段都能打印出来优先级高于左侧名称开关, _左侧长名称菜名在厨单后台及扫码点菜固定显示前段都能打印出来优先级低于右侧名称开关,
+            _一个菜一张厨单分开打印, _一个桌台一张厨单PreviewTicketPrintOneTablePerTicket, _厨单复印件数, _厨单复制打印到厨单打印机II, _厨单复制到收银台, _厨单II复制到收银台, _酒吧单复制到收银台,
+            CloudPrintName, CalculateTotalWithDesk, PrnPerGroupKitchen, MenuOrderById, 国家代码, Tax, Maintained, KDSDeliveredClean,
+            Ordertostatisticsemptyordersupplychain, RESTClientThemeColor1, RESTClientThemeColor2, RESTClientThemeColor3, RESTClientThemeColor4,
+            RESTClientThemeColor5, RESTClientThemeColor6, RESTClientThemeColor7, RESTClientThemeColor8, RESTClientThemeColor9,
+            RESTClientThemeColor10, RESTClientThemeColor11, RESTClientThemeColor12, RESTClientThemeColor13, EmpresaId, sucursalid,
+            FacturaRectificativaVersion, FacturaRectificativaObligaodesEmisor, FacturaRectificativaObRepl, FacturaRectificativaDestinatarios,
+            FacturaRectificativaCodigoConf, Disableconfeccion, ISDTicket, MarkRetailItemsRed, ThermalBarcodeContentsZero, Languagacceptor1,
+            NumberPendingOrdersPopedUp, AutomaticPrintKitchen, ProductStockimportMethod, SmartStockActive, SmartStockProducts,
+            SmartStockMaterials, SmartStockBanknotes, SmartStockete, SmartStockTax, SmartStockCustomDayNum, SmartStockDayNum,
+            SmartStockDayBefore, ProductStockActive, ProductStockImportAutomatic, ProductStockTsType, ExpiredDateStr, SuperEdition,
+            ProfessionalEdition, IsthePrivateServer, ShowPrice, Demo_Sale, KMSServer_API, T_Printer, T_PrinterCook, T_PrinterCookII,
+            T_PrinterBar, T_PrinterInvoice, Cloud_TicketBAI, Cloud_TicketBAI_API, Repeated_Warranty, HashAlgorithmGroup, Export_Qr_Max_Size,
+            ShiftPattern, DateGroup, Voucher, Number, Number_No_Ticket, Print_Qr_Head, Amount, Name_Item, Unit_Price, SubTotal,
+            isFirstPart, isTwoPart, show_vat, Amount2, Discounts, Total, PhoneFoot, Phone2, Print_Copy, 共享1默认打印机, 共享2厨单打印机,
+            打印测试含所有分类名, 启用订单收款结算功能, 虚拟键盘,
         }
         public static string FormatConfigKey(ConfigKey key)
         {
@@ -350,6 +371,9 @@ namespace DORVOLIO
             默认,
             分单,
             打印预览,
+            QuickPay,
+            Normal = 默认,
+            按单结账 = 默认,
         }
         public enum KeyType
         {
@@ -357,6 +381,7 @@ namespace DORVOLIO
             Int,
             Bool,
             Password,
+            String = Text,
         }
         public enum BtnFunction
         {
@@ -440,7 +465,8 @@ namespace DORVOLIO
         }
         public enum PayMode
         {
-            现金,刷卡,其他,饭票
+            现金,刷卡,其他,饭票,
+            Cash = 现金, Visa = 刷卡, OtherPay = 其他, Vouchers = 饭票
         }
         public enum ExecSQLs
         {
@@ -469,7 +495,39 @@ namespace DORVOLIO
             [Description("专用发票打印机")]
             invoice1,
             [Description("重打单据")]
-            reprint
+            reprint,
+            None,
+            OrderDetails,
+            [Description("小票")]
+            Printone,
+            [Description("厨单I")]
+            PrintC2,
+            [Description("日报表20")]
+            PrintdaySale20,
+            [Description("改单")]
+            改单,
+            [Description("发票")]
+            prn_invoice,
+            [Description("小票")] prn_all = Printone,
+            [Description("小票")] 前台小票 = Printone,
+            [Description("小票")] 小票 = Printone,
+            [Description("小票")] 打印餐单 = Printone,
+            [Description("小票")] 非后厨全单 = Printone,
+            [Description("专用发票打印机")] Printinvoice = invoice1,
+            [Description("专用发票打印机")] 发票 = invoice1,
+            [Description("厨单")] PrintC1 = cook,
+            [Description("厨单")] 厨单 = cook,
+            [Description("厨单")] 厨单打印机 = cook,
+            [Description("厨单II")] PrintC3 = cookII,
+            [Description("厨单II")] 厨单打印机ⅠⅠ = cookII,
+            [Description("酒水单")] PrintBar = bar,
+            [Description("酒水单")] 吧单 = bar,
+            [Description("酒水单")] 酒吧总单 = bar,
+            [Description("酒水单")] 标签打印 = bar,
+            [Description("自动")] PrintAuto = auto,
+            [Description("自动")] 整单后厨 = auto,
+            [Description("日报表")] PrintdaySale = DayReport,
+            [Description("重打单据")] 打印历史账单 = reprint,
         }
         public enum PayFormats
         {
@@ -506,7 +564,8 @@ namespace DORVOLIO
             [Description("重打单据")]
             reprint,
             [Description("重打历史单据")]
-            reprintHistory
+            reprintHistory,
+            票据, 账单, 账单2, 专用发票, 调酒, 一厨, 二厨, 三厨, 报表, 报表20, 发票, 改单, 报表Hitory, 历史账单,
         }
     }
 

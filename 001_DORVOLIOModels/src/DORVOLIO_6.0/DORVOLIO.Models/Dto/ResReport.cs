@@ -739,6 +739,17 @@ namespace DORVOLIO.Models.Dto
         }
 
 
+        [JsonProperty]
+        public decimal? SalesAmount { get; set; }
+        [JsonProperty]
+        public string ProduceName { get; set; }
+        [JsonProperty]
+        public int ProductID { get; set; }
+        [JsonProperty]
+        public int? CategoryID { get; set; }
+        [JsonProperty]
+        public int? Option0 { get; set; }
+
         int? _option2;
         [JsonProperty]
         [DisplayName("指定打印通道")]

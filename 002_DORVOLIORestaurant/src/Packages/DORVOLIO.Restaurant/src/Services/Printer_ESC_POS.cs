@@ -13,7 +13,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 using DORVOLIO.Model;
 using DORVOLIO.Restaurant;
 using Microsoft.Win32;
