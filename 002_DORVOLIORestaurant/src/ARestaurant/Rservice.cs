@@ -63,7 +63,7 @@ namespace DORVOLIO.Restaurant
             }
             if (_reportOptions.IsSelectCusGroup2)
             {
-                rowData = rowData.Where(a => a.ShipCustomerID != null).ToList();
+                rowData = rowData.Where(a => !string.IsNullOrEmpty(a.ShipCustomerID)).ToList();
             }
             //在桌卡里按最近占用排序
             if (_reportOptions.OrderbyBusyDesk || (_reportOptions.PageLimit.HasValue && rowData.Count > _reportOptions.PageLimit.Value))

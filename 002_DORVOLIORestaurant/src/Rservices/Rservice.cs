@@ -39,7 +39,8 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
             if (!string.IsNullOrEmpty( EInvoiceUUID))
                 EInvoiceUUID = 处理IvaDetalles(new(){EInvoiceUUID});
 
-            return (fsql.Select<Orders_hitory_Details>().Where(a => a.OrderID == orderID).ToList(),EInvoiceUUID);
+            var facturaID = fsql.Select<Orders_hitory>().Where(a => a.OrderID == orderID).First(a => a.FacturaID);
+            return (fsql.Select<Orders_hitory_Details>().Where(a => a.OrderID == facturaID).ToList(),EInvoiceUUID);
         }
         
         EInvoiceUUID =fsql.Select<ResOrders>().Where(a => a.OrderID == orderID).First(a => a.EInvoiceUUID);

@@ -32,7 +32,7 @@ namespace DORVOLIO.Models.Restaurant
         [DisplayName("折扣")]
         public int Discount { get; set; }
         [AutoGenerateColumn(Visible = false), DisplayName("销量")]
-        public double? UnitsOnOrder { get; set; }
+        public double? UnitsOnOrder { get; set; } = 0;
         [AutoGenerateColumn(Visible = false), DisplayName("限量")]
         public int? limitQty { get; set; }
         [AutoGenerateColumn(Visible = false), Column(StringLength = 128)]

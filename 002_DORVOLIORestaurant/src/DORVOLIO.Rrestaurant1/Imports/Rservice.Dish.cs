@@ -42,6 +42,7 @@ namespace DORVOLIO.Restaurant
                     ShipCity = customerName,
                     Status =  "服务中", 
                     TaxInclude = true,
+                    OrderDate = DateTime.Now,
                   
                 }).ExecuteAffrows();
                 this.G.Global_LastOrderID = orderID.ToString();
