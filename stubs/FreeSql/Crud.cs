@@ -207,7 +207,7 @@ namespace FreeSql.Internal.CommonProvider
         public Task<int> ExecuteAffrowsAsync(CancellationToken cancellationToken = default) => Task.FromResult(ExecuteAffrows());
     }
 
-    public class Repository<TEntity> : IBaseRepository<TEntity> where TEntity : class
+    internal class Repository<TEntity> : IBaseRepository<TEntity> where TEntity : class
     {
         readonly IFreeSql _fsql;
         public Repository(IFreeSql fsql) => _fsql = fsql;

@@ -191,38 +191,42 @@ namespace FreeSql
     }
 }
 
-namespace FreeSql.Aop
+namespace FreeSql
 {
-    public enum AuditValueType { Update, Insert }
-
-    /// <summary>Raised for each mapped column of an entity about to be inserted or updated; a new Value is written back.</summary>
-    public class AuditValueEventArgs : EventArgs
+    /// <summary>FreeSql.Aop: a class (not a namespace) so that <c>using FreeSql;</c> makes <c>Aop.AuditValueEventArgs</c> resolve, as the callers write it.</summary>
+    public static class Aop
     {
-        public AuditValueEventArgs(AuditValueType type, Internal.Model.ColumnInfo column, PropertyInfo property, object value, object obj)
-        { AuditValueType = type; Column = column; Property = property; _value = value; Object = obj; }
-        object _value;
-        public AuditValueType AuditValueType { get; }
-        public Internal.Model.ColumnInfo Column { get; }
-        public PropertyInfo Property { get; }
-        public object Object { get; }
-        public object Value { get => _value; set { _value = value; ValueIsChanged = true; } }
-        public bool ValueIsChanged { get; private set; }
-    }
+        public enum AuditValueType { Update, Insert }
 
-    /// <summary>Raised by CodeFirst for each mapped column; the mapping rules it stands for (enum → int, byte[] → blob) are built in.</summary>
-    public class ConfigEntityPropertyEventArgs : EventArgs
-    {
-        public ConfigEntityPropertyEventArgs(Type entityType, PropertyInfo property, DataAnnotations.ColumnAttribute modifyResult)
-        { EntityType = entityType; Property = property; ModifyResult = modifyResult; }
-        public Type EntityType { get; }
-        public PropertyInfo Property { get; }
-        public DataAnnotations.ColumnAttribute ModifyResult { get; }
-    }
+        /// <summary>Raised for each mapped column of an entity about to be inserted or updated; a new Value is written back.</summary>
+        public class AuditValueEventArgs : EventArgs
+        {
+            public AuditValueEventArgs(AuditValueType type, Internal.Model.ColumnInfo column, PropertyInfo property, object value, object obj)
+            { AuditValueType = type; Column = column; Property = property; _value = value; Object = obj; }
+            object _value;
+            public AuditValueType AuditValueType { get; }
+            public Internal.Model.ColumnInfo Column { get; }
+            public PropertyInfo Property { get; }
+            public object Object { get; }
+            public object Value { get => _value; set { _value = value; ValueIsChanged = true; } }
+            public bool ValueIsChanged { get; private set; }
+        }
 
-    public class CommandBeforeEventArgs : EventArgs
-    {
-        public CommandBeforeEventArgs(DbCommand command) => Command = command;
-        public DbCommand Command { get; }
+        /// <summary>Raised by CodeFirst for each mapped column; the mapping rules it stands for (enum → int, byte[] → blob) are built in.</summary>
+        public class ConfigEntityPropertyEventArgs : EventArgs
+        {
+            public ConfigEntityPropertyEventArgs(Type entityType, PropertyInfo property, DataAnnotations.ColumnAttribute modifyResult)
+            { EntityType = entityType; Property = property; ModifyResult = modifyResult; }
+            public Type EntityType { get; }
+            public PropertyInfo Property { get; }
+            public DataAnnotations.ColumnAttribute ModifyResult { get; }
+        }
+
+        public class CommandBeforeEventArgs : EventArgs
+        {
+            public CommandBeforeEventArgs(DbCommand command) => Command = command;
+            public DbCommand Command { get; }
+        }
     }
 }
 

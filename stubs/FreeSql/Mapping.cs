@@ -10,7 +10,7 @@ using L2 = LinqToDB.Mapping;
 
 namespace FreeSql.Internal.CommonProvider
 {
-    public sealed class ColMeta
+    internal sealed class ColMeta
     {
         public PropertyInfo Prop;
         public string Name;
@@ -20,7 +20,7 @@ namespace FreeSql.Internal.CommonProvider
     }
 
     /// <summary>How FreeSql sees one class: table name, columns, primary key, navigations.</summary>
-    public sealed class EntityMeta
+    internal sealed class EntityMeta
     {
         static readonly ConcurrentDictionary<Type, EntityMeta> Cache = new();
         public static EntityMeta For(Type t) => Cache.GetOrAdd(t, x => new EntityMeta(x));
@@ -94,7 +94,7 @@ namespace FreeSql.Internal.CommonProvider
     }
 
     /// <summary>linq2db metadata from the FreeSql attributes: every class maps by FreeSql's rules (no table-per-hierarchy).</summary>
-    public sealed class FreeSqlMetadataReader : IMetadataReader
+    internal sealed class FreeSqlMetadataReader : IMetadataReader
     {
         readonly ConcurrentDictionary<(Type, string), L2.MappingAttribute[]> _cache = new();
         static bool Skip(Type t) => !t.IsClass || t.IsArray || t == typeof(string) || EntityMeta.IsAnonymous(t) || (t.Namespace ?? "").StartsWith("System");
@@ -132,21 +132,21 @@ namespace FreeSql.Internal.CommonProvider
     }
 
     /// <summary>[JsonMap]: Newtonsoft JSON text with JsonMapCore.Settings; null is SQL NULL.</summary>
-    public sealed class JsonConv<T> : L2.ValueConverter<T, string>
+    internal sealed class JsonConv<T> : L2.ValueConverter<T, string>
     {
         public JsonConv() : base(v => v == null ? null : JsonConvert.SerializeObject(v, Extensions.JsonMap.JsonMapCore.Settings),
                                  s => string.IsNullOrEmpty(s) ? default(T) : JsonConvert.DeserializeObject<T>(s, Extensions.JsonMap.JsonMapCore.Settings), true) { }
     }
 
     /// <summary>A type registered in Utils.TypeHandlers, stored as the text its handler gives.</summary>
-    public sealed class HandlerConv<T> : L2.ValueConverter<T, string>
+    internal sealed class HandlerConv<T> : L2.ValueConverter<T, string>
     {
         public HandlerConv() : base(v => Ser(v), s => Des(s), true) { }
         static string Ser(T v) => v == null ? null : Utils.TypeHandlers[typeof(T)].Serialize(v)?.ToString();
         static T Des(string s) => s == null ? default : (T)Utils.TypeHandlers[typeof(T)].Deserialize(s, typeof(T));
     }
 
-    public static class ExprUtil
+    internal static class ExprUtil
     {
         sealed class Replacer(Func<Expression, Expression> f) : ExpressionVisitor
         {

@@ -20,6 +20,12 @@ namespace FreeSql.Internal.CommonProvider
         {
             var ms = new MappingSchema("FreeSqlStub");
             ms.AddMetadataReader(new FreeSqlMetadataReader());
+            // decimal literals keep a decimal point: SQLite divides integers as integers ((100 - 50) / 100 = 0)
+            ms.SetValueToSqlConverter(typeof(decimal), (sb, _, v) =>
+            {
+                var s = ((decimal)v).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                sb.Append(s.Contains('.') ? s : s + ".0");
+            });
             return ms;
         }
 
@@ -58,16 +64,16 @@ namespace FreeSql.Internal.CommonProvider
         public void Dispose() { }
 
         // ---- Aop
-        public event EventHandler<Aop.AuditValueEventArgs> AuditValue;
-        public event EventHandler<Aop.ConfigEntityPropertyEventArgs> ConfigEntityProperty;
-        public event EventHandler<Aop.CommandBeforeEventArgs> CommandBefore;
+        public event EventHandler<global::FreeSql.Aop.AuditValueEventArgs> AuditValue;
+        public event EventHandler<global::FreeSql.Aop.ConfigEntityPropertyEventArgs> ConfigEntityProperty;
+        public event EventHandler<global::FreeSql.Aop.CommandBeforeEventArgs> CommandBefore;
 
-        internal void Audit(object entity, Aop.AuditValueType type)
+        internal void Audit(object entity, global::FreeSql.Aop.AuditValueType type)
         {
             if (AuditValue == null || entity == null) return;
             foreach (var c in EntityMeta.For(entity.GetType()).Columns)
             {
-                var e = new Aop.AuditValueEventArgs(type, new Model.ColumnInfo { CsName = c.Prop.Name, CsType = c.Prop.PropertyType, Attribute = c.Attr ?? new DataAnnotations.ColumnAttribute() }, c.Prop, c.Prop.GetValue(entity), entity);
+                var e = new global::FreeSql.Aop.AuditValueEventArgs(type, new Model.ColumnInfo { CsName = c.Prop.Name, CsType = c.Prop.PropertyType, Attribute = c.Attr ?? new DataAnnotations.ColumnAttribute() }, c.Prop, c.Prop.GetValue(entity), entity);
                 AuditValue(this, e);
                 if (e.ValueIsChanged) c.Prop.SetValue(entity, ExprUtil.ChangeType(e.Value, c.Prop.PropertyType));
             }
@@ -77,7 +83,7 @@ namespace FreeSql.Internal.CommonProvider
         {
             public override DbCommand CommandInitialized(CommandEventData eventData, DbCommand command)
             {
-                orm.CommandBefore?.Invoke(orm, new Aop.CommandBeforeEventArgs(command));
+                orm.CommandBefore?.Invoke(orm, new global::FreeSql.Aop.CommandBeforeEventArgs(command));
                 orm.Monitor?.Invoke(command);
                 return command;
             }
@@ -122,7 +128,7 @@ namespace FreeSql.Internal.CommonProvider
             if (m.DisableSync && tableName == null) return;
             var name = tableName ?? m.Table;
             foreach (var c in m.Columns)
-                ConfigEntityProperty?.Invoke(this, new Aop.ConfigEntityPropertyEventArgs(entityType, c.Prop, new DataAnnotations.ColumnAttribute()));
+                ConfigEntityProperty?.Invoke(this, new global::FreeSql.Aop.ConfigEntityPropertyEventArgs(entityType, c.Prop, new DataAnnotations.ColumnAttribute()));
             using var db = Open();
             CreateTableMethod.MakeGenericMethod(entityType).Invoke(null, [db, name, null, null, null, null, LinqToDB.SqlQuery.DefaultNullable.None, null, TableOptions.CreateIfNotExists]);
             var q = DataType == DataType.MySql ? $"`{name}`" : $"\"{name}\"";
