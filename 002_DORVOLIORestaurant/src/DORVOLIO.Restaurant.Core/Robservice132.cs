@@ -751,7 +751,7 @@ namespace DORVOLIO.Restaurant
 
         public async Task<string?> PrintIt(PrintType prntype, int? orderID, string? invoiceInfo,
             Func<string, string, string, bool> 打印预览,
-            Action<int> onRefresh, bool forceEInvoice = false, int miniFace = 100, bool prnTicketFootNvLogo = false,
+            Action<int> onRefresh = null, bool forceEInvoice = false, int miniFace = 100, bool prnTicketFootNvLogo = false,
             DateTime? orderDate1 = null)
         {
             if (G.CFG_Printer == null)

@@ -3,8 +3,6 @@ using DORVOLIO;
 using DORVOLIO.Models;
 using DORVOLIO.Models.Entity;
 using DORVOLIO.Models.Restaurant;
-using DORVOLIO.RAME;
-using DORVOLIO.RAME.Models;
 using BootstrapBlazor.Components;
 using AlleRia.Shared.Component;
 using AlleRia.Shared.Extensions;

@@ -1,6 +1,6 @@
 using DorvolioBlazor.Components;
 using DORVOLIO;
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 using DORVOLIO.Models.Entity;
 using DORVOLIO.Models.Restaurant;
 using BootstrapBlazor.Components;

@@ -1,5 +1,4 @@
-using Densen.Extensions;
-using DORVOLIO.Restaurant.Rservice;
+using static DORVOLIO.Restaurant.Rservice;
 using DORVOLIO.Service;
 using DORVOLIO.Models.Restaurant;
 using CytaTro.Components;

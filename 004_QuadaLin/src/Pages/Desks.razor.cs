@@ -1,4 +1,4 @@
-using DORVOLIO.Restaurant.Rservice;
+using static DORVOLIO.Restaurant.Rservice;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Service;
 using BootstrapBlazor.Components;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using DORVOLIO;
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 using Newtonsoft.Json;
 
 using BootstrapBlazor.Components;

@@ -199,7 +199,7 @@ HAVING(SUM(Quantity) <> 0)";
         return fsql.Select<ResOrdersDto>().WithSql(sqlString, parms).OrderBy(a => a.UserCode.Length).OrderBy(a => a.UserCode).ToList();
     }
 
-    public List<ResOrdersMenu> OrdersMenu(int? orderID, int? categoryID, string? SearchText = null)
+    public List<ResOrdersMenu> OrdersMenu(int? orderID = null, int? categoryID = null, string? SearchText = null)
     {
         string cwhere = "";
         string pwhere = "";

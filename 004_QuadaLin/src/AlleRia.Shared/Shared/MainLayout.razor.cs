@@ -16,7 +16,6 @@ using Microsoft.Extensions.Localization;
 using System.Globalization;
 using System.Reflection;
 using DORVOLIO.Models.Dto;
-using Densen.Extensions.BootstrapBlazor;
 using QuadaLin.Component;
 
 namespace AlleRia.Shared.Shared;

@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Localization;
-using DORVOLIO.Restaurant.Rservice;
+using static DORVOLIO.Restaurant.Rservice;
 using DORVOLIO.Models.Restaurant;
 using AlleRia.Shared.Component;
 using Microsoft.AspNetCore.Components.Web;

@@ -1,13 +1,9 @@
 using QuadaLin.Component;
 using DORVOLIO.Models.Restaurant;
-using DORVOLIO.Restaurant.Rservice;
+using static DORVOLIO.Restaurant.Rservice;
 using BootstrapBlazor.Components;
 using DORVOLIO.Service;
-using static DORVOLIO.Commb.Common.Common;
-using DORVOLIO.SqlSugar;
-using DORVOLIO.Commb.Common;
 using FreeSql.Internal.CommonProvider;
-using System.Linq.Dynamic.Core;
 using FreeSql.DataAnnotations;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -17,11 +13,9 @@ using Microsoft.AspNetCore.Identity;
 using FreeSql;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models;
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 using AlleRia.Shared.Component;
-using AlleRia.Shared.Pages.SubPages;
 using Microsoft.AspNetCore.Components.Web;
-using DORVOLIO.Print;
 using Newtonsoft.Json;
 
 namespace AlleRia.Shared.Pages;

@@ -1,10 +1,7 @@
-using DORVOLIO.Logic.MenuService;
 using DORVOLIO.Models;
 using DORVOLIO.Models.Dto;
-using DORVOLIO.Models.Rservice;
 using DORVOLIO.Restaurant;
-using DORVOLIO.Restaurant.Rservice;
-using QuadaLin.Service;
+using static DORVOLIO.Restaurant.Rservice;
 using BootstrapBlazor.Components;
 using AlleRia.Shared.Component;
 using Microsoft.AspNetCore.Components;

@@ -1,15 +1,8 @@
-using DORVOLIO.Logic.CategoriesListService;
-using DORVOLIO.Logic.MenuService;
-using DORVOLIO.Logic.OrderService;
 using DORVOLIO.Models;
 using DORVOLIO.Models.Dto;
-using DORVOLIO.Models.Rservice;
 using DORVOLIO.Restaurant;
-using DORVOLIO.Restaurant.Rservice;
-using QuadaLin.Data;
-using QuadaLin.Service;
+using static DORVOLIO.Restaurant.Rservice;
 using BootstrapBlazor.Components;
-using Densen.DataAcces.FreeSql;
 using FreeSql;
 using AlleRia.Shared.Component;
 using Microsoft.AspNetCore.Components;
@@ -22,7 +15,6 @@ using System.Data.Common;
 using System.Linq.Expressions;
 using System.Security.Claims;
 using System.Text.Encodings.Web;
-using Densen.Extensions.BootstrapBlazor.Components;
 using DORVOLIO.Models.Restaurant;
 
 namespace QuadaLin.Component
@@ -204,7 +196,7 @@ namespace QuadaLin.Component
         /// <param name="size"></param>
         public override Task OnChanged(BreakPoint size)
         {
-            var isPCold = WindowSize == BreakPoint.None ? null : isPC;
+            bool? isPCold = WindowSize == BreakPoint.None ? null : isPC;
             WindowSize = size;
             if (isPC != isPCold)
             {

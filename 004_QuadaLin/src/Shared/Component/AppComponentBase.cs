@@ -1,4 +1,4 @@
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 using DORVOLIO.Models;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Service;
@@ -184,7 +184,7 @@ namespace AlleRia.Shared.Component
 
         public async Task 钱箱()
         {
-            if (IsInRoleAny(User, "Administrators,Office超级用户,Superuser,App订单"))
+            if (User.IsInRoleAny("Administrators,Office超级用户,Superuser,App订单"))
             {
                 DataService.OpenDrawer();
             }

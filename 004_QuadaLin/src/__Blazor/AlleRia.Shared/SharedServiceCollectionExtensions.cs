@@ -29,12 +29,13 @@ public static class SharedServiceCollectionExtensions
         CultureInfo.DefaultThreadCurrentCulture = dateFormat;
         CultureInfo.DefaultThreadCurrentUICulture = dateFormat;
 
+        Startup.Configuration = Configuration;
         services.AddSingleton(sp => Startup.fsql);
         services.AddFreeSqlCloud(option =>
         {
             LazyInit(Configuration.GetValue<string>("TpvOptions:db"), false);
 
-            option.UseConnectionString(FreeSql.DataType.SqlServer, connstr);
+            option.UseConnectionString(Startup.DataType, connstr);
             option.UseNoneCommandParameter(true);//解析sql不要参数化
 
             if (Configuration.GetValue<bool>("OrmOptions:UseMonitorCommand"))
@@ -60,15 +61,12 @@ public static class SharedServiceCollectionExtensions
         services.AddScoped<ICookie, CookieService>();
         services.AddScoped<IStorage, StorageService>();
 
-        services.AddSingleton<DashboardService>();
 
         services.AddTransient(typeof(ILookupService), typeof(AppLookupService));
 
         //无法显示繁体等其他文字，必须增加此调用：
         services.AddSingleton(HtmlEncoder.Create(new[] { UnicodeRanges.All }));
 
-        // 增加PDF
-        services.AddBootstrapBlazorHtml2PdfService();
 
         return services;
     }

@@ -1,16 +1,13 @@
-using DORVOLIO.Extensions;
 using DORVOLIO.Model;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Restaurant;
 using BootstrapBlazor.Components;
-using Densen.Extensions.BootstrapBlazor;
 using FreeSql;
 using AlleRia.Shared.Component;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using SimpleTPV.Data;
 using System.ComponentModel.Design;
 
 namespace AlleRia.Shared.Pages;

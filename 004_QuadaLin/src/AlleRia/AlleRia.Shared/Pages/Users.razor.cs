@@ -1,9 +1,7 @@
-using DORVOLIO.Extensions;
 using DORVOLIO.Model;
 using DORVOLIO.Models.Dto;
 using DorvolioBlazor.Components;
 using BootstrapBlazor.Components;
-using Densen.Extensions.BootstrapBlazor;
 using FreeSql;
 using AlleRia.Shared.Component;
 using Microsoft.AspNetCore.Authorization;

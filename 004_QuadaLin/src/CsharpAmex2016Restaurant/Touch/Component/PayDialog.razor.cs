@@ -1,4 +1,4 @@
-using DORVOLIO.EnumsRes;
+using static DORVOLIO.EnumsRes;
 
 using DORVOLIO.Models;
 

@@ -1,20 +1,15 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Claims;
 using DORVOLIO;
-using DORVOLIO.Extensions;
 using DORVOLIO.Models.Dto;
 using DORVOLIO.Restaurant;
 using DORVOLIO.Service;
-using DORVOLIO.Service.Restaurant;
 using BootstrapBlazor.Components;
-using BootstrapBlazor.Table;
 using BootstrapBlazor.WebAPI.Services;
-using Densen.Component;
 using Densen.DataAcces;
 using Densen.Service;
 using FreeSql;
 using AlleRia.Shared.Component;
-using AlleRia.Shared.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
@@ -202,7 +197,7 @@ public class AdminBase : BootstrapComponentBase
             fsqlCloud!.Register(connectionString, () =>
             {
                 var fsqlBuilder = new FreeSqlBuilder()
-                    .UseConnectionString(FreeSql.DataType.SqlServer, connectionString)
+                    .UseConnectionString(DORVOLIO.Restaurant.Startup.DataType, connectionString)
                     .UseNoneCommandParameter(true);
 
                 if (Config.GetValue<bool>("OrmOptions:UseMonitorCommand"))
@@ -235,7 +230,7 @@ public class AdminBase : BootstrapComponentBase
                     await ToastService.Error("提示", "数据连接失败", true);
                     return false;
                 }
-                var isResver = fsql.Ado.ExecuteScalar("select count(*) from sys.columns where object_name(object_id)='String' and name='TaxType'").ToString();
+                var isResver = fsql.Ado.ExecuteScalar("select count(*) from pragma_table_info('String') where name='TaxType'").ToString();
                 if (isResver != null && isResver == "1")
                 {
                     TpvService.Logs("这是非餐饮数据库", true);

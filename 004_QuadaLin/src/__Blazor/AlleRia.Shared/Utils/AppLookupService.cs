@@ -1,6 +1,5 @@
 using DORVOLIO;
-using DORVOLIO.Enums;
-using DORVOLIO.Extensions;
+using static DORVOLIO.Enums;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Restaurant;
 using BootstrapBlazor.Components;
@@ -67,7 +66,7 @@ class AppLookupService : ILookupService
                     //GetCustomerList1
             items = fsql.Select<ResCustomersLite>()
                         .OrderBy(x => x.CompanyName)
-                        .ToList(a => new SelectedItem() { Value = a.CustomerID.ToString(), Text = $"[{a.CustomerID}] {a.CompanyName ?? "客户无名"} {(a.TelPhone is not null && a.TelPhone.Length > 7 ? "▮" + a.TelPhone : "")}" });
+                        .ToList(a => new SelectedItem() { Value = a.CustomerID.ToString(), Text = $"[{a.CustomerID}] {a.CompanyName ?? "客户无名"} {(a.TelPhone != null && a.TelPhone.Length > 7 ? "▮" + a.TelPhone : "")}" });
                     break;
                 case LookupServiceType_WMS.GetSupplierList1:
                     //GetSupplierList1
