@@ -60,7 +60,7 @@ namespace BootstrapBlazor.Components
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "class", "dock-component");
             builder.AddAttribute(2, "data-key", Key);
-            builder.AddAttribute(3, "style", Width.HasValue ? $"flex: 0 0 {Width}%" : "flex: 1 1 0");
+            builder.AddAttribute(3, "style", Width.HasValue ? $"flex: 0 0 {Width}%" : null);
             builder.OpenElement(4, "div");
             builder.AddAttribute(5, "class", "dock-title");
             builder.AddContent(6, Title);

@@ -375,7 +375,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                         {
                             fsql.CodeFirst.SyncStructure<ConfigWeb>();
                             SQL_quiry1("alter table configWeb add KeyType int Not NULL DEFAULT 0");
-                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.String)} where KeyType IS NULL");
+                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Text)} where KeyType IS NULL");
                             SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Bool)} where kevalue='0' Or kevalue='1' Or kevalue='True' Or kevalue='False'");
                             SQL_quiry1("alter table configWeb add keyGroup nvarchar(128) NULL Default ''");
 
@@ -517,7 +517,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     public void Add(string keyname, string kevalue, string Descr )
     {
 
-        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.String} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
+        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Text} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
     }
   public void AddInt(EnumsRes.ConfigKey keyname, int kevalue, string? Description = null)
     {

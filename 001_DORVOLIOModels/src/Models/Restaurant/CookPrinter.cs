@@ -6,10 +6,6 @@ namespace DORVOLIO.Models.Restaurant
         厨单 = 1,
         厨单I = 2,
         厨单II = 3,
-        SinImpresion = 无,
-        Impresora1 = 厨单,
-        Impresora2 = 厨单I,
-        Impresora3 = 厨单II,
     }
 
     public enum PrintChannel

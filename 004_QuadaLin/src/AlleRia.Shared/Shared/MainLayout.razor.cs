@@ -303,6 +303,7 @@ public sealed class MainLayout : AppLayoutComponentBase
         else
         {
             IsBusy = false;
+            StateHasChanged();
         }
 
         return Task.CompletedTask;

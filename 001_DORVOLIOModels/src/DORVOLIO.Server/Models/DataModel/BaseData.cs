@@ -381,7 +381,6 @@ namespace DORVOLIO
             Int,
             Bool,
             Password,
-            String = Text,
         }
         public enum BtnFunction
         {

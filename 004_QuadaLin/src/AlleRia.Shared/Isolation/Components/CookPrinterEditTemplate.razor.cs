@@ -36,13 +36,13 @@ namespace AlleRia.Shared.Component
         protected override void OnInitialized()
         {
             if( Model.PrintCookTicket.GetValueOrDefault() )
-                SelectedCookPrinter = CookPrinter.Impresora1;
+                SelectedCookPrinter = CookPrinter.厨单;
             else if( Model.PrintCookTicket2.GetValueOrDefault() )
-                SelectedCookPrinter = CookPrinter.Impresora2;
+                SelectedCookPrinter = CookPrinter.厨单I;
             else if( Model.PrintCookTicketII.GetValueOrDefault() )
-                SelectedCookPrinter = CookPrinter.Impresora3;
+                SelectedCookPrinter = CookPrinter.厨单II;
             else
-                SelectedCookPrinter = CookPrinter.SinImpresion;
+                SelectedCookPrinter = CookPrinter.无;
         }
 
         private Task OnValueChanged( IEnumerable<SelectedItem> values, CookPrinter val )
@@ -52,13 +52,13 @@ namespace AlleRia.Shared.Component
             Model.PrintCookTicketII = false;
             switch( val )
             {
-                case CookPrinter.Impresora1:
+                case CookPrinter.厨单:
                     Model.PrintCookTicket = true;
                     break;
-                case CookPrinter.Impresora2:
+                case CookPrinter.厨单I:
                     Model.PrintCookTicket2 = true;
                     break;
-                case CookPrinter.Impresora3:
+                case CookPrinter.厨单II:
                     Model.PrintCookTicketII = true;
                     break;
             }
