@@ -1,7 +1,9 @@
 using AlleRia;
+using AlleRia.Shared.Pages;
 using BootstrapBlazor.Components;
 using DORVOLIO.Restaurant;
 using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Components.Server.Circuits;
 using Microsoft.AspNetCore.Localization;
 
 var builder = WebApplication.CreateBuilder(args);
@@ -13,6 +15,8 @@ builder.Services.AddCascadingAuthenticationState();
 builder.Services.AddSignIn();
 builder.Services.AddAuthorization();
 builder.Services.AddSharedExtensions(builder.Configuration);
+builder.Services.AddSingleton<OnlineUsers>();
+builder.Services.AddScoped<CircuitHandler, OnlineCircuitHandler>();
 builder.Services.Configure<BootstrapBlazorOptions>(o => o.SupportedCultures = [.. cultures]);
 
 var app = builder.Build();
