@@ -7,6 +7,8 @@ namespace DORVOLIO.Restaurant
 {
     public class Startup
     {
+        static Startup() => System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+
         public static IFreeSql _fsql;
         public static IFreeSql fsql
         {

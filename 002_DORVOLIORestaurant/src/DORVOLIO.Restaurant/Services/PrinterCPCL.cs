@@ -25,8 +25,8 @@ namespace DORVOLIO.Services
         public static void Print(string title, string title2, string foot, string qrcode)
         {
             string message = QrCode_cpcl(title, title2, foot, qrcode);
-            string printerName = @"USB\VID_20D1&PID_7008\BMAU3221161362";
-            Printer_ESC_POS.ESC_POS_WriteD(message, printerName, false, null);
+            string printerName = DORVOLIO.Models.Restaurant.GlobalSettings.Create().tscPrinterName;
+            Printer_ESC_POS.ESC_POS_Write(message, printerName, false, null);
             
         }
 

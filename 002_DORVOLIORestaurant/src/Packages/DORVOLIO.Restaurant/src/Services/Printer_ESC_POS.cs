@@ -453,7 +453,7 @@ namespace DORVOLIO.Services
         public static List<string> ListAllPorts()
         {
             LocalPorts = new List<string>();
-            var usbPrintCount =
+            var usbPrintCount = !OperatingSystem.IsWindows() ? null :
                 Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\usbprint\Enum", "Count", "0")
                     ?.ToString();
             if (usbPrintCount.IsNum() && usbPrintCount.ToInt() > 0)
@@ -474,8 +474,8 @@ namespace DORVOLIO.Services
             LocalPorts.Add(@"\\网络打印机");
             LocalPorts.Add(@"\\127.0.0.1\x");
             LocalPorts.Add(@"\\127.0.0.1\LPT1");
-            LocalPorts.Add(@"192.168.1.231");
-            LocalPorts.Add(@"192.168.1.232");
+            var g = DORVOLIO.Models.Restaurant.GlobalValues.Create();
+            LocalPorts.AddRange(new[] { g.CFG_Printer, g.CFG_PrinterCook, g.CFG_PrinterCookII, g.CFG_PrinterBar }.Where(a => a?.Split('.').Length > 2).Distinct()!);
             return LocalPorts;
         }
 
@@ -1040,10 +1040,10 @@ namespace DORVOLIO.Services
             Console.WriteLine(await Task<string>.Run(() =>
             {
                 System.Threading.Thread.Sleep(100);
-                Prn_Beep("192.168.1.232");
+                Prn_Beep(DORVOLIO.Models.Restaurant.GlobalValues.Create().CFG_Printer);
                 System.Threading.Thread.Sleep(2000);
                 Prn_txt("Print test", "小票打印测试", "支持西班牙语特殊字符 ñ Ñ á é í ó ú Á É Í Ó Ú", "99.56",
-                                "Thank you", "192.168.1.232", "9100", false, false, false, true);
+                                "Thank you", DORVOLIO.Models.Restaurant.GlobalValues.Create().CFG_Printer, "9100", false, false, false, true);
                 return ("-1.测试网络打印机完成");
             }));
         }
