@@ -99,6 +99,7 @@ public partial class Rservice : RserviceBase
             }
             var customerID = fsql.Select<ResOrders>().Where(a => a.OrderID == item.OrderID).First(a => a.CustomerID);
             var usePrice2 = fsql.Select<ResCustomersLite>().Include(a => a.groupName).Where(a => a.CustomerID == customerID).First(a => a.groupName.UsePrice2) == true;
+            var price = item.UnitPrice > 0 ? item.UnitPrice : usePrice2 ? product.UnitPrice2 ?? product.UnitPrice : product.UnitPrice;
             fsql.Insert(new ResOrderDetails
             {
                 OrderID = item.OrderID,
@@ -107,8 +108,8 @@ public partial class Rservice : RserviceBase
                 ProductName = product.ProductName,
                 Quantity = quantity,
                 PrnQty = quantity,
-                UnitPrice = item.UnitPrice > 0 ? item.UnitPrice : usePrice2 ? product.UnitPrice2 ?? product.UnitPrice : product.UnitPrice,
-                PriceBase = product.UnitPrice,
+                UnitPrice = price,
+                PriceBase = price / (1 + (decimal)product.Tax),
                 Discount = product.Discount,
                 Tax = product.Tax,
                 Action = action,

@@ -31,7 +31,7 @@ namespace DORVOLIO.Restaurant
 
         public async Task<bool> 处理电子发票(int OrderID)
         {
-            string sessionid = "xxx";
+            string sessionid = GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup);
             if (appSetting.EInvoiceCode == null || appSetting.EInvoiceCode.Length < 8)
             {
                 return false;

@@ -396,7 +396,7 @@ public partial class Rservice
                 FacturaExist invoice = new FacturaExist();
                 invoice.titular = GetTitular(taxNumber);
                 invoice.factura = new FacturasAlta.FacturaInfo();
-                invoice.factura.serie = justForTicketBai.serie;
+                invoice.factura.serie = justForTicketBai.ResponseTbai.factura.serie;
                 invoice.factura.numero = Convert.ToInt32(justForTicketBai.numero);
                 invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
                 var json_request = JsonConvert.SerializeObject(invoice, setting);
@@ -443,7 +443,7 @@ public partial class Rservice
                 FormatoRetorno invoice = new FormatoRetorno();
                 invoice.titular = GetTitular(taxNumber);
                 invoice.factura = new FacturasAlta.FacturaInfo();
-                invoice.factura.serie = justForTicketBai.serie;
+                invoice.factura.serie = justForTicketBai.ResponseTbai.factura.serie;
                 invoice.factura.numero = Convert.ToInt32(justForTicketBai.numero);
                 invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
                 var json_request = JsonConvert.SerializeObject(invoice, setting);

@@ -164,7 +164,6 @@ CREATE TABLE "E_Invoice" (
   "OrderID" INTEGER,
   "serie" TEXT,
   "DateCreated" DATETIME,
-  "EInvoiceUUID" TEXT,
   "Einvoiceodenacriaticket" TEXT,
   "IsTicket" INTEGER,
   "CustomerName" TEXT,

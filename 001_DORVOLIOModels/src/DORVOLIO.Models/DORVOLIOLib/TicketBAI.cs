@@ -11,6 +11,9 @@ namespace DORVOLIO.TicketBAI
 {
     public class Service
     {
+        /// <summary>TicketBAI API (setting Cloud_TicketBAI_API)</summary>
+        public static string TicketBAI_API { get; set; } = "https://api.vatreports.example:5244";
+
         public class TicketBai_InformesDeIvaRequst
         {
             public FacturasAlta.Titular titular { get; set; }
@@ -84,7 +87,7 @@ namespace DORVOLIO.TicketBAI
         {
             var report = new TicketBai_InformesDeIva();
             var httpClient = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Post, "https://api.vatreports.example:5244/informes/iva");
+            var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
             var content = new StringContent(JsonConvert.SerializeObject(new TicketBai_InformesDeIvaRequst() { titular = titular, facturas = new TicketBai_InformesDeIvaRequst.Facturas() { fecha_inicio = datestart.ToString("dd-MM-yyyy"), fecha_fin = dateend.ToString("dd-MM-yyyy") } }), null, "application/json");
             request.Content = content;
             var httpResponse = await httpClient.SendAsync(request);
@@ -105,10 +108,10 @@ namespace DORVOLIO.TicketBAI
             {
                 Nombre = Lines[1].B,
                 N_facturas = (int)decimal.Parse(Lines[5].B, EuroCultureInfo),
-                Base = decimal.Parse(Lines[8].A, EuroCultureInfo),
-                IVA = decimal.Parse(Lines[8].C, EuroCultureInfo),
-                RE = decimal.Parse(Lines[8].E, EuroCultureInfo),
-                Total = decimal.Parse(Lines[8].F, EuroCultureInfo),
+                Base = decimal.Parse(Lines[all - 10].A, EuroCultureInfo),
+                IVA = decimal.Parse(Lines[all - 10].C, EuroCultureInfo),
+                RE = decimal.Parse(Lines[all - 10].E, EuroCultureInfo),
+                Total = decimal.Parse(Lines[all - 10].F, EuroCultureInfo),
             };
             for (int x = 8; x < all - 10; x++)
             {
@@ -148,7 +151,7 @@ namespace DORVOLIO.TicketBAI
             TicketBai_InformesDeIvaBase report = null;
 
 
-            var request = new HttpRequestMessage(HttpMethod.Post, "https://api.vatreports.example:5244/informes/iva");
+            var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
             var content = new StringContent(JsonConvert.SerializeObject(new TicketBai_InformesDeIvaRequst() { titular = titular, facturas = new TicketBai_InformesDeIvaRequst.Facturas() { fecha_inicio = datestart.ToString("dd-MM-yyyy"), fecha_fin = dateend.ToString("dd-MM-yyyy") } }), null, "application/json");
             request.Content = content;
             var httpResponse = await httpClient.SendAsync(request);
@@ -168,9 +171,9 @@ namespace DORVOLIO.TicketBAI
             {
                 Date = datestart.ToString("dd-MM-yyyy"),
                 N_facturas = (int)decimal.Parse(Lines[5].B, EuroCultureInfo),
-                Base = decimal.Parse(Lines[8].A, EuroCultureInfo),
-                IVA = decimal.Parse(Lines[8].C, EuroCultureInfo),
-                Total = decimal.Parse(Lines[8].F, EuroCultureInfo),
+                Base = decimal.Parse(Lines[Lines.Count - 10].A, EuroCultureInfo),
+                IVA = decimal.Parse(Lines[Lines.Count - 10].C, EuroCultureInfo),
+                Total = decimal.Parse(Lines[Lines.Count - 10].F, EuroCultureInfo),
             };
             return (responseText, report);
         }

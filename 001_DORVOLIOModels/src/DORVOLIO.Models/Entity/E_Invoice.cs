@@ -96,10 +96,15 @@ namespace DORVOLIO.Models.Entity
         [DisplayName("日期")]
         [JsonProperty]
         public DateTime DateCreated { get; set; } = DateTime.Now;
+        /// <summary>
+        /// 税率明细 (JSON, 增值税报表用): 发票回复的 ivas
+        /// </summary>
         [AutoGenerateColumn(Visible = false)]
-        [JsonProperty]
-        [Column(StringLength = -2)]
-        public string EInvoiceUUID { get; set; }
+        [Column(IsIgnore = true)]
+        public string EInvoiceUUID => JsonConvert.SerializeObject((ResponseTbai?.ivas ?? new()).Select(a => new HGGResService.mod.TicketBai_IvaDetalle
+        {
+            ValorEcv = a.total, BaseImponible = a._base, CuotaImpuesto = a.cuota_iva, TipoRecargoEquivalencia = a.tipo_re, CuotaRecargoEquivalencia = a.cuota_re
+        }));
         [AutoGenerateColumn(Visible = false)]
         [JsonProperty]
         public string Einvoiceodenacriaticket { get; set; }

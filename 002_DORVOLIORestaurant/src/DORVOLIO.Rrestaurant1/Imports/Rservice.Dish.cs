@@ -43,6 +43,7 @@ namespace DORVOLIO.Restaurant
                     Status =  "服务中", 
                     TaxInclude = true,
                     OrderDate = DateTime.Now,
+                    MakeDate = DateTime.Now,
                   
                 }).ExecuteAffrows();
                 this.G.Global_LastOrderID = orderID.ToString();

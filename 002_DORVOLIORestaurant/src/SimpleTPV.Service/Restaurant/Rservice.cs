@@ -60,6 +60,7 @@ namespace DORVOLIO.Restaurant
             S.EInvoiceCode = GetConfig(EnumsRes.ConfigKey.EInvoiceCode);
             S.TicketBAICode = GetConfig(EnumsRes.ConfigKey.Cloud_TicketBAI);
             S.TicketBAI_API = GetConfig(EnumsRes.ConfigKey.Cloud_TicketBAI_API);
+            DORVOLIO.TicketBAI.Service.TicketBAI_API = urlTicketBAI;
         }
         public async Task LazyCloudPrint(string prnData)
         {

@@ -19,7 +19,7 @@ namespace DORVOLIO.Restaurant
         /// <param name="defaultTax"></param>
         /// <param name="taxNumber"></param>
         /// <returns></returns>
-        public async Task<FacturasRespone> InvoiceSend(int OrderID, float defaultTax = 10, string taxNumber = "")
+        public async Task<FacturasRespone> InvoiceSend(int OrderID, float defaultTax = 0.1f, string taxNumber = "")
         {
             //先紀錄訂單
             E_Invoice e_Invoice = new() { OrderID = OrderID };
@@ -54,11 +54,11 @@ namespace DORVOLIO.Restaurant
                 var list = new List<FacturasAlta.Detalle>();
                 details.ForEach(a =>
                 {
-                    var tax = (float)(a.Quantity * a.PriceBase);
+                    var tax = a.Tax / 100;
                     var linetotal = (a.PriceBase - a.DiscountedPrice);
                     var dept = new FacturasAlta.Detalle()
                     {
-                        cantidad = 1,
+                        cantidad = a.Quantity,
                         numero = 0,
                         descripcion = a.ProductName,
                         importe_total_sin_iva = (linetotal),
@@ -68,8 +68,8 @@ namespace DORVOLIO.Restaurant
                         {
                             new()
                             {
-                                _base =linetotal,
-                                cuota=(linetotal*(decimal)tax),
+                                _base =linetotal * a.Quantity,
+                                cuota=(linetotal * a.Quantity*(decimal)tax),
                                 tipo_iva=a.Tax,
                                 operacion_sujeta_no_exenta = true,
                             }
