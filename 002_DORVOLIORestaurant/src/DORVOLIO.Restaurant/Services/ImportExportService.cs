@@ -140,7 +140,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
             if (清空旧资料)
             {
                 try { Startup.fsql.Ado.ExecuteNonQuery("DROP TABLE " + nameof(ProductsImportRes) + "_Bak"); } catch { }
-                try { Startup.fsql.Ado.ExecuteNonQuery($"SELECT * INTO {nameof(ProductsImportRes)}_Bak FROM Products"); } catch { }
+                try { Startup.fsql.Ado.ExecuteNonQuery($"CREATE TABLE {nameof(ProductsImportRes)}_Bak AS SELECT * FROM Products"); } catch { }
                 // 清空现存所有数据
                 Startup.fsql.Delete<ResProducts>().Where("1=1").ExecuteAffrows();
             }
@@ -368,14 +368,14 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         try
         {
             fsql.Update<ProductsBaseImport>().SetSource(updateDatas).ExecuteSqlBulkCopy( );
-            modifycounts += myTaskList.Count;
+            modifycounts += updateDatas.Count;
             ImportProductsMessage = "更新完成";
 
         }
         catch (Exception e)
         {
             ImportProductsMessage = "更新出错" + e.Message;
-            faildcounts += myTaskList.Count;
+            faildcounts += updateDatas.Count;
         }
     }
 
@@ -383,7 +383,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
     {
         try
         {
-            var newone = existDatas.Where(a => a.BarCode == item.BarCode).First( );
+            var newone = existDatas.Where(a => a.BarCode == item.BarCode).FirstOrDefault( );
             if (newone == null)
             {
                 return;
