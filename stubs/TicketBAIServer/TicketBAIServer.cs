@@ -137,12 +137,16 @@ public static class Server
             };
         });
 
-        Post("/verificacion_presencial", body => new VerificationRespone
+        Post("/verificacion_presencial", body =>
         {
-            titular = new() { nif = (string)body["titular"]?["nif"], nombre = Titular(body)?.nombre },
-            software = new() { nombre_software = "TicketBAI stand-in", version_software = typeof(Server).Assembly.GetName().Version?.ToString() },
-            ErrorCodigo = Titular(body) == null ? 1 : 0,
-            ErrorDescripcion = Titular(body) == null ? "Titular no autorizado" : null,
+            var titular = Titular(body);
+            return new VerificationRespone
+            {
+                titular = new() { nif = (string)body["titular"]?["nif"], nombre = titular?.nombre },
+                software = new() { nombre_software = "TicketBAI stand-in", version_software = typeof(Server).Assembly.GetName().Version?.ToString() },
+                ErrorCodigo = titular == null ? 1 : 0,
+                ErrorDescripcion = titular == null ? "Titular no autorizado" : null,
+            };
         });
 
         Post("/comprobar_nif", body =>

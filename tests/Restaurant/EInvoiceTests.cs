@@ -1,4 +1,3 @@
-using System.Text;
 using DORVOLIO.Models.Entity;
 using DORVOLIO.Models.Restaurant;
 using DORVOLIO.Restaurant;
@@ -70,9 +69,7 @@ public class EInvoiceTests : IAsyncLifetime
         Assert.Equal([2m, 1m], res.detalles.Select(a => a.cantidad));
         Assert.Equal([(10m, 21.82m, 2.18m), (21m, 1.65m, 0.35m)], res.ivas.OrderBy(a => a.tipo_iva).Select(a => (a.tipo_iva, a._base, a.cuota_iva)));
 
-        for (var i = 0; i < 50 && printer.Jobs().Count == 0; i++) await Task.Delay(100);
-        await Task.Delay(200);
-        var receipt = Encoding.GetEncoding("GB2312").GetString(Assert.Single(printer.Jobs()));
+        var receipt = Assert.Single(PrintingTests.Jobs(printer, 1));
         Assert.Contains("Numero de factura : Prueba-TS/1", receipt);
         Assert.Contains(invoice.UUID, receipt);
         Assert.Contains("\x1D(k", receipt);

@@ -38,7 +38,7 @@ public class PrintingTests : IDisposable
     }
 
     /// <summary>The jobs the printer got, as text; waits for <paramref name="count"/> of them.</summary>
-    static List<string> Jobs(Printer printer, int count)
+    internal static List<string> Jobs(Printer printer, int count)
     {
         for (var i = 0; i < 50 && printer.Jobs().Count < count; i++) Thread.Sleep(100);
         Thread.Sleep(200);
