@@ -84,9 +84,9 @@ public partial class Rservice : RserviceBase
             forceQuantity = quantity = product.limitQty.Value;
         }
         var cat = product?.resCategories;
-        var action = cat?.PrintCookTicket == true ? EnumsRes.PrintType.PrintC1.ToString()
-            : cat?.PrintCookTicket2 == true ? EnumsRes.PrintType.PrintC2.ToString()
-            : cat?.PrintCookTicketII == true ? EnumsRes.PrintType.PrintC3.ToString() : "";
+        var action = cat?.PrintCookTicket == true ? EnumsRes.PrintType.PrintC1.ToString("D")
+            : cat?.PrintCookTicket2 == true ? EnumsRes.PrintType.PrintC2.ToString("D")
+            : cat?.PrintCookTicketII == true ? EnumsRes.PrintType.PrintC3.ToString("D") : "";
         if (quantity <= 0)
         {
             fsql.Delete<ResOrderDetails>().Where(a => a.OrderID == item.OrderID && a.UserCode == item.UserCode).ExecuteAffrows();

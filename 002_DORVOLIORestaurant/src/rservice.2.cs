@@ -181,7 +181,7 @@ public partial class Rservice
         foreach (ResOrderDetails RSDetail in details)
         {
             iSum = iSum + 1;
-            if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice)
+            if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice && prntype != EnumsRes.PrintType.Printone)
             {
                 body = body + (RSDetail.PrnQty ?? 0).ToString("F0").PadRight(4, c);
             }

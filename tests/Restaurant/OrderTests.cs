@@ -53,7 +53,7 @@ public class OrderTests
         var id = TestData.Order(s, "T1", ("1", 2), ("10", 1));
         Assert.Equal(30.5m, s.OrderTotal(id));
         var lines = s.GetTicketDetails(id);
-        Assert.Equal(EnumsRes.PrintType.PrintC1.ToString(), lines.Single(a => a.UserCode == "1").Action);
+        Assert.Equal(EnumsRes.PrintType.PrintC1, lines.Single(a => a.UserCode == "1").Action.ToPrintTypeEnum());
         Assert.Equal(2m, lines.Single(a => a.UserCode == "1").PrnQty);
         Assert.Equal("", lines.Single(a => a.UserCode == "10").Action);
     }
@@ -80,10 +80,12 @@ public class OrderTests
     }
 
     [Fact]
-    public void Pay_closes_the_order_numbers_the_invoice_counts_sales_and_frees_the_table()
+    public async Task Pay_closes_the_order_numbers_the_invoice_counts_sales_and_frees_the_table()
     {
         var s = TestData.Restaurant();
         var id = TestData.Order(s, "1", ("1", 2), ("10", 3));
+        await s.PrintIt(EnumsRes.PrintType.打印餐单, id, "", (_, _, _) => true);
+        await s.PrintIt(EnumsRes.PrintType.打印餐单, id, "", (_, _, _) => true);
         var other = TestData.Order(s, "2", ("2", 1));
         var home = false;
         var r = s.Pay(new CustomerPayChange { OrderID = id, SubTotal = 30, Cash = 20, VISA = 10, Change = 0 }, EnumsRes.PayModes.按单结账, null, null, () => home = true);

@@ -113,7 +113,33 @@ public class PrintingTests : IDisposable
 
         await s.PrintIt(PrintType.整单后厨, id, "", Print);
         Assert.Equal(2, Jobs(kitchen, 2).Count);
+        Assert.Matches(@"2\s+Paella[\s\S]*1\s+Tortilla[\s\S]*1\s+Agua", Assert.Single(Jobs(cashier, 1)));
+    }
+
+    [Fact]
+    public async Task Kitchen_I_kitchen_II_and_bar_tickets_print_the_dish_names_on_their_printers()
+    {
+        var cashier = Start("Printer");
+        var kitchen = Start("PrinterCook");
+        var kitchen2 = Start("PrinterCookII");
+        var bar = Start("PrinterBar");
+        s.AddBool("_一个桌台一张厨单PreviewTicketPrintOneTablePerTicket", true, "");
+        s.AddBool("_酒吧单复制到收银台", true, "");
+        Reload();
+        s.AddCategories(new() { CategoryName = "Postres", PrintCookTicket2 = true });
+        s.AddCategories(new() { CategoryName = "Sopas", PrintCookTicketII = true });
+        s.AddProduct(new() { UserCode = "20", BarCode = "20", ProductName = "Flan", UnitPrice = 4, CategoryID = 3, Tax = 0.1f });
+        s.AddProduct(new() { UserCode = "30", BarCode = "30", ProductName = "Sopa", UnitPrice = 6, CategoryID = 4, Tax = 0.1f });
+        var id = TestData.Order(s, "1", ("20", 2), ("30", 1), ("10", 3));
+        s.UpdateRemark(id, new() { UserCode = "30", Remark = "sin sal" });
+        s.fsql.Update<DORVOLIO.Models.Restaurant.ResOrderDetails>().Set(a => a.Action, PrintType.PrintBar.ToString("D")).Where(a => a.UserCode == "10").ExecuteAffrows();
+
+        await s.PrintIt(PrintType.整单后厨, id, "", Print);
+        Assert.Matches(@"20 x\s+2\s+Flan\r?\n", Assert.Single(Jobs(kitchen, 1)));
+        Assert.Matches(@"30 x\s+1\s+Sopa#sin sal\r?\n", Assert.Single(Jobs(kitchen2, 1)));
+        Assert.Matches(@"10 x\s+3\s+Agua\r?\n", Assert.Single(Jobs(bar, 1)));
         Assert.Contains("Agua", Assert.Single(Jobs(cashier, 1)));
+        Assert.Empty(s.GetTicketActions(id));
     }
 
     [Fact]

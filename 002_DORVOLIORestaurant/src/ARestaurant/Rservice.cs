@@ -193,7 +193,7 @@ namespace DORVOLIO.Restaurant
         /// <returns></returns>
         public List<TicketCookDetails> GetTicketCookDetails(int prnOrderID, EnumsRes.PrintType prntype, bool userPrintGroup)
         {
-            var prntypestr = prntype.ToString();
+            var prntypestr = prntype.ToString("D");
             var dt = fsql.Select<ResOrderDetails>()
                 .RightJoin(a => a.ProductsLite.ProductID == a.ProductID)
                  .RightJoin(a => a.Category.CategoryID == a.ProductsLite.CategoryID)
@@ -228,10 +228,6 @@ namespace DORVOLIO.Restaurant
                     a.ProductName = a.ProductName + "#" + a.Remark;
                 }
 
-                if (!string.IsNullOrWhiteSpace(a.Action) && a.Action != EnumsRes.PrintType.cook.ToString() && a.Action != EnumsRes.PrintType.bar.ToString())
-                {
-                    a.ProductName = a.ProductName + a.Action;
-                }
                 a.Quantity = a.Quantity ?? 0;
                 a.Option2 = a.Option2 ?? 0;
                 if (prntype != EnumsRes.PrintType.None)
@@ -278,7 +274,7 @@ namespace DORVOLIO.Restaurant
                 {
                     TableName = nameof(ResOrderDetailsLite);
                 }
-                var GF = prntype.ToString();
+                var GF = prntype.ToString("D");
                 string sql = $"update [Order Details] set Action = '', PrnQty = 0 where OrderID=@OrderID and Action= @Action";
 
                 await fsql.Ado.ExecuteNonQueryAsync(CommandType.Text, sql, new { OrderID = orderID, Action = GF });

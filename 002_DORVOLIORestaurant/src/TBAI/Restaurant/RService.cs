@@ -158,7 +158,7 @@ namespace DORVOLIO.Restaurant
         /// <param name="orderID"></param>
         public async void OrderPrintOK(int orderID, EnumsRes.PrintType prntype)
         {
-            string prntypestr = prntype.ToString();
+            string prntypestr = prntype.ToString("D");
             await fsql.Update<ResOrderDetails>().Set(a => a.Action == "").Set(a => a.PrnQty == 0).Where(a => a.OrderID == orderID && a.Action == prntypestr).ExecuteAffrowsAsync();
         }
         #endregion

@@ -507,7 +507,7 @@ namespace DORVOLIO
             改单,
             [Description("发票")]
             prn_invoice,
-            [Description("小票")] prn_all = Printone,
+            [Description("小票")] prn_all,
             [Description("小票")] 前台小票 = Printone,
             [Description("小票")] 小票 = Printone,
             [Description("小票")] 打印餐单 = Printone,
