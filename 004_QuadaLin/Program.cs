@@ -20,7 +20,8 @@ builder.Services.AddScoped<CircuitHandler, OnlineCircuitHandler>();
 builder.Services.Configure<BootstrapBlazorOptions>(o => o.SupportedCultures = [.. cultures]);
 
 var app = builder.Build();
-_ = Startup.fsql;
+Startup.LazyInit(app.Configuration["TpvOptions:db"], true);
+_ = new Rservice().InitCloudPrintService();
 
 app.UseRequestLocalization(new RequestLocalizationOptions().SetDefaultCulture(cultures[0]).AddSupportedCultures(cultures).AddSupportedUICultures(cultures));
 app.UseStaticFiles();

@@ -41,6 +41,20 @@ public class OrderPageTests : PageTestContext
     }
 
     [Fact]
+    public void A_remark_typed_on_the_pad_is_saved_on_the_selected_line()
+    {
+        var orderID = TestData.Order(Service, "1", ("1", 1));
+        var cut = OpenTable("1", orderID);
+        cut.InvokeAsync(() => cut.Instance.OnChanged(BootstrapBlazor.Components.BreakPoint.ExtraLarge));
+        cut.FindComponent<OrderDetailsList>().FindAll("tbody tr").First(r => r.TextContent.Contains("Paella")).Click();
+        var pad = cut.FindComponents<PricePad>()[0];
+        pad.Find("textarea").Change("sin gambas");
+        pad.FindAll("button").First(b => b.TextContent == "确定").Click();
+        cut.WaitForAssertion(() => Assert.Equal("sin gambas", Lines(orderID).Single().Remark), Wait);
+        Assert.Contains("sin gambas", cut.FindComponent<OrderDetailsList>().Markup);
+    }
+
+    [Fact]
     public void The_pay_dialog_splits_the_payment_computes_the_change_and_closes_the_order()
     {
         var orderID = TestData.Order(Service, "1", ("1", 2));
