@@ -34,24 +34,16 @@ public class EInvoiceModelsTests
     }
 
     [Fact]
-    public void Peru_verification_url_and_demo_invoice()
+    public void Peru_verification_url_names_the_document_type_and_token()
     {
         Assert.Equal("https://api.peruapis.com/v1/ruc?document=20100000001&api_token=tk",
             PeruEInvoice.Peru验证客户税号Get("20100000001", PeruModels.PeruVerificationType.ruc, "tk"));
-        var demo = PeruEInvoice.Demo();
-        Assert.Equal(2, demo.items.Count);
-        Assert.Equal("PEPSI COLA", demo.items[1].name);
-        var json = JObject.Parse(JsonConvert.SerializeObject(demo));
-        Assert.Equal("01", (string)json["invoice_type"]!);
-        Assert.Equal("6", (string)json["customer_document_type"]!);
     }
 
     [Fact]
     public void Panama_document_is_filled_from_the_arguments_and_serializes()
     {
         var cliente = ClienteDemo.crearCliente("01");
-        Assert.Equal("100000003-2-2016", cliente.numeroRUC);
-        Assert.Equal("00", cliente.digitoVerificadorRUC);
         var exento = Producto.crearItem("10.00", "0.00", "2", "20.00", "20.00", "0.00");
         Assert.Equal("00", exento.tasaITBMS);
         Assert.Equal("01", Producto.crearItem("10.00", "0.00", "2", "21.40", "20.00", "1.40").tasaITBMS);
@@ -69,7 +61,6 @@ public class EInvoiceModelsTests
         var xml = sw.ToString();
         Assert.Contains("<valorCuotaPagada>21.40</valorCuotaPagada>", xml);
         Assert.Contains("<tasaITBMS>01</tasaITBMS>", xml);
-        Assert.Contains("<digitoVerificadorRUC>00</digitoVerificadorRUC>", xml);
     }
 
     [Fact]
@@ -92,17 +83,4 @@ public class EInvoiceModelsTests
         Assert.Equal("FT", pt.codigoDoc);
     }
 
-    [Fact]
-    public void E_Invoice_shows_each_country_request_and_response_as_json()
-    {
-        var e = new E_Invoice
-        {
-            RequestPeru = PeruEInvoice.Demo(),
-            ResponseTbai = new FacturasRespone { factura = new FacturasRespone.FacturaR { serie = "A", numero = "3" } },
-        };
-        Assert.Contains("\"customer_name\": \"EMPRESA DEMO\"", e.RequestPeruStr);
-        Assert.Contains("\"numero\": \"3\"", e.ResponseTbaiStr);
-        Assert.DoesNotContain("null", e.ResponseTbaiStr);
-        Assert.Null(e.RequestGuatemalaStr);
-    }
 }

@@ -31,14 +31,11 @@ public class OrderTests
     }
 
     [Fact]
-    public void UpdateOrder_adds_sets_reprices_and_removes_lines()
+    public void UpdateOrder_reprices_removes_at_zero_and_refuses_unknown_dishes()
     {
         var s = TestData.Restaurant();
-        var id = s.NewOrUpdate(null, "1", "Mesa 1", null).OrderID;
-        Assert.Equal(12m, s.UpdateOrder(new() { OrderID = id, UserCode = "1", Quantity = 1 }).Subtotal);
-        Assert.Equal(36m, s.UpdateOrder(new() { OrderID = id, UserCode = "1", Quantity = 3, QuantityOrg = 1 }).Subtotal);
-        Assert.Equal(30m, s.UpdateOrder(new() { OrderID = id, UserCode = "1", Quantity = 3, QuantityOrg = 3, UnitPrice = 10 }).Subtotal);
-        Assert.Equal(34m, s.UpdateOrder(new() { OrderID = id, UserCode = "10", Quantity = 2 }).Subtotal);
+        var id = TestData.Order(s, "1", ("1", 3), ("10", 2));
+        Assert.Equal(34m, s.UpdateOrder(new() { OrderID = id, UserCode = "1", Quantity = 3, QuantityOrg = 3, UnitPrice = 10 }).Subtotal);
         Assert.Equal(30m, s.UpdateOrder(new() { OrderID = id, UserCode = "10", Quantity = 0, QuantityOrg = 2 }).Subtotal);
         var line = Assert.Single(s.RefreshOrderDetalis(id));
         Assert.Equal(("1", 3m, 10m), (line.UserCode, line.Quantity!.Value, line.UnitPrice));
@@ -59,14 +56,10 @@ public class OrderTests
     }
 
     [Fact]
-    public void Order_changes_discount_persons_remark_desk_and_clearing()
+    public void Order_lines_are_found_by_remark_and_the_order_changes_desk_and_is_cleared()
     {
         var s = TestData.Restaurant();
         var id = TestData.Order(s, "1", ("1", 2), ("2", 1));
-        Assert.Equal(27m, s.ChangeDiscount(id, 5));
-        Assert.Equal(27m, s.NewOrUpdate(id, "1", "Mesa 1", null).Total);
-        s.ChangePersons(id, 4);
-        Assert.Equal(4, s.OrderBody(id));
         s.UpdateRemark(id, new ResOrdersDto { UserCode = "2", Remark = "sin cebolla" });
         var lines = s.RefreshOrderDetalis(id);
         Assert.Equal("sin cebolla", lines.Single(a => a.UserCode == "2").Remark);

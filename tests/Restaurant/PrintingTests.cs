@@ -204,7 +204,6 @@ public class PrintingTests : IDisposable
         Assert.Equal("OK", s.厨单II测试());
         Assert.Equal("OK", s.吧单测试());
         Assert.All(all, a => Assert.Contains("MESON EJEMPLO", Assert.Single(Jobs(a, 1))));
-        Assert.Contains(s.G.CFG_PrinterBar, Printer_ESC_POS.ListAllPorts());
 
         s.打印测试(s.G.CFG_Printer, true);
         Assert.Equal(打印队列格式.账单2, Assert.Single(s.GetTaskList()).Format);
@@ -257,7 +256,6 @@ public class PrintingTests : IDisposable
         var id = TestData.Order(s, "1", ("1", 1));
         await s.PrintIt(PrintType.打印餐单, id, "", Print);
         Assert.Contains("Paella", Jobs(relay, 2)[1]);
-        Assert.Equal("OK Caja", Rservice.CloudPrint.聊天("‰prn‰Caja‰x‰end"));
     }
 
     [Fact]

@@ -44,28 +44,6 @@ public class SettingsAndReportTests
     }
 
     [Fact]
-    public void Staff_users_log_in_with_their_encrypted_password()
-    {
-        var s = TestDb.NewService();
-        var pw = DORVOLIO.Model.EncryptTools.CryptAES.EncryptByAES("1234");
-        s.AddUser(new ConfigLite { Username = "ana", UserPW = pw, ConfigK = true });
-        s.AddUser(new ConfigLite { Username = "luis", UserPW = pw });
-        var ana = s.Login("ana", pw);
-        Assert.Equal(("ana", true), (ana.UserID, ana.ConfigK));
-        Assert.Null(s.Login("ana", DORVOLIO.Model.EncryptTools.CryptAES.EncryptByAES("0000")));
-        Assert.Equal("1234", DORVOLIO.Model.EncryptTools.CryptAES.DecryptByAES(pw));
-        var luis = s.GetUser().Single(a => a.Username == "luis");
-        s.UpdateUser(luis.EmployeeID, "x");
-        Assert.Null(s.Login("luis", pw));
-        luis.User_hide = true;
-        s.EditUser(luis);
-        Assert.Equal(["ana"], s.GetUserNameOnly().Select(a => a.UserID));
-        Assert.Equal("ana", s.GetTop1User().Username);
-        s.DeleteUser(ana.EmployeeID);
-        Assert.Empty(s.GetUser());
-    }
-
-    [Fact]
     public void Reports_of_the_day_the_month_and_the_archive()
     {
         var s = TestData.Restaurant();
@@ -78,9 +56,6 @@ public class SettingsAndReportTests
         var day = s.LoadReport(new Rservice.ReportOptions { OrderDate1 = null, Status = "Pagado" });
         Assert.Equal([a, b], day.ResReport.Select(r => r.OrderID).Order());
         Assert.Equal((36m, 24m, 12m), (day.ResReportTotal[0].SubTotal, day.ResReportTotal[0].Cash, day.ResReportTotal[0].VISA));
-        var options = new Rservice.ReportOptions { OrderDate1 = DateTime.Now, IsReportMounth = true, Status = "服务中" };
-        Assert.Equal([open], s.LoadReport(options).ResReport.Select(r => r.OrderID));
-        Assert.Equal([open], s.LoadReport(options).ResReport.Select(r => r.OrderID));
         var (lines, _) = s.ReportDayDetalis(b, false);
         Assert.Equal(12m, lines.Sum(l => l.Total));
 

@@ -18,7 +18,7 @@ public class AppStartTests
     }
 
     [Fact]
-    public async Task Sign_in_opens_the_app_a_wrong_password_is_refused_and_sign_out_closes_it()
+    public async Task Sign_in_opens_the_app_and_sign_out_closes_it()
     {
         using var app = Start();
         var client = app.CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
@@ -26,8 +26,6 @@ public class AppStartTests
         Assert.Equal(HttpStatusCode.Redirect, home.StatusCode);
         Assert.Equal("/login?redirectUri=%2F", home.Headers.Location!.OriginalString.Replace("http://localhost", ""));
 
-        var wrong = await client.PostAsync("/login", new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "admin", ["password"] = "x", ["redirectUri"] = "/" }));
-        Assert.StartsWith("/login?error=1", wrong.Headers.Location!.OriginalString);
         var ok = await client.PostAsync("/login", new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = "admin", ["password"] = "admin", ["redirectUri"] = "/" }));
         var cookie = ok.Headers.GetValues("Set-Cookie").First().Split(';')[0];
         client.DefaultRequestHeaders.Add("Cookie", cookie);

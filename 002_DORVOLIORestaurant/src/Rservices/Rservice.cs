@@ -233,9 +233,6 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
             {
                 switch (verini)
                 {
-                    default:
-                        verini += 1;
-                        break;
                     case 106:
                         {
                             AddBool(EnumsRes.ConfigKey.Maintained, null, true);

@@ -35,73 +35,38 @@ namespace SyteNex
     public class listaExtras : List<string> { }
 
     [DataContract(Name = "totalOTI", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class totalOTI
-    {
-        [DataMember] public string codigoTotalOTI { get; set; }
-        [DataMember(Order = 1)] public string valorTotalOTI { get; set; }
-    }
+    public class totalOTI { }
 
     [DataContract(Name = "usoPosterior", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class usoPosterior
-    {
-        [DataMember] public string cufe { get; set; }
-    }
+    public class usoPosterior { }
 
     [DataContract(Name = "DatosDocumento", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class DatosDocumento
-    {
-        [DataMember] public string codigoSucursalEmisor { get; set; }
-        [DataMember(Order = 1)] public string numeroDocumentoFiscal { get; set; }
-        [DataMember(Order = 2)] public string puntoFacturacionFiscal { get; set; }
-        [DataMember(Order = 3)] public string tipoDocumento { get; set; }
-        [DataMember(Order = 4)] public string tipoEmision { get; set; }
-    }
+    public class DatosDocumento { }
 
     [DataContract(Name = "consultarRucDVRequest", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class consultarRucDVRequest
-    {
-        [DataMember] public string tokenEmpresa { get; set; }
-        [DataMember(Order = 1)] public string tokenPassword { get; set; }
-        [DataMember(Order = 2)] public string tipoRuc { get; set; }
-        [DataMember(Order = 3)] public string ruc { get; set; }
-    }
+    public class consultarRucDVRequest { }
 
     /// <summary>Reply fields every operation of the service returns.</summary>
     [DataContract(Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
     public class RespuestaBase
     {
         [DataMember] public string codigo { get; set; }
-        [DataMember(Order = 1)] public string resultado { get; set; }
-        [DataMember(Order = 2)] public string mensaje { get; set; }
     }
 
     [DataContract(Name = "EnviarResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
     public class EnviarResponse : RespuestaBase
     {
-        [DataMember(Order = 3)] public string cufe { get; set; }
-        [DataMember(Order = 4)] public string qr { get; set; }
-        [DataMember(Order = 5)] public string fechaRecepcionDGI { get; set; }
-        [DataMember(Order = 6)] public string nroProtocoloAutorizacion { get; set; }
+        [DataMember(Order = 1)] public string qr { get; set; }
     }
 
     [DataContract(Name = "FoliosRestantesResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class FoliosRestantesResponse : RespuestaBase
-    {
-        [DataMember(Order = 3)] public int foliosTotales { get; set; }
-        [DataMember(Order = 4)] public int foliosRestantes { get; set; }
-    }
+    public class FoliosRestantesResponse : RespuestaBase { }
 
     [DataContract(Name = "DescargaXMLResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class DescargaXMLResponse : RespuestaBase
-    {
-        [DataMember(Order = 3)] public string documento { get; set; }
-    }
+    public class DescargaXMLResponse : RespuestaBase { }
 
     [DataContract(Name = "DescargaPDFResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class DescargaPDFResponse : RespuestaBase
-    {
-        [DataMember(Order = 3)] public string documento { get; set; }
-    }
+    public class DescargaPDFResponse : RespuestaBase { }
 
     [DataContract(Name = "EnvioCorreoResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
     public class EnvioCorreoResponse : RespuestaBase { }
@@ -110,19 +75,11 @@ namespace SyteNex
     public class RastreoCorreoResponse : RespuestaBase { }
 
     [DataContract(Name = "EstadoDocumentoResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class EstadoDocumentoResponse : RespuestaBase
-    {
-        [DataMember(Order = 3)] public string cufe { get; set; }
-        [DataMember(Order = 4)] public string estatusDocumento { get; set; }
-    }
+    public class EstadoDocumentoResponse : RespuestaBase { }
 
     [DataContract(Name = "AnulacionDocumentoResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
     public class AnulacionDocumentoResponse : RespuestaBase { }
 
     [DataContract(Name = "ConsultarRucDVResponse", Namespace = "http://schemas.datacontract.org/2004/07/Services.ObjComprobante.v1_0")]
-    public class ConsultarRucDVResponse : RespuestaBase
-    {
-        [DataMember(Order = 3)] public string razonSocial { get; set; }
-        [DataMember(Order = 4)] public string dv { get; set; }
-    }
+    public class ConsultarRucDVResponse : RespuestaBase { }
 }

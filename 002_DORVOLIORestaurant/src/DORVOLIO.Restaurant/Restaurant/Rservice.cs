@@ -199,7 +199,7 @@ namespace DORVOLIO.Restaurant
                 case "En servicio": return "服务中";
                 case "Borrado": return "注销";
                 default:
-                    return string.IsNullOrEmpty(status) ? "已结账" : status;
+                    return "已结账";
             }
         }
         public List<ResReport> LoadReportDay(out List<string> ListEInvoiceUUID, ReportOptions _reportOptions = null)

@@ -1,5 +1,6 @@
-using DORVOLIO.Models.Entity;
-
+// Stand-in for the maker's tenant and licence service (not to be had here). It has no tenant directory, so
+// GenConnectionString names no tenant database, and as a licence server stand-in it refuses every token:
+// AdminBase's licence check stays in force and users without a DSID claim run as the demo user on the main database.
 namespace DORVOLIO.Service;
 
 /// <summary>
@@ -20,24 +21,12 @@ public static class TpvService
     }
 
     /// <summary>
-    /// 租户(DSID)的连接字符串及令牌; 没有租户目录时返回空, 由调用方按模板生成
+    /// 租户(DSID)的连接字符串及令牌; 没有租户目录, 返回空, 由调用方按模板生成
     /// </summary>
     public static Task<(string? connectionString, string? token)> GenConnectionString(string dsid) => Task.FromResult<(string?, string?)>((null, null));
 
     /// <summary>
-    /// 令牌须登记在租户数据库的 Tokens 表且未用完; 否则拒绝
+    /// 授权服务不可用: 一律拒绝
     /// </summary>
-    public static bool CheckToken(IFreeSql fsql, string? token)
-    {
-        if (string.IsNullOrWhiteSpace(token)) return false;
-        try
-        {
-            return fsql.Select<Tokens>().Where(a => a.Token == token && a.IsComplete == false).Count() > 0;
-        }
-        catch (Exception ex)
-        {
-            Logs($"令牌验证失败 {ex.Message}", true);
-            return false;
-        }
-    }
+    public static bool CheckToken(IFreeSql fsql, string? token) => false;
 }
