@@ -92,7 +92,7 @@ public class BackOfficeTests : PageTestContext
     }
 
     [Fact]
-    public void A_user_added_on_the_users_page_logs_in_with_the_password()
+    public void A_user_added_on_the_users_page_is_stored_with_the_encrypted_password()
     {
         this.RenderPage<Users>();
         Root.WaitForState(() => Root.FindComponents<Table<ConfigNameRes>>().Count == 1, Wait);
