@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Runtime.Serialization;
 using System.Xml;
 using DORVOLIO.Models.Entity;
@@ -83,4 +84,29 @@ public class EInvoiceModelsTests
         Assert.Equal("FT", pt.codigoDoc);
     }
 
+    [Fact]
+    public void Ecuador_demo_json_keeps_the_document_code_product_type_and_slash_dates()
+    {
+        var credito = EcuadorEInvoice.Demo5();
+        Assert.Equal("04", credito.CodigoDoc);
+        Assert.Equal(2, credito.Items[0].Tipoproducto);
+
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var day = new DateTime(2024, 3, 5);
+            Assert.Equal("2024/03/05", new EcuadorEInvoice.Emisor { OrderDate = day }.Fecha_emision);
+            Assert.Equal("2024/03/05", new EcuadorEInvoice.Documento_ModificadoBase { OrderDate = day }.Fecha_documento_sustento);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
+    }
+
+    [Fact]
+    public void TicketBAI_return_keeps_fractional_VAT_amounts_under_base()
+    {
+        var iva = JObject.Parse(JsonConvert.SerializeObject(new FormatoRetorno.Iva { _base = 10.5m, tipo_iva = 21, cuota_iva = 2.21m }));
+        Assert.Equal(10.5m, (decimal)iva["base"]!);
+        Assert.Equal(2.21m, JsonConvert.DeserializeObject<FormatoRetorno.Iva>(iva.ToString())!.cuota_iva);
+    }
 }

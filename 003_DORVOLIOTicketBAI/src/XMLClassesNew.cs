@@ -372,9 +372,10 @@ namespace DORVOLIO.TicketBAI
         }
         public class Iva
         {
-            public Int32 _base { get; set; }
-            public Int32 tipo_iva { get; set; }
-            public Int32 cuota_iva { get; set; }
+            [JsonProperty("base")]
+            public decimal _base { get; set; }
+            public decimal tipo_iva { get; set; }
+            public decimal cuota_iva { get; set; }
         }
         public class Detalle
         {

@@ -248,7 +248,7 @@ namespace DORVOLIO.TicketBAI
         public class EcuadorInvoice
         {
             public string Api_key { get; set; }
-            public string CodigoDoc { get { return ((int)(收据类型)).ToString("D2"); } }
+            public string CodigoDoc { get { return ((int)(收据类型)).ToString("D2"); } set { 收据类型 = (收据类型代码)int.Parse(value); } }
 
             [JsonIgnore]
             public 收据类型代码 收据类型 { get; set; }
@@ -291,7 +291,7 @@ namespace DORVOLIO.TicketBAI
             public string Descripcion { get; set; }
 
             [DisplayName("商品类型")]
-            public int Tipoproducto { get { return (int)(this.类型); } }
+            public int Tipoproducto { get { return (int)(this.类型); } set { 类型 = (商品类型)value; } }
 
             [DisplayName("计税类型")]
             public int Tipo_iva { get { return tipo_iva ?? (int)this.增值税税率代码; } set { tipo_iva = value; } }
@@ -521,7 +521,7 @@ namespace DORVOLIO.TicketBAI
             private string secuencial;
 
             [DisplayName("日期")]
-            public string Fecha_emision { get { return fecha_emision ?? OrderDate.ToString("yyyy/MM/dd"); } set { fecha_emision = value; } }
+            public string Fecha_emision { get { return fecha_emision ?? OrderDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture); } set { fecha_emision = value; } }
 
             private string fecha_emision;
         }
@@ -658,7 +658,7 @@ namespace DORVOLIO.TicketBAI
             {
                 get
                 {
-                    return fecha_documento_sustento ?? OrderDate.ToString("yyyy/MM/dd");
+                    return fecha_documento_sustento ?? OrderDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
                 }
                 set
                 {
