@@ -84,3 +84,28 @@ public class EInvoiceModelsTests
     }
 
 }
+
+/// <summary>Models of 001 on their own: form validation, report text and JSON of the history.</summary>
+public class ModelsTests
+{
+    [Fact]
+    public void A_DalsaVex_product_with_a_category_name_is_valid()
+    {
+        var product = new DalsaVex.ProductsDalsaVex { UserCode = "101", ProductName = "Agua", CategoryName = "Bebidas" };
+        var errors = new List<System.ComponentModel.DataAnnotations.ValidationResult>();
+        Assert.True(System.ComponentModel.DataAnnotations.Validator.TryValidateObject(product, new(product), errors, true), string.Join(", ", errors));
+    }
+
+    [Fact]
+    public void The_report_shows_an_afternoon_required_date_in_24_hours()
+    {
+        Assert.Equal("2024-05-01 15:30", new DORVOLIO.Models.Dto.ResReport { RequiredDate = new DateTime(2024, 5, 1, 15, 30, 0) }.OrderDateStrFull);
+    }
+
+    [Fact]
+    public void An_archived_order_keeps_its_vouchers_in_JSON()
+    {
+        var json = JObject.Parse(JsonConvert.SerializeObject(new DORVOLIO.Models.Restaurant.Orders_hitory { Cash = 10m, Vouchers = 5m }));
+        Assert.Equal(5m, (decimal?)json["Vouchers"]);
+    }
+}

@@ -73,7 +73,7 @@ public class extra : DataTableBase
 
     private DateTime ce;
     [JsonProperty()]
-    [Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [Column(DbType = "datetime")]
     public DateTime CobrarTiempo
     {
         get => this.ce;
@@ -176,7 +176,7 @@ public class extra : DataTableBase
 
     private DateTime cl;
     [JsonProperty()]
-    [Column(DbType = "date", InsertValueSql= "0000-00-00")]
+    [Column(DbType = "date")]
     public DateTime Fecha
     {
         get => this.cl;
@@ -191,7 +191,7 @@ public class extra : DataTableBase
 
     private DateTime cm;
     [JsonProperty()]
-    [Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [Column(DbType = "datetime")]
     public DateTime FechaEntrada
     {
         get => this.cm;
@@ -221,7 +221,7 @@ public class extra : DataTableBase
 
     private DateTime co;
     [JsonProperty()]
-    [Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [Column(DbType = "datetime")]
     public DateTime ImprimirTiempo
     {
         get => this.co;

@@ -13,7 +13,7 @@ public class extradiariolista : DataTableBase
 
     private DateTime db;
     [JsonProperty()]
-    [Column(DbType = "date", IsPrimary = true, InsertValueSql= "0000-00-00")]
+    [Column(DbType = "date", IsPrimary = true)]
     public DateTime Fecha
     {
         get => this.db;

@@ -43,7 +43,7 @@ public class extraivatotal : DataTableBase
 
     private DateTime df;
     [JsonProperty()]
-    [Column(DbType = "date", InsertValueSql= "0000-00-00")]
+    [Column(DbType = "date")]
     public DateTime Fecha
     {
         get => this.df;

@@ -141,4 +141,12 @@ public class EInvoiceTests : IAsyncLifetime
         var contacts = await s.Get_InformesDeIvaBase(DateTime.Today, DateTime.Today.AddDays(1));
         Assert.Equal(["600111222"], contacts.SelectMany(a => a.SujetoILista).SelectMany(a => a.SujetoILista_E_phones).Distinct());
     }
+
+    [Fact]
+    public async Task Daily_VAT_reports_include_the_last_day_of_the_range()
+    {
+        await s.处理电子发票(PaidOrder());
+        var days = await DORVOLIO.TicketBAI.Service.Get_InformesDeIvaRes(DateTime.Today, DateTime.Today, new FacturasAlta.Titular { nif = Nif, codigo = "CODE-1" });
+        Assert.Equal([(DateTime.Today.ToString("dd-MM-yyyy"), 26.00m), ("Total", 26.00m)], days.Select(a => (a.Date, a.Total)));
+    }
 }

@@ -27,7 +27,7 @@ public class trabajo : DataTableBase
     public uint ClienteID { get => md; set { if (md == value) return; md = value; OnPropertyChanged(); } }
     private uint md;
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime CobrarTiempo { get => me; set { if (me == value) return; me = value; OnPropertyChanged(); } }
     private DateTime me;
 
@@ -51,11 +51,11 @@ public class trabajo : DataTableBase
     public DateTime? FacturaTiempo { get => mj; set { if (mj == value) return; mj = value; OnPropertyChanged(); } }
     private DateTime? mj;
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime Fecha { get => mk; set { if (mk == value) return; mk = value; OnPropertyChanged(); } }
     private DateTime mk;
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime FechaEntrada { get => ml; set { if (ml == value) return; ml = value; OnPropertyChanged(); } }
     private DateTime ml;
 
@@ -67,7 +67,7 @@ public class trabajo : DataTableBase
     public sbyte Imprimido { get => mn; set { if (mn == value) return; mn = value; OnPropertyChanged(); } }
     private sbyte mn;
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime ImprimirTiempo { get => mo; set { if (mo == value) return; mo = value; OnPropertyChanged(); } }
     private DateTime mo;
 

@@ -86,11 +86,11 @@ namespace DORVOLIO.TicketBAI
         public static async Task<(string, TicketBai_InformesDeIva)> Get_InformesDeIvaDay(DateTime datestart, DateTime dateend, FacturasAlta.Titular titular)
         {
             var report = new TicketBai_InformesDeIva();
-            var httpClient = new HttpClient();
-            var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
+            using var httpClient = new HttpClient();
+            using var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
             var content = new StringContent(JsonConvert.SerializeObject(new TicketBai_InformesDeIvaRequst() { titular = titular, facturas = new TicketBai_InformesDeIvaRequst.Facturas() { fecha_inicio = datestart.ToString("dd-MM-yyyy"), fecha_fin = dateend.ToString("dd-MM-yyyy") } }), null, "application/json");
             request.Content = content;
-            var httpResponse = await httpClient.SendAsync(request);
+            using var httpResponse = await httpClient.SendAsync(request);
             httpResponse.EnsureSuccessStatusCode();
             var responseText = await httpResponse.Content.ReadAsStringAsync();
             MemoryStream memory = new MemoryStream(Encoding.UTF8.GetBytes(responseText));
@@ -133,8 +133,8 @@ namespace DORVOLIO.TicketBAI
         {
             var days = (int)(dateend - datestart).TotalDays;
             var reports = new List<TicketBai_InformesDeIvaBase>();
-            var httpClient = new HttpClient();
-            for (int x = 0; x < days; x++)
+            using var httpClient = new HttpClient();
+            for (int x = 0; x <= days; x++)
             {
                 var result = await Get_InformesDeIvaOne(httpClient, datestart.AddDays(x), datestart.AddDays(x), titular);
                 if (result.Item2 != null)
@@ -151,10 +151,10 @@ namespace DORVOLIO.TicketBAI
             TicketBai_InformesDeIvaBase report = null;
 
 
-            var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
+            using var request = new HttpRequestMessage(HttpMethod.Post, $"{TicketBAI_API}/informes/iva");
             var content = new StringContent(JsonConvert.SerializeObject(new TicketBai_InformesDeIvaRequst() { titular = titular, facturas = new TicketBai_InformesDeIvaRequst.Facturas() { fecha_inicio = datestart.ToString("dd-MM-yyyy"), fecha_fin = dateend.ToString("dd-MM-yyyy") } }), null, "application/json");
             request.Content = content;
-            var httpResponse = await httpClient.SendAsync(request);
+            using var httpResponse = await httpClient.SendAsync(request);
             httpResponse.EnsureSuccessStatusCode();
             var responseText = await httpResponse.Content.ReadAsStringAsync();
             MemoryStream memory = new MemoryStream(Encoding.UTF8.GetBytes(responseText));

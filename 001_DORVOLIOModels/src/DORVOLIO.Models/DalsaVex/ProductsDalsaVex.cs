@@ -84,7 +84,6 @@ namespace DalsaVex
         /// <summary>
         /// 分类
         /// </summary>
-        [Range(0, 1, ErrorMessage = "{0}范围 (0.00 - 1.00)")]
         [Newtonsoft.Json.JsonProperty]
         [Column(IsIgnore = true)]
         [DisplayName("类别")]

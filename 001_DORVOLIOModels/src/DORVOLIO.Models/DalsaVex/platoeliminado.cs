@@ -37,14 +37,14 @@ namespace DalsaVex
         public float Descuento { get => _Descuento; set { if (_Descuento == value) return; _Descuento = value; OnPropertyChanged(nameof(Descuento)); } }
 
         [JsonProperty]
-        [Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+        [Column(DbType = "datetime")]
         public DateTime EliminarTiempo { get => _EliminarTiempo; set { if (DateTime.Equals(_EliminarTiempo, value)) return; _EliminarTiempo = value; OnPropertyChanged(nameof(EliminarTiempo)); } }
 
         [JsonProperty]
         public short EmpleadoID { get => _EmpleadoID; set { if (_EmpleadoID == value) return; _EmpleadoID = value; OnPropertyChanged(nameof(EmpleadoID)); } }
 
         [JsonProperty]
-        [Column(DbType = "date", InsertValueSql = "0000-00-00")]
+        [Column(DbType = "date")]
         public DateTime Fecha { get => _Fecha; set { if (DateTime.Equals(_Fecha, value)) return; _Fecha = value; OnPropertyChanged(nameof(Fecha)); } }
 
         [JsonProperty]

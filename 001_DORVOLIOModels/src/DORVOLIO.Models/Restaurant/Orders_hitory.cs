@@ -83,6 +83,7 @@ namespace DORVOLIO.Models.Restaurant
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right)]
         [DisplayName("代金券")]
+        [JsonProperty]
         public decimal? Vouchers { get => _Vouchers; set => SetProperty(ref _Vouchers, value); }
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right)]

@@ -86,7 +86,7 @@ namespace DalsaVex
 			}
 		}
 		[JsonProperty]
-		[Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+		[Column(DbType = "datetime")]
 		public DateTime CobrarTiempo
 		{
 			get => _cobrarTiempo;
@@ -168,7 +168,7 @@ namespace DalsaVex
 			}
 		}
 		[JsonProperty]
-		[Column(DbType = "date", InsertValueSql = "0000-00-00")]
+		[Column(DbType = "date")]
 		public DateTime Fecha
 		{
 			get => _fecha;
@@ -180,7 +180,7 @@ namespace DalsaVex
 			}
 		}
 		[JsonProperty]
-		[Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+		[Column(DbType = "datetime")]
 		public DateTime FechaEntrada
 		{
 			get => _fechaEntrada;
@@ -204,7 +204,7 @@ namespace DalsaVex
 			}
 		}
 		[JsonProperty]
-		[Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+		[Column(DbType = "datetime")]
 		public DateTime ImprimirTiempo
 		{
 			get => _imprimirTiempo;
@@ -376,7 +376,7 @@ namespace DalsaVex
 		private uint _facturaDiarioListaNo;
 
 		[JsonProperty]
-		[Column(DbType = "date", IsPrimary = true, InsertValueSql = "0000-00-00")]
+		[Column(DbType = "date", IsPrimary = true)]
 		public DateTime Fecha
 		{
 			get => _fecha;
@@ -435,7 +435,7 @@ namespace DalsaVex
 			}
 		}
 		[JsonProperty]
-		[Column(DbType = "date", InsertValueSql = "0000-00-00")]
+		[Column(DbType = "date")]
 		public DateTime Fecha
 		{
 			get => _fecha;

@@ -53,7 +53,7 @@ public class ticket : DataTableBase
     [JsonProperty]
     public uint ClienteID { get => _clienteID; set { if (_clienteID == value) return; _clienteID = value; OnPropertyChanged("ClienteID"); } }
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime CobrarTiempo { get => _cobrarTiempo; set { if (DateTime.Equals(_cobrarTiempo, value)) return; _cobrarTiempo = value; OnPropertyChanged("CobrarTiempo"); } }
 
     [JsonProperty, Column(DbType = "tinyint(4)")]
@@ -77,16 +77,16 @@ public class ticket : DataTableBase
     [JsonProperty]
     public int FacturaNo { get => _facturaNo; set { if (_facturaNo == value) return; _facturaNo = value; OnPropertyChanged("FacturaNo"); } }
 
-    [JsonProperty, Column(DbType = "date", InsertValueSql = "0000-00-00")]
+    [JsonProperty, Column(DbType = "date")]
     public DateTime Fecha { get => _fecha; set { if (DateTime.Equals(_fecha, value)) return; _fecha = value; OnPropertyChanged("Fecha"); } }
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime FechaEntrada { get => _fechaEntrada; set { if (DateTime.Equals(_fechaEntrada, value)) return; _fechaEntrada = value; OnPropertyChanged("FechaEntrada"); } }
 
     [JsonProperty, Column(IsNullable = false)]
     public string Hash { get => _hash; set { if (string.Equals(_hash, value, StringComparison.Ordinal)) return; _hash = value; OnPropertyChanged("Hash"); } }
 
-    [JsonProperty, Column(DbType = "datetime", InsertValueSql = "0000-00-00 00:00:00")]
+    [JsonProperty, Column(DbType = "datetime")]
     public DateTime ImprimirTiempo { get => _imprimirTiempo; set { if (DateTime.Equals(_imprimirTiempo, value)) return; _imprimirTiempo = value; OnPropertyChanged("ImprimirTiempo"); } }
 
     [JsonProperty]

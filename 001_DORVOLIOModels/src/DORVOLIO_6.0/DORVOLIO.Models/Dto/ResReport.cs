@@ -87,7 +87,7 @@ namespace DORVOLIO.Models.Dto
         {
             get
             {
-                return RequiredDate.HasValue ? RequiredDate.Value.ToString("yyyy-MM-dd hh:mm") : "";
+                return RequiredDate.HasValue ? RequiredDate.Value.ToString("yyyy-MM-dd HH:mm") : "";
             }
         }
         #endregion

@@ -58,6 +58,7 @@ namespace DORVOLIO.Models.Entity
                 if (!object.Equals(_childList, value))
                 {
                     _childList = value;
+                    _childs = null;
                     OnPropertyChanged(nameof(childs));
                     OnPropertyChanged();
                 }
@@ -251,6 +252,7 @@ namespace DORVOLIO.Models.Entity
                 if (!object.Equals(_childList, value))
                 {
                     _childList = value;
+                    _childs = null;
                     OnPropertyChanged(nameof(childs));
                     OnPropertyChanged();
                 }

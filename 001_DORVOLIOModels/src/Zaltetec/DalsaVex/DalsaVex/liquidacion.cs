@@ -28,7 +28,7 @@ public class liquidacion : DORVOLIO.Models.Dto.DataTableBase
         
     } = 0.0000m;
     
-    [JsonProperty] [Column(DbType = "date",InsertValueSql = "0000-00-00")]
+    [JsonProperty] [Column(DbType = "date")]
     public DateTime Fecha { get => field; set { if (field == value) return; field = value; OnPropertyChanged(nameof(Fecha));}
         
     } = default;
