@@ -111,7 +111,7 @@ public class EInvoiceModelsTests
     }
 }
 
-/// <summary>Models of 001 on their own: form validation, report text and JSON of the history.</summary>
+/// <summary>Models of 001 and 005 on their own: form validation, report text, JSON of the history and order totals.</summary>
 public class ModelsTests
 {
     [Fact]
@@ -133,5 +133,11 @@ public class ModelsTests
     {
         var json = JObject.Parse(JsonConvert.SerializeObject(new DORVOLIO.Models.Restaurant.Orders_hitory { Cash = 10m, Vouchers = 5m }));
         Assert.Equal(5m, (decimal?)json["Vouchers"]);
+    }
+
+    [Fact]
+    public void An_order_with_nothing_received_owes_its_whole_subtotal()
+    {
+        Assert.Equal(20m, new DORVOLIO.Models.Dto.SimpleOrdersTotal2 { SubTotal = 20m }.NeedPay);
     }
 }
