@@ -132,7 +132,7 @@ public partial class Rservice
             dateLine = "";
             customerInfo = "";
         }
-        else if (vouching?.Length > 0 || (somethins.InvoiceInfo != null && string.IsNullOrWhiteSpace(somethins.InvoiceInfo)))
+        else if (vouching?.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
         {
             customerInfo = GetConfig(EnumsRes.ConfigKey.Voucher) + invoice;
         }

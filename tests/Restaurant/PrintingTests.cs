@@ -62,6 +62,8 @@ public class PrintingTests : IDisposable
         s.Add("PrnHeader", "BAR PEPE", "");
         s.Add("PrnAdvert", "Gracias por su visita", "");
         s.Add("Total", "TOTAL ", "");
+        s.Add("Number", "Ticket: ", "");
+        s.Add("Voucher", "Vale: ", "");
         Reload();
         var id = TestData.Order(s, "1", ("1", 2), ("10", 1));
         s.ChangeDiscount(id, 6);
@@ -79,11 +81,13 @@ public class PrintingTests : IDisposable
         Assert.Contains("\x1c\x70\x01\x00", job);
         Assert.EndsWith("\x1DVA\x03", job);
         Assert.Contains("TOTAL 20.00", text);
+        Assert.Matches(@"Ticket: \d", job);
 
         string? preview = null;
-        var again = await s.PrintIt(PrintType.打印餐单, id, "", (t, _, _) => (preview = t) != null);
+        var again = await s.PrintIt(PrintType.打印餐单, id, "Cliente: Bar Pepe SL", (t, _, _) => (preview = t) != null);
         Assert.Equal(again, preview);
         Assert.Contains("Paella", preview);
+        Assert.Matches(@"Vale: \d", preview);
         Assert.Single(Jobs(printer, 1));
     }
 
@@ -174,16 +178,29 @@ public class PrintingTests : IDisposable
     }
 
     [Fact]
+    public async Task Kitchen_tickets_per_dish_without_group_printers_go_to_the_kitchen_printer()
+    {
+        var kitchen = Start("PrinterCook");
+        s.AddBool("_一个桌台一张厨单PreviewTicketPrintOneTablePerTicket", true, "");
+        s.AddBool("_一个菜一张厨单分开打印", true, "");
+        Reload();
+        var id = TestData.Order(s, "1", ("1", 1), ("2", 1));
+        await s.PrintIt(PrintType.整单后厨, id, "", Print);
+        Assert.Equal(2, Jobs(kitchen, 2).Count);
+    }
+
+    [Fact]
     public async Task Archived_ticket_and_day_report_print()
     {
         var printer = Start("Printer");
+        s.Add("CalculateIva", "21", "");
         Reload();
         var id = TestData.Order(s, "1", ("1", 1), ("2", 1));
         s.Pay(id, 20, 0, 0, 0, 0, 0, false);
         var factura = s.GetTicket(id).FacturaID!.Value;
 
         await s.PrintIt(PrintType.PrintdaySale, null, "", Print);
-        Assert.Matches($@"{factura}\s+20\.00[\s\S]*TOTAL\s+20\.00", Assert.Single(Jobs(printer, 1)));
+        Assert.Matches($@"{factura}\s+20\.00[\s\S]*Iva\(21%\)\s+3\.47\s+Base\s+16\.53\s+TOTAL\s+20\.00", Assert.Single(Jobs(printer, 1)));
 
         s.存入历史报表();
         s.G.isReportHistory = true;
@@ -195,6 +212,56 @@ public class PrintingTests : IDisposable
     }
 
     [Fact]
+    public async Task Archived_invoice_reprint_heads_the_second_invoice_only_with_the_customer_data()
+    {
+        var printer = Start("Printer");
+        s.Add("PrnInvoice", "Factura: ", "");
+        s.Add("PrnInvoiceII", "Factura II: ", "");
+        Reload();
+        var plain = TestData.Order(s, "1", ("1", 1));
+        s.Pay(plain, 12, 0, 0, 0, 0, 0, false);
+        var customer = TestData.Order(s, "2", ("2", 1));
+        s.Pay(customer, 8, 0, 0, 0, 0, 0, false);
+        s.fsql.Update<DORVOLIO.Models.Restaurant.ResOrders>().Set(a => a.txtInvoice, "Bar Pepe SL:B12345674:Calle Mayor 1:Bilbao:600111222:48001").Where(a => a.OrderID == customer).ExecuteAffrows();
+        var (fp, fc) = (s.GetTicket(plain).FacturaID, s.GetTicket(customer).FacturaID);
+        s.存入历史报表();
+        s.G.isReportHistory = true;
+
+        await s.PrintIt(PrintType.打印历史账单, fp, "", Print);
+        await s.PrintIt(PrintType.打印历史账单, fc, "", Print);
+        var jobs = Jobs(printer, 2);
+        Assert.Contains(jobs, a => a.Contains($"Factura: {fp}"));
+        Assert.Contains(jobs, a => a.Contains($"Factura II: {fc}") && a.Contains("CIF: B12345674"));
+    }
+
+    [Fact]
+    public async Task Archived_ticket_reprint_prints_the_e_invoice_of_its_own_order()
+    {
+        var printer = Start("Printer");
+        var url = $"http://127.0.0.1:{printer.Port + 1}";
+        await using var api = TicketBAIServer.Server.Create(url, "B12345674:CODE-1:Bar Pepe");
+        await api.StartAsync();
+        s.Add("HashAlgorithmGroup", "B12345674", "");
+        s.SetConfig("Cloud_TicketBAI", "CODE-1");
+        s.SetConfig("Cloud_TicketBAI_API", url);
+        s.SetConfig("EInvoiceCode", "EINVOICE1");
+        s.AddBool("isprnOrderDoneNo", true, "");
+        s.Add("PrnOrderDoneNo", "Pedido", "");
+        Reload();
+        var id = TestData.Order(s, "1", ("1", 1));
+        s.Pay(id, 12, 0, 0, 0, 0, 0, false);
+        await s.PrintIt(PrintType.打印餐单, id, "", Print, forceEInvoice: true);
+        Jobs(printer, 1);
+        s.存入历史报表();
+        s.G.isReportHistory = true;
+
+        await s.PrintIt(PrintType.打印历史账单, s.GetTicket(id).FacturaID, "", Print);
+        var reprint = Jobs(printer, 2)[1];
+        Assert.Contains("Numero de factura : Prueba-TS/1", reprint);
+        Assert.Contains($"Pedido : {id.ToString()[^3..]}", reprint);
+    }
+
+    [Fact]
     public void Printer_tests_reach_the_receipt_kitchen_and_bar_printers_or_the_queue()
     {
         var all = new[] { "Printer", "PrinterCook", "PrinterCookII", "PrinterBar" }.Select(Start).ToList();
@@ -203,6 +270,7 @@ public class PrintingTests : IDisposable
         Assert.Equal("OK", s.厨单测试());
         Assert.Equal("OK", s.厨单II测试());
         Assert.Equal("OK", s.吧单测试());
+        Assert.StartsWith("ERR:", s.打印测试("LPT1"));
         Assert.All(all, a => Assert.Contains("MESON EJEMPLO", Assert.Single(Jobs(a, 1))));
 
         s.打印测试(s.G.CFG_Printer, true);

@@ -39,7 +39,7 @@ namespace DORVOLIO.Restaurant
 
             if (!string.IsNullOrEmpty(S.TicketBAICode))
             {
-                处理票号(ref TicketBAIsleft, somethins.OrderID, ref sFacturation, ref TicketBAIsEPSON);
+                处理票号(ref TicketBAIsleft, OrdersModel.OrderID, ref sFacturation, ref TicketBAIsEPSON);
             }
 
             //=== 18316防止从数据库服务端读取打印机名有问题 =================
@@ -112,7 +112,7 @@ namespace DORVOLIO.Restaurant
                 head2_OUT = "";
                 head_OUT = "";
             }
-            else if (head2.Length > 0 || (somethins.InvoiceInfo != null && string.IsNullOrWhiteSpace(somethins.InvoiceInfo)))
+            else if (head2.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
             {
                 head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
             }
@@ -261,7 +261,7 @@ namespace DORVOLIO.Restaurant
                 $"{inpt2}{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
             if (GetConfigBool(ConfigKey.isprnOrderDoneNo))
             {
-                var OrderID_Str = somethins?.OrderID.ToString();
+                var OrderID_Str = OrdersModel.OrderID.ToString();
                 try
                 {
 
@@ -555,10 +555,11 @@ namespace DORVOLIO.Restaurant
             }
 
 
+            int iva = GetConfigInt(ConfigKey.CalculateIva, 10);
             footTotals +=
-                $"Iva({GetConfigInt(ConfigKey.CalculateIva, 10)}%)   " +
-                格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 10 / 110) + Environment.NewLine;
-            footTotals += "Base      " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 100 / 110) +
+                $"Iva({iva}%)   " +
+                格式化金额(ResReportFull.ResReportTotal.First().SubTotal * iva / (100 + iva)) + Environment.NewLine;
+            footTotals += "Base      " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 100 / (100 + iva)) +
                           Environment.NewLine;
             footTotals += "TOTAL     " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal) + Environment.NewLine;
             Output = $"{PrinterHead1}{inpt}{inpt2}{footTotals + Environment.NewLine}{foot}";

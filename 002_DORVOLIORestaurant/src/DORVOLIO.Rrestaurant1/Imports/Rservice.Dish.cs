@@ -351,7 +351,7 @@ namespace DORVOLIO.Restaurant
                 if (GetConfigBool(EnumsRes.ConfigKey._一个菜一张厨单分开打印))
                 {
                     //分组打印机,编号为0时走默认打印机
-                    string PrinterA = lastPrinter == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
+                    string PrinterA = (lastPrinter ?? 0) == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
 
                     printtxt = printtxtSplitTop + printtxt + printtxt_split;
                     string total = (somethins.Remark + Environment.NewLine);

@@ -13,13 +13,13 @@ namespace DORVOLIO.Restaurant
 
         public static FileInfo Locatefile(this FileInfo t)
         {
-            System.Diagnostics.Process.Start("Explorer", "/select," + t.FullName);
+            System.Diagnostics.Process.Start("Explorer", "/select," + t.FullName)?.Dispose();
             return t;
 
         }
         public static void 浏览(string FilePath, string FileName)
         {
-            System.Diagnostics.Process.Start("Explorer", "/select," + FilePath + "\\" + FileName);
+            System.Diagnostics.Process.Start("Explorer", "/select," + FilePath + "\\" + FileName)?.Dispose();
 
         }
 

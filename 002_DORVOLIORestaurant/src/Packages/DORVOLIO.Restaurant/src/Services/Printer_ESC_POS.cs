@@ -155,7 +155,7 @@ namespace DORVOLIO.Services
 
         public void PrintImage(string bitmapPath, Bitmap image = null)
         {
-            if (image == null || !File.Exists(bitmapPath))
+            if (image == null && !File.Exists(bitmapPath))
                 return;
 
             if (image == null)
@@ -283,7 +283,7 @@ namespace DORVOLIO.Services
             writer.Flush();
 
             var bytes = stream.ToArray();
-            return result + Encoding.Default.GetString(bytes);
+            return result + Encoding.GetEncoding("GB2312").GetString(bytes);
         }
 
 
@@ -365,7 +365,7 @@ namespace DORVOLIO.Services
                 string usName = "";
                 UsbName = "##?#" + UsbName.Replace(@"\", "#");
                 RegistryKey mkey = null;
-                mkey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\DeviceClasses", true);
+                mkey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\DeviceClasses", false);
                 if (mkey.SubKeyCount > 0)
                 {
                     string[] s0 = null;
@@ -374,7 +374,7 @@ namespace DORVOLIO.Services
                     for (i0 = 0; i0 <= s0.GetLength(0) - 1; i0++)
                     {
                         mkey = Registry.LocalMachine.OpenSubKey(
-                            @"SYSTEM\CurrentControlSet\Control\DeviceClasses\" + s0[i0].ToString(), true);
+                            @"SYSTEM\CurrentControlSet\Control\DeviceClasses\" + s0[i0].ToString(), false);
                         if (mkey.SubKeyCount > 0)
                         {
                             string[] s;
@@ -389,7 +389,7 @@ namespace DORVOLIO.Services
                                         ?.ToString();
                                     try
                                     {
-                                        var hHandle = CreateFileW(usName ?? "", GENERIC_ALL, 0,
+                                        using var hHandle = CreateFileW(usName ?? "", GENERIC_ALL, 0,
                                             IntPtr.Zero, 3, 128,
                                             new SafeFileHandle(IntPtr.Zero, true));
                                         if (!hHandle.IsInvalid)
@@ -415,15 +415,15 @@ namespace DORVOLIO.Services
                 {
                     try
                     {
-                        var hHandle = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0,
+                        using var hHandle = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0,
                             IntPtr.Zero, 3, 128,
                             new SafeFileHandle(IntPtr.Zero, true));
                         if (hHandle.IsInvalid)
                         {
                             usName = usName.Substring(0, usName.IndexOf("}") + 1);
-                            hHandle = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0, IntPtr.Zero, 3, 128,
+                            using var hHandle2 = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0, IntPtr.Zero, 3, 128,
                                 new SafeFileHandle(IntPtr.Zero, true));
-                            if (hHandle.IsInvalid)
+                            if (hHandle2.IsInvalid)
                             {
                                 return usName + "FALSE";
                             }
@@ -566,11 +566,11 @@ namespace DORVOLIO.Services
 
                 var s = new FileStream(hHandle, FileAccess.ReadWrite);
                 var stmdata = new StreamReader(s);
-                var stmWriter = new StreamWriter(s, Encoding.Default) { AutoFlush = false };
+                var stmWriter = new StreamWriter(s, Encoding.GetEncoding("GB2312")) { AutoFlush = false };
 
                 if (buffer != null)
                 {
-                    commands = Encoding.UTF8.GetString(buffer) + commands;
+                    s.Write(buffer);
                 }
 
                 if (!string.IsNullOrWhiteSpace(commands))
@@ -586,7 +586,7 @@ namespace DORVOLIO.Services
             }
             catch (Exception e)
             {
-                return "没有连接打印机," + Environment.NewLine + "ERR: " + e.Message;
+                return "ERR:没有连接打印机," + Environment.NewLine + e.Message;
             }
         }
 
