@@ -1065,7 +1065,7 @@ namespace DORVOLIO.Services
 
             var dateNow1 = "";
             var dateNow2 = "";
-            string nowTime = $"  {DateTime.Now:hh:mm}";
+            string nowTime = $"  {DateTime.Now:HH:mm}";
             try
             {
                 dateNow1 = date1.ToString("d-M-yyyy");
