@@ -48,6 +48,17 @@ public class BackOfficeTests : PageTestContext
     }
 
     [Fact]
+    public void A_product_photo_saved_as_png_is_shown_in_the_grid()
+    {
+        var avatars = Path.Combine(Path.GetTempPath(), "dorvolio-tests", Guid.NewGuid().ToString("N"));
+        DORVOLIO.Restaurant.Startup.Configuration["wwwroot"] = avatars;
+        Directory.CreateDirectory(avatars = Path.Combine(avatars, "images", "res_data", "avatar"));
+        File.WriteAllBytes(Path.Combine(avatars, "1.png"), [0x89, 0x50, 0x4E, 0x47]);
+        this.RenderPage<Products>();
+        Assert.Contains("images/res_data/avatar/1.png", Grid<ResProducts>("Paella").Markup);
+    }
+
+    [Fact]
     public void Products_are_read_only_without_an_admin_role()
     {
         var waiter = new NonAdmin();
@@ -103,6 +114,22 @@ public class BackOfficeTests : PageTestContext
     }
 
     [Fact]
+    public void A_page_tells_when_the_browser_storage_cannot_be_read()
+    {
+        JSInterop.Setup<string?>("localStorage.getItem", "OptionRes.DD").SetException(new Microsoft.JSInterop.JSException("localStorage is blocked"));
+        this.RenderPage<Users>();
+        Root.WaitForAssertion(() => Assert.Contains("localStorage is blocked", Root.Markup), Wait);
+    }
+
+    [Fact]
+    public void A_shop_database_that_cannot_be_reached_leaves_the_page_on_the_main_one()
+    {
+        var page = this.RenderPage<Users>();
+        Assert.False(page.InvokeAsync(() => page.Instance.CheckDSID("Data Source=/no/such/folder/shop.db", null)).Result);
+        Assert.Equal("main", Services.GetRequiredService<DORVOLIO.Restaurant.Rservice>().ConnectionString);
+    }
+
+    [Fact]
     public void Settings_are_edited_in_the_grid_without_the_licence_keys_and_reloaded()
     {
         Service.Add("km800", "101", "版本");
@@ -145,6 +172,17 @@ public class BackOfficeTests : PageTestContext
         Service.Pay(new() { OrderID = id, SubTotal = 24, Cash = 24 });
         var dashboard = this.RenderPage<Dashboard>();
         dashboard.WaitForAssertion(() => Assert.Contains("Paella", dashboard.Markup), Wait);
+    }
+
+    [Fact]
+    public void Reports_wait_before_reading_the_tables_again_after_a_failed_read()
+    {
+        Service.fsql.Ado.ExecuteNonQuery("DROP TABLE Customers");
+        var reads = 0;
+        Service.fsql.Aop.CommandBefore += (_, _) => Interlocked.Increment(ref reads);
+        this.RenderPage<Reports>();
+        Thread.Sleep(1000);
+        Assert.True(reads < 10, $"{reads} reads");
     }
 
     [Fact]

@@ -76,6 +76,23 @@ public class OrderPageTests : PageTestContext
         cut.WaitForAssertion(() => Assert.EndsWith("/", Services.GetRequiredService<NavigationManager>().Uri));
     }
 
+    [Fact]
+    public void A_digit_typed_on_a_zero_payment_field_replaces_the_zero()
+    {
+        var pay = this.RenderPage<PayDialog>(p => p.Add(a => a.Value, new DORVOLIO.Models.CustomerPayChange { SubTotal = 24, PayMode = DORVOLIO.EnumsRes.PayMode.Visa }));
+        pay.WaitForAssertion(() => pay.FindAll("button").First(b => b.TextContent == "5").Click());
+        Assert.Equal(5m, pay.Instance.Value.VISA);
+    }
+
+    [Fact]
+    public void The_pad_buttons_without_a_handler_do_nothing()
+    {
+        var pad = this.RenderPage<PricePad>(p => p.Add(a => a.SelectItem, new DORVOLIO.Models.Dto.ResOrdersDto { UserCode = "1", Quantity = 1 }).Add(a => a.EnableQuantityToolbar, true));
+        pad.FindAll("button").First(b => b.TextContent == "+1").Click();
+        pad.FindAll("button").First(b => b.TextContent == "确定").Click();
+        Assert.Empty(Root.FindAll(".error-stack"));
+    }
+
     private void Function(IRenderedComponent<Orders> cut, string name) => cut.FindAll(".card-btn-fun-pad").First(c => c.TextContent.Contains(name)).Click();
 
     private void Keypad<TDialog>(params string[] keys) where TDialog : IComponent

@@ -85,6 +85,8 @@ public class Desks : AppComponentBase, IResultDialog
         catch ( TaskCanceledException ) { TpvService.Logs ( $"{CTSTitle} 页面数据定时器注销" ); } catch { }
     }
 
+    protected override void Dispose ( bool disposing ) => CtsReload?.Cancel ();
+
     Task 组 ( int value )
     {
         Options = Options ?? new MesasOptions () { WhereSQL = G.selectCusGroup.Replace ( "where", "" ), OrderbyBusyDesk = true, AllGroups = true };

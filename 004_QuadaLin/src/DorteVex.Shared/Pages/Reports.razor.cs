@@ -63,7 +63,7 @@ public partial class Reports : AppComponentBase
                 }
                 catch
                 {
-
+                    await Task.WhenAny(Task.Delay(TimeSpan.FromMinutes(5), CtsReload?.Token ?? new CancellationToken(true)));
                 }
             } //while
         }); //task

@@ -378,7 +378,7 @@ public partial class Orders : AppComponentBase
                     {
                         if (!IsBusy)
                         {
-                            await Refresh(false, null, true, false);
+                            await InvokeAsync(() => Refresh(false, null, true, false));
                             TpvService.Logs($"{CTSTitle} 页面数据刷新", true);
                         }
                     }
@@ -521,6 +521,7 @@ public partial class Orders : AppComponentBase
         _ = Task.Run(async () =>
         {
             var res = DataService.UpdateOrder(newAddOrderQty);
+            await InvokeAsync(async () => {
             Total = res.Subtotal;
             if (TotalMovil != null) TotalMovil.OnUpdate(Total);
             if (TotalPC != null) TotalPC.OnUpdate(Total);
@@ -532,6 +533,7 @@ public partial class Orders : AppComponentBase
                 RefreshQuantity = true;
                 await InvokeAsync(StateHasChanged);
             }
+            });
         }
          );
 

@@ -65,7 +65,7 @@ public class DiscountDialog : AppComponentBase, IResultDialog
             var num = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
             NumPadvalue = (num - Step).ToString(StringFormat);
         }
-        else if (v != "Enter")
+        else if (v != "Enter" && v != "+" && v != "-")
         {
             if (NumPadvalue == "0") NumPadvalue = string.Empty;
             NumPadvalue += v;

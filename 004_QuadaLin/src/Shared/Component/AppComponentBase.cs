@@ -212,7 +212,7 @@ namespace AlleRia.Shared.Component
 
         public string checkAvatarUrl(string UserCode, string defaultPhotoUrl)
         {
-            string netFileExtension = "jpg";
+            string netFileExtension = "jpg;png;bmp;gif;jpeg".Split(';').OrderByDescending(f => File.GetLastWriteTime(Path.Combine(avatarPath, $"{UserCode}.{f}"))).First(); // 最近上传的格式
             string file = Path.Combine(avatarPath, $"{UserCode}.{netFileExtension}");
             if (File.Exists(file))
             {
@@ -293,7 +293,7 @@ namespace AlleRia.Shared.Component
             {
                 try
                 {
-                    string netFileExtension = file?.GetExtension() ?? "jpg";
+                    string netFileExtension = file?.GetExtension()?.TrimStart('.') ?? "jpg";
                     string file1 = Path.Combine(avatarPath, $"{item.UserCode}.{netFileExtension}");
                     if (File.Exists(file1))
                     {

@@ -111,11 +111,11 @@ namespace QuadaLin.Component
             return Task.CompletedTask;
         }
 
-        private Task OnKeyBoardsItemClick(string v)
+        private async Task OnKeyBoardsItemClick(string v)
         {
             if (SelectItem == null)
             {
-                return Task.CompletedTask;
+                return;
             }
 
             string targetValue = NumPadMode == 0 ? Pricevalue : NumPadMode == 1 ? Qtyvalue : Discountvalue;
@@ -178,17 +178,15 @@ namespace QuadaLin.Component
                 }
 
 
-                OnChange?.Invoke(SelectItem, QuantityOrg);
+                await (OnChange?.Invoke(SelectItem, QuantityOrg) ?? Task.CompletedTask);
             }
 
             isFirstInput = false;
-            return Task.CompletedTask;
         }
 
         private Task OnAddButtonClick(string v)
         {
-            OnAdditionalButtonClick?.Invoke(v);
-            return Task.CompletedTask;
+            return OnAdditionalButtonClick?.Invoke(v) ?? Task.CompletedTask;
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -271,14 +269,14 @@ namespace QuadaLin.Component
                     groupBuilder.AddAttribute(41, "Text", "-1");
                     groupBuilder.AddAttribute(42, "class", "m--15 btn-number");
                     groupBuilder.AddAttribute(43, "Color", Color.Success);
-                    groupBuilder.AddAttribute(44, "OnClickWithoutRender", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, -1, false, false)));
+                    groupBuilder.AddAttribute(44, "OnClickWithoutRender", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, -1, false, false) ?? Task.CompletedTask));
                     groupBuilder.CloseComponent();
 
                     groupBuilder.OpenComponent<Button>(45);
                     groupBuilder.AddAttribute(46, "Text", "+1");
                     groupBuilder.AddAttribute(47, "class", "m--15 btn-number");
                     groupBuilder.AddAttribute(48, "Color", Color.Success);
-                    groupBuilder.AddAttribute(49, "OnClickWithoutRender", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, 1, false, false)));
+                    groupBuilder.AddAttribute(49, "OnClickWithoutRender", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, 1, false, false) ?? Task.CompletedTask));
                     groupBuilder.CloseComponent();
 
                     groupBuilder.OpenComponent<PopConfirmButton>(50);
@@ -288,7 +286,7 @@ namespace QuadaLin.Component
                     groupBuilder.AddAttribute(54, "Text", Localizer["删除"].Value);
                     groupBuilder.AddAttribute(55, "Color", Color.Danger);
                     groupBuilder.AddAttribute(56, "ConfirmIcon", "fa-solid fa-triangle-exclamation text-danger");
-                    groupBuilder.AddAttribute(57, "OnConfirm", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, 0, false, true)));
+                    groupBuilder.AddAttribute(57, "OnConfirm", (Func<Task>)(() => OnChangeQuantity?.Invoke(SelectItem, 0, false, true) ?? Task.CompletedTask));
                     groupBuilder.CloseComponent();
                 }));
                 builder.CloseComponent();
@@ -310,7 +308,7 @@ namespace QuadaLin.Component
                 remarkBuilder.OpenComponent<Button>(68);
                 remarkBuilder.AddAttribute(69, "Text", Localizer["确定"].Value);
                 remarkBuilder.AddAttribute(70, "Color", Color.Success);
-                remarkBuilder.AddAttribute(71, "OnClickWithoutRender", (Func<Task>)(() => OnChangeRemark?.Invoke(SelectItem)));
+                remarkBuilder.AddAttribute(71, "OnClickWithoutRender", (Func<Task>)(() => OnChangeRemark?.Invoke(SelectItem) ?? Task.CompletedTask));
                 remarkBuilder.CloseComponent();
             }));
             builder.CloseComponent();

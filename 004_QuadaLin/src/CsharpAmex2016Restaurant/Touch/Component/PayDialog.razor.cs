@@ -151,7 +151,7 @@ public partial class PayDialog : AppComponentBase, IResultDialog
         }
         else
         {
-            if (NumPadvalue == "0")
+            if (NumPadvalue == "0" || NumPadvalue == 0m.ToString("n2"))
             {
                 NumPadvalue = string.Empty;
             }
@@ -165,6 +165,10 @@ public partial class PayDialog : AppComponentBase, IResultDialog
         else if (NumPadvalue.Length == 0)
         {
             num2 = 0;
+        }
+        else
+        {
+            return;
         }
 
         switch (Value.PayMode)

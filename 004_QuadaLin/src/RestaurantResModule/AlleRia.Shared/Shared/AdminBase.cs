@@ -144,8 +144,11 @@ public class AdminBase : BootstrapComponentBase
             IsFirstRender = false;
             StateHasChanged();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            IsFirstRender = false;
+            StateHasChanged();
+            await ToastService.Error("错误提示", ex.Message, true);
         }
     }
 
@@ -228,6 +231,8 @@ public class AdminBase : BootstrapComponentBase
                 {
                     TpvService.Logs("数据连接失败", true);
                     await ToastService.Error("提示", "数据连接失败", true);
+                    fsql = fsqlCloud.Use("main");
+                    DataService.ConnectionString = "main";
                     return false;
                 }
                 var isResver = fsql.Ado.ExecuteScalar("select count(*) from pragma_table_info('String') where name='TaxType'").ToString();
@@ -264,6 +269,8 @@ public class AdminBase : BootstrapComponentBase
             {
                 TpvService.Logs($"错误 {ex.Message}", true);
                 await ToastService.Error("错误提示", ex.Message, true);
+                fsql = fsqlCloud.Use("main");
+                DataService.ConnectionString = "main";
                 return false;
             }
         }

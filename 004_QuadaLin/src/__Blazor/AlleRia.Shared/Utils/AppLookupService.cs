@@ -85,7 +85,7 @@ class AppLookupService : ILookupService
                     //GetCusGroup
                     items = fsql.Select<CusGroupName>()
                         .OrderBy(x => x.CusGroupID)
-                        .ToList(a => new SelectedItem() { Value = a.CusGroupID.ToString(), Text = $"{a.CusGroupname}{((a.UsePrice2 != null && a.UsePrice2 == true) ? "(售价2)" : "")}" ?? "(默认)" });
+                        .ToList(a => new SelectedItem() { Value = a.CusGroupID.ToString(), Text = $"{a.CusGroupname ?? "(默认)"}{((a.UsePrice2 != null && a.UsePrice2 == true) ? "(售价2)" : "")}" });
                     break;
 
                 case LookupServiceType_WMS.GetProductList1:
