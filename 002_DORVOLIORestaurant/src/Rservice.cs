@@ -48,7 +48,7 @@ namespace DORVOLIO.Restaurant
                 var urlstr = res.factura.qr;
                 var sn2 = $"{res.factura.serie}{res.factura.numero}";
             }
-            return true;
+            return res.ErrorCode == 0;
         }
 
         private string urlTicketBAI
@@ -257,7 +257,7 @@ namespace DORVOLIO.Restaurant
             }
             //合併查出所有發票的稅率
             List<FacturasRespone.Iva> listIvas = new List<FacturasRespone.Iva>();
-            _res.Where(a => a.ErrorCode == 0).Select(a => a.ivas)
+            _res.Where(a => a?.ErrorCode == 0).Select(a => a.ivas)
                 .ToList().ForEach(a =>
                 {
                     a.ForEach(b => { listIvas.Add(b); });
@@ -268,7 +268,7 @@ namespace DORVOLIO.Restaurant
                     tipo_iva = a.Key,
                     _base = a.Sum(b => b._base),
                     cuota_iva = a.Sum(b => b.cuota_iva),
-                    tipo_re = a.Sum(b => b.tipo_re),
+                    tipo_re = a.Max(b => b.tipo_re),
                     cuota_re = a.Sum(b => b.cuota_re),
                     total = a.Sum(b => b.total)
                 });

@@ -10,12 +10,16 @@ namespace DORVOLIO.Restaurant
         static Startup() => System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 
         public static IFreeSql _fsql;
+        static readonly object fsqlLock = new();
         public static IFreeSql fsql
         {
             get
             {
-                LazyInit(null, true);
-                _fsql ??= getfsql(connstr);
+                lock (fsqlLock)
+                {
+                    LazyInit(null, true);
+                    _fsql ??= getfsql(connstr);
+                }
                 return _fsql;
             }
         }

@@ -85,6 +85,9 @@ public class EInvoiceTests : IAsyncLifetime
         var id = PaidOrder();
         Assert.True(await s.处理电子发票(id));
         Assert.Equal(0, Assert.Single(s.查询TicketBAI(id)).ResponseTbai.ErrorCode);
+        s.SetConfig("HashAlgorithmGroup", "A58818501");
+        Reload();
+        Assert.False(await s.处理电子发票(TestData.Order(s, "T1", ("1", 1))));
 
         var other = TestData.Order(s, "2", ("2", 1));
         s.SetConfig("Cloud_TicketBAI", "");
@@ -123,6 +126,8 @@ public class EInvoiceTests : IAsyncLifetime
     [Fact]
     public async Task VAT_reports_hold_the_figures_of_the_sent_invoices()
     {
+        s.Add("CompanyName", "Bar Pepe SL", "店名");
+        Reload();
         await s.处理电子发票(PaidOrder());
         var second = TestData.Order(s, "2", ("10", 2));
         s.Pay(second, 10, 0, 0, 0, 0, 0, false);
@@ -136,9 +141,19 @@ public class EInvoiceTests : IAsyncLifetime
         Assert.Equal([(DateTime.Today.ToString("dd-MM-yyyy"), 30.00m), ("Total", 30.00m)], days.Select(a => (a.Date, a.Total)));
 
         var (_, stored) = await s.Get_InformesDeIva(DateTime.Today, DateTime.Today.AddDays(1));
-        Assert.Equal((26.78m, 3.22m, 30.00m), (stored.Base, stored.IVA, stored.Total));
+        Assert.Equal(("Bar Pepe SL", 26.78m, 3.22m, 30.00m), (stored.Nombre, stored.Base, stored.IVA, stored.Total));
         Assert.Equal([10m, 21m], stored.Detalles.Select(a => a.TipoIVA));
         var contacts = await s.Get_InformesDeIvaBase(DateTime.Today, DateTime.Today.AddDays(1));
         Assert.Equal(["600111222"], contacts.SelectMany(a => a.SujetoILista).SelectMany(a => a.SujetoILista_E_phones).Distinct());
+    }
+
+    [Fact]
+    public void The_tax_table_of_two_invoices_sums_the_amounts_keeps_the_surcharge_rate_and_skips_one_without_response()
+    {
+        FacturasRespone Res(decimal b) => new() { ivas = [new() { tipo_iva = 21, _base = b, cuota_iva = b * 0.21m, tipo_re = 5.2m, cuota_re = b * 0.052m, total = b * 1.262m }] };
+        s.fsql.Insert(new E_Invoice { OrderID = 1, UUID = "A", CustomerName = "Mesa 1", ResponseTbai = Res(10) }).ExecuteAffrows();
+        s.fsql.Insert(new E_Invoice { OrderID = 2, UUID = "B", CustomerName = "Mesa 1", ResponseTbai = Res(20) }).ExecuteAffrows();
+        s.fsql.Insert(new E_Invoice { OrderID = 3, UUID = "C", CustomerName = "Mesa 2" }).ExecuteAffrows();
+        Assert.EndsWith(" 21%   30.00   6.30   5.20   1.56    37.86", s.处理IvaDetalles(["A", "B", "C"]).TrimEnd());
     }
 }

@@ -63,6 +63,7 @@ public class OrderTests
         s.UpdateRemark(id, new ResOrdersDto { UserCode = "2", Remark = "sin cebolla" });
         var lines = s.RefreshOrderDetalis(id);
         Assert.Equal("sin cebolla", lines.Single(a => a.UserCode == "2").Remark);
+        Assert.Equal(1m, s.OrderDetailsCount(id, "2"));
         Assert.Equal("2", Assert.Single(s.OrdersDtoSearch(lines, "cebolla")).UserCode);
         Assert.Equal("Mesa 2", s.ChangeDesk(id, "2"));
         Assert.Equal("2", s.GetTicket(id).CustomerID);

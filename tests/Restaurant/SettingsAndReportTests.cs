@@ -40,7 +40,38 @@ public class SettingsAndReportTests
         var items = s.LoadConfigsApp("JUAN");
         Assert.Equal("PrnHeader", Assert.Single(items).keyname);
         Assert.Single(s.ConfigSearch(s.LoadConfigsApp(), null, "bar juan"));
+        var bools = s.ConfigSearch(s.LoadConfigsApp(), (int)KeyType.Bool);
+        Assert.Contains(bools, a => a.keyname == "UsePrnTaskList");
+        Assert.All(bools, a => Assert.Equal(KeyType.Bool, a.KeyType));
         Assert.DoesNotContain(s.LoadConfigs(), a => a.keyname == "Ver");
+    }
+
+    [Fact]
+    public async Task A_setting_changed_while_the_settings_file_is_locked_or_being_written_reaches_the_file()
+    {
+        var g = GlobalSettings.Create();
+        var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FreeRes2019.exe.ini");
+        var run = Guid.NewGuid().ToString("N");
+        async Task<bool> Saved(string language)
+        {
+            for (var i = 0; i < 200; i++, await Task.Delay(50))
+                try { if (File.ReadAllText(file).Contains($"\"Language\":\"{language}{run}\"")) return true; } catch (IOException) { }
+            return false;
+        }
+        using (new FileStream(file, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+            await Task.Run(async () => { g.Language = "eu" + run; await Task.Delay(300); });
+        g.Language = "es" + run;
+        Assert.True(await Saved("es"));
+
+        var size = new FileInfo(file).Length;
+        await Task.Run(() =>
+        {
+            g.tscTestName = new string('x', 20_000_000);
+            SpinWait.SpinUntil(() => new FileInfo(file).Length != size, 10000);
+            g.Language = "ca" + run;
+        });
+        try { Assert.True(await Saved("ca")); }
+        finally { g.tscTestName = null; }
     }
 
     [Fact]
@@ -52,6 +83,9 @@ public class SettingsAndReportTests
         var b = TestData.Order(s, "2", ("2", 1), ("10", 2));
         s.Pay(new() { OrderID = b, SubTotal = 12, VISA = 12 });
         var open = TestData.Order(s, "T1", ("1", 1));
+        var busy = new Rservice.ReportOptions { Status = "En servicio" };
+        s.LoadReport(busy);
+        Assert.Equal([open], s.LoadReport(busy).ResReport.Select(r => r.OrderID));
 
         var day = s.LoadReport(new Rservice.ReportOptions { OrderDate1 = null, Status = "Pagado" });
         Assert.Equal([a, b], day.ResReport.Select(r => r.OrderID).Order());

@@ -251,7 +251,7 @@ namespace DORVOLIO.Restaurant
 
         }
 
-        public async void 结账操作菜品数量(int productID, int quantity)
+        public async Task 结账操作菜品数量(int productID, int quantity)
         {
             await fsql.Update<Products>().Set(a => a.UnitsOnOrder == (a.UnitsOnOrder ?? 0) + quantity).Where(a => a.ProductID == productID).ExecuteAffrowsAsync();
         }
@@ -261,7 +261,7 @@ namespace DORVOLIO.Restaurant
         /// 根据菜系
         /// </summary>
         /// <param name="prntype"></param>
-        public async void 打印后取消对应标记(int orderID, EnumsRes.PrintType prntype)
+        public async Task 打印后取消对应标记(int orderID, EnumsRes.PrintType prntype)
         {
             if (prntype != EnumsRes.PrintType.None)
             {

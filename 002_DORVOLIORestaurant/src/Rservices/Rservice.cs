@@ -155,7 +155,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
 
 
         var result = new TicketBai_InformesDeIvaBase { };
-        result.RazonSocialEmisor = GetConfig(EnumsRes.ConfigKey.国家代码);
+        result.RazonSocialEmisor = GetConfig(EnumsRes.ConfigKey.T_CompanyName);
         result.TipoFacturaSimplificadaEmitida = true;
         result.EjerciciosAnteriores = false;
         result.RenunciaExencion = false;

@@ -11,7 +11,7 @@ namespace DORVOLIO.Restaurant.Service
         public IEnumerable<ProductsImportRes> BritelixProdtctRes(string constr, string IncludeByPropertyName = null)
         {
 
-            IFreeSql mySqlFsql = new FreeSqlBuilder()
+            using IFreeSql mySqlFsql = new FreeSqlBuilder()
               .UseConnectionString(DataType.MySql, constr, null)
               .UseMonitorCommand(cmd => Console.WriteLine($"\r\n SQL==> \r\n{cmd.CommandText}"))//监听SQL语句
               .UseNoneCommandParameter(true)

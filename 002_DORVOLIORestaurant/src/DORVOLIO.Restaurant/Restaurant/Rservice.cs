@@ -195,9 +195,9 @@ namespace DORVOLIO.Restaurant
             switch (status)
             {
                 case "Pagado": return "已结账";
-                case "Pagando": return "结账中";
-                case "En servicio": return "服务中";
-                case "Borrado": return "注销";
+                case "Pagando": case "结账中": return "结账中";
+                case "En servicio": case "服务中": return "服务中";
+                case "Borrado": case "注销": return "注销";
                 default:
                     return "已结账";
             }

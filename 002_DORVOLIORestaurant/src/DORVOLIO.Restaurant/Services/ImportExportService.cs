@@ -140,7 +140,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
             if (清空旧资料)
             {
                 try { Startup.fsql.Ado.ExecuteNonQuery("DROP TABLE " + nameof(ProductsImportRes) + "_Bak"); } catch { }
-                try { Startup.fsql.Ado.ExecuteNonQuery($"CREATE TABLE {nameof(ProductsImportRes)}_Bak AS SELECT * FROM Products"); } catch { }
+                Startup.fsql.Ado.ExecuteNonQuery($"CREATE TABLE {nameof(ProductsImportRes)}_Bak AS SELECT * FROM Products");
                 // 清空现存所有数据
                 Startup.fsql.Delete<ResProducts>().Where("1=1").ExecuteAffrows();
             }
@@ -326,8 +326,8 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
 
                 try
                 {
-                    // 并发没开启事务
-                    fsql.Update<ProductsBaseImport>( ).SetSource(newone).ExecuteAffrowsAsync( );
+                    // 没开启事务
+                    fsql.Update<ProductsBaseImport>( ).SetSource(newone).ExecuteAffrows( );
                     modifycounts += 1;
                 }
                 catch (Exception e)

@@ -64,7 +64,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
 
     public decimal OrderDetailsCount(int orderID, string userCode)
     {
-        return fsql.Select<ResOrderDetails>().Where(a => a.OrderID == orderID).Count();
+        return fsql.Select<ResOrderDetails>().Where(a => a.OrderID == orderID && a.UserCode == userCode).Count();
     }
 
     public decimal OrderTotal(int orderID, bool update = true)

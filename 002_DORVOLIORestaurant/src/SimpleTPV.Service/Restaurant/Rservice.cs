@@ -237,6 +237,9 @@ namespace DORVOLIO.Restaurant
             if (!string.IsNullOrWhiteSpace(SearchText)) {
                 itemsEnumerator = itemsEnumerator.Where(a => (a.Descr ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.keyname ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.kevalue ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase));
             }
+            if (categoryID != null) {
+                itemsEnumerator = itemsEnumerator.Where(a => (int)a.KeyType == categoryID);
+            }
             return itemsEnumerator.ToList();
         }
         #endregion

@@ -109,6 +109,8 @@ namespace DORVOLIO.Restaurant
                     res = JsonConvert.DeserializeObject<FacturasRespone>(content);
                     if (res == null)
                         res = new FacturasRespone { ErrorCode = 1, Error = "API return null" };
+                    else if (res.factura == null)
+                        throw new Exception(res.Error);
                     else
                     {//正確回傳，將資料填入
                         e_Invoice.ResponseTbai = res;
@@ -156,7 +158,7 @@ namespace DORVOLIO.Restaurant
         /// 設定訂單為已經列印
         /// </summary>
         /// <param name="orderID"></param>
-        public async void OrderPrintOK(int orderID, EnumsRes.PrintType prntype)
+        public async Task OrderPrintOK(int orderID, EnumsRes.PrintType prntype)
         {
             string prntypestr = prntype.ToString("D");
             await fsql.Update<ResOrderDetails>().Set(a => a.Action == "").Set(a => a.PrnQty == 0).Where(a => a.OrderID == orderID && a.Action == prntypestr).ExecuteAffrowsAsync();

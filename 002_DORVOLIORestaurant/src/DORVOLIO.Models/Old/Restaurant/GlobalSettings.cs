@@ -66,11 +66,12 @@ namespace DORVOLIO.Models.Restaurant
 
 
 
-        static bool saveBusy;
-        public async void SaveSettings()
+        static bool saveBusy, saveAgain;
+        public async Task SaveSettings()
         {
-            if (saveBusy) return;
+            if (saveBusy) { saveAgain = true; return; }
             saveBusy = true;
+            saveAgain = false;
             try
             {
                 await Task.Run(() =>
@@ -83,6 +84,7 @@ namespace DORVOLIO.Models.Restaurant
             {
                 saveBusy = false;
             }
+            if (saveAgain) await SaveSettings();
         }
 
 
