@@ -217,21 +217,27 @@ public class PrintingTests : IDisposable
         var printer = Start("Printer");
         s.Add("PrnInvoice", "Factura: ", "");
         s.Add("PrnInvoiceII", "Factura II: ", "");
+        s.AddBool("IsInvoiceII", true, "");
         Reload();
         var plain = TestData.Order(s, "1", ("1", 1));
         s.Pay(plain, 12, 0, 0, 0, 0, 0, false);
         var customer = TestData.Order(s, "2", ("2", 1));
         s.Pay(customer, 8, 0, 0, 0, 0, 0, false);
         s.fsql.Update<DORVOLIO.Models.Restaurant.ResOrders>().Set(a => a.txtInvoice, "Bar Pepe SL:B12345674:Calle Mayor 1:Bilbao:600111222:48001").Where(a => a.OrderID == customer).ExecuteAffrows();
-        var (fp, fc) = (s.GetTicket(plain).FacturaID, s.GetTicket(customer).FacturaID);
+        var labelled = TestData.Order(s, "T1", ("10", 1));
+        s.Pay(labelled, 2.5m, 0, 0, 0, 0, 0, false);
+        s.fsql.Update<DORVOLIO.Models.Restaurant.ResOrders>().Set(a => a.InvoiceLabel, "B").Where(a => a.OrderID == labelled).ExecuteAffrows();
+        var (fp, fc, fl) = (s.GetTicket(plain).FacturaID, s.GetTicket(customer).FacturaID, s.GetTicket(labelled).FacturaID);
         s.存入历史报表();
         s.G.isReportHistory = true;
 
         await s.PrintIt(PrintType.打印历史账单, fp, "", Print);
         await s.PrintIt(PrintType.打印历史账单, fc, "", Print);
-        var jobs = Jobs(printer, 2);
+        await s.PrintIt(PrintType.打印历史账单, fl, "", Print);
+        var jobs = Jobs(printer, 3);
         Assert.Contains(jobs, a => a.Contains($"Factura: {fp}"));
         Assert.Contains(jobs, a => a.Contains($"Factura II: {fc}") && a.Contains("CIF: B12345674"));
+        Assert.Contains(jobs, a => a.Contains($"Factura II: {fl}"));
     }
 
     [Fact]

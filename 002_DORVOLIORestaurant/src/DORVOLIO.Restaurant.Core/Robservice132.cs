@@ -112,7 +112,7 @@ namespace DORVOLIO.Restaurant
                 head2_OUT = "";
                 head_OUT = "";
             }
-            else if (head2.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            else if (head2?.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
             {
                 head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
             }

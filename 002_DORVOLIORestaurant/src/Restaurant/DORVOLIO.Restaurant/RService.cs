@@ -29,7 +29,7 @@ ORDER BY[Order Details].OrderID, [Order Details].ProductID";
 
         fsql.Ado.ExecuteNonQuery(sqlString);
 
-        string coloumns = "OrderID, CustomerID, OrderDate, OrderTime, FacturaID, RequiredDate, ShippedDate, Remark, SubTotal, PayMode,Cash, VISA, PayOthers, Body, Vouchers, txtInvoice,EInvoiceUUID,EInvoiceNote,EInvoiceNumber";
+        string coloumns = "OrderID, CustomerID, OrderDate, OrderTime, FacturaID, RequiredDate, ShippedDate, Remark, SubTotal, PayMode,Cash, VISA, PayOthers, Body, Vouchers, txtInvoice,EInvoiceUUID,EInvoiceNote,EInvoiceNumber,InvoiceLabel";
         sqlString = $@"INSERT INTO Orders_hitory({coloumns})
 SELECT {coloumns}
 FROM Orders
