@@ -1,4 +1,0 @@
-namespace DORVOLIO.Models.Restaurant
-{
-
-}
