@@ -18,11 +18,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (this.productID == value)
                     return;
                 this.productID = value;
-                productsDto.OnPropertyChanged("ProductID");
+                this.OnPropertyChanged("ProductID");
             }
         }
 
@@ -36,11 +35,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.barCode, value, StringComparison.Ordinal))
                     return;
                 this.barCode = value;
-                productsDto.OnPropertyChanged("BarCode");
+                this.OnPropertyChanged("BarCode");
             }
         }
 
@@ -54,11 +52,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.userCode, value, StringComparison.Ordinal))
                     return;
                 this.userCode = value;
-                productsDto.OnPropertyChanged("UserCode");
+                this.OnPropertyChanged("UserCode");
             }
         }
 
@@ -72,11 +69,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.productName, value, StringComparison.Ordinal))
                     return;
                 this.productName = value;
-                productsDto.OnPropertyChanged("ProductName");
+                this.OnPropertyChanged("ProductName");
             }
         }
 
@@ -92,11 +88,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (decimal.Equals(this.unitPrice, value))
                     return;
                 this.unitPrice = value;
-                productsDto.OnPropertyChanged("UnitPrice");
+                this.OnPropertyChanged("UnitPrice");
             }
         }
 
@@ -112,11 +107,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (decimal.Equals(this.unitPrice2, value))
                     return;
                 this.unitPrice2 = value;
-                productsDto.OnPropertyChanged("UnitPrice2");
+                this.OnPropertyChanged("UnitPrice2");
             }
         }
 
@@ -130,11 +124,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (this.discount == value)
                     return;
                 this.discount = value;
-                productsDto.OnPropertyChanged("Discount");
+                this.OnPropertyChanged("Discount");
             }
         }
 
@@ -148,15 +141,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (decimal.Equals(this.tax, value))
                     return;
                 this.tax = value;
-                productsDto.OnPropertyChanged("Tax");
+                this.OnPropertyChanged("Tax");
             }
         }
 
-        private int? categoryID = new int?(0);
+        private int? categoryID = 0;
 
         public int? CategoryID
         {
@@ -166,13 +158,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                int? nullable = this.categoryID;
-                int? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.categoryID == value)
                     return;
                 this.categoryID = value;
-                productsDto.OnPropertyChanged(nameof(CategoryID));
+                this.OnPropertyChanged(nameof(CategoryID));
             }
         }
 
@@ -186,11 +175,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (this.quantityPerUnit == value)
                     return;
                 this.quantityPerUnit = value;
-                productsDto.OnPropertyChanged("QuantityPerUnit");
+                this.OnPropertyChanged("QuantityPerUnit");
             }
         }
 
@@ -204,15 +192,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (this.quantityPerUnit2nd == value)
                     return;
                 this.quantityPerUnit2nd = value;
-                productsDto.OnPropertyChanged("QuantityPerUnit2nd");
+                this.OnPropertyChanged("QuantityPerUnit2nd");
             }
         }
 
-        private int? unitsInStock = new int?(0);
+        private int? unitsInStock = 0;
 
         public int? UnitsInStock
         {
@@ -222,13 +209,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                int? nullable = this.unitsInStock;
-                int? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitsInStock == value)
                     return;
                 this.unitsInStock = value;
-                productsDto.OnPropertyChanged(nameof(UnitsInStock));
+                this.OnPropertyChanged(nameof(UnitsInStock));
             }
         }
 
@@ -242,15 +226,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (Nullable.Equals<double>(this.unitsOnOrder, value))
                     return;
                 this.unitsOnOrder = value;
-                productsDto.OnPropertyChanged(nameof(UnitsOnOrder));
+                this.OnPropertyChanged(nameof(UnitsOnOrder));
             }
         }
 
-        private int? views = new int?(0);
+        private int? views = 0;
 
         public int? Views
         {
@@ -260,13 +243,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                int? nullable = this.views;
-                int? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.views == value)
                     return;
                 this.views = value;
-                productsDto.OnPropertyChanged(nameof(Views));
+                this.OnPropertyChanged(nameof(Views));
             }
         }
 
@@ -280,11 +260,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.image, value, StringComparison.Ordinal))
                     return;
                 this.image = value;
-                productsDto.OnPropertyChanged(nameof(Image));
+                this.OnPropertyChanged(nameof(Image));
             }
         }
 
@@ -298,11 +277,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.remark, value, StringComparison.Ordinal))
                     return;
                 this.remark = value;
-                productsDto.OnPropertyChanged(nameof(Remark));
+                this.OnPropertyChanged(nameof(Remark));
             }
         }
 
@@ -318,11 +296,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.leng2Remark, value, StringComparison.Ordinal))
                     return;
                 this.leng2Remark = value;
-                productsDto.OnPropertyChanged(nameof(Leng2Remark));
+                this.OnPropertyChanged(nameof(Leng2Remark));
             }
         }
 
@@ -338,11 +315,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.leng5Remark, value, StringComparison.Ordinal))
                     return;
                 this.leng5Remark = value;
-                productsDto.OnPropertyChanged(nameof(Leng5Remark));
+                this.OnPropertyChanged(nameof(Leng5Remark));
             }
         }
 
@@ -358,11 +334,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                if (object.Equals((object)this.promotionProductItems, (object)value))
+                if (object.Equals(this.promotionProductItems, value))
                     return;
                 this.promotionProductItems = value;
-                productsDto.OnPropertyChanged("promotionProducts");
+                this.OnPropertyChanged("promotionProducts");
             }
         }
 
@@ -378,11 +353,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                if (object.Equals((object)this.picItems, (object)value))
+                if (object.Equals(this.picItems, value))
                     return;
                 this.picItems = value;
-                productsDto.OnPropertyChanged("pics");
+                this.OnPropertyChanged("pics");
             }
         }
 
@@ -398,11 +372,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                if (object.Equals((object)this.specItems, (object)value))
+                if (object.Equals(this.specItems, value))
                     return;
                 this.specItems = value;
-                productsDto.OnPropertyChanged("specList");
+                this.OnPropertyChanged("specList");
             }
         }
 
@@ -418,11 +391,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                if (object.Equals((object)this.categoryItem, (object)value))
+                if (object.Equals(this.categoryItem, value))
                     return;
                 this.categoryItem = value;
-                productsDto.OnPropertyChanged("categories");
+                this.OnPropertyChanged("categories");
             }
         }
 
@@ -438,11 +410,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (this.isCollected == value)
                     return;
                 this.isCollected = value;
-                productsDto.OnPropertyChanged("isCollect");
+                this.OnPropertyChanged("isCollect");
             }
         }
 
@@ -458,11 +429,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.optionS1, value, StringComparison.Ordinal))
                     return;
                 this.optionS1 = value;
-                productsDto.OnPropertyChanged("OptionS1");
+                this.OnPropertyChanged("OptionS1");
             }
         }
 
@@ -477,11 +447,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
                 if (string.Equals(this.optionS2, value, StringComparison.Ordinal))
                     return;
                 this.optionS2 = value;
-                productsDto.OnPropertyChanged("OptionS2");
+                this.OnPropertyChanged("OptionS2");
             }
         }
 
@@ -498,11 +467,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDto productsDto = this;
-                if (object.Equals((object)this.barcodeItems, (object)value))
+                if (object.Equals(this.barcodeItems, value))
                     return;
                 this.barcodeItems = value;
-                productsDto.OnPropertyChanged("Barcodes");
+                this.OnPropertyChanged("Barcodes");
             }
         }
     }

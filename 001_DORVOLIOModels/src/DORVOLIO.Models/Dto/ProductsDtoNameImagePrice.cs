@@ -18,11 +18,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDtoNameImagePrice productsDtoNameImagePrice = this;
                 if (this.productID == value)
                     return;
                 this.productID = value;
-                productsDtoNameImagePrice.OnPropertyChanged("ProductID");
+                this.OnPropertyChanged("ProductID");
             }
         }
 
@@ -36,11 +35,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDtoNameImagePrice productsDtoNameImagePrice = this;
                 if (string.Equals(this.productName, value, StringComparison.Ordinal))
                     return;
                 this.productName = value;
-                productsDtoNameImagePrice.OnPropertyChanged("ProductName");
+                this.OnPropertyChanged("ProductName");
             }
         }
 
@@ -54,11 +52,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDtoNameImagePrice productsDtoNameImagePrice = this;
                 if (decimal.Equals(this.unitPrice, value))
                     return;
                 this.unitPrice = value;
-                productsDtoNameImagePrice.OnPropertyChanged("UnitPrice");
+                this.OnPropertyChanged("UnitPrice");
             }
         }
 
@@ -72,11 +69,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsDtoNameImagePrice productsDtoNameImagePrice = this;
                 if (string.Equals(this.image, value, StringComparison.Ordinal))
                     return;
                 this.image = value;
-                productsDtoNameImagePrice.OnPropertyChanged("Image");
+                this.OnPropertyChanged("Image");
             }
         }
     }

@@ -9,7 +9,7 @@ namespace DORVOLIO.Models.Dto
     [FreeSql.DataAnnotations.Table(Name = "Products", DisableSyncStructure = true)]
     public class ProductsFullApp : ProductsBaseRes2
     {
-        private decimal? unitPrice3 = new decimal?();
+        private decimal? unitPrice3;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 9, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 9)]
@@ -23,17 +23,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice3;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice3 == value)
                     return;
                 this.unitPrice3 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice3));
+                this.OnPropertyChanged(nameof(UnitPrice3));
             }
         }
 
-        private decimal? unitPrice4 = new decimal?();
+        private decimal? unitPrice4;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 10, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 10)]
@@ -47,17 +44,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice4;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice4 == value)
                     return;
                 this.unitPrice4 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice4));
+                this.OnPropertyChanged(nameof(UnitPrice4));
             }
         }
 
-        private decimal? unitPrice5 = new decimal?();
+        private decimal? unitPrice5;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 11, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 11)]
@@ -71,17 +65,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice5;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice5 == value)
                     return;
                 this.unitPrice5 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice5));
+                this.OnPropertyChanged(nameof(UnitPrice5));
             }
         }
 
-        private decimal? unitPrice6 = new decimal?();
+        private decimal? unitPrice6;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 12, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 12)]
@@ -95,17 +86,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice6;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice6 == value)
                     return;
                 this.unitPrice6 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice6));
+                this.OnPropertyChanged(nameof(UnitPrice6));
             }
         }
 
-        private decimal? unitPrice7 = new decimal?();
+        private decimal? unitPrice7;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 13, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 13)]
@@ -119,17 +107,14 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice7;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice7 == value)
                     return;
                 this.unitPrice7 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice7));
+                this.OnPropertyChanged(nameof(UnitPrice7));
             }
         }
 
-        private decimal? unitPrice8 = new decimal?();
+        private decimal? unitPrice8;
 
         [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Order = 14, Visible = false)]
         [FreeSql.DataAnnotations.Column(DbType = "decimal(19,4)", Position = 14)]
@@ -143,13 +128,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
-                decimal? nullable = this.unitPrice8;
-                decimal? newValue = value;
-                if ((nullable.HasValue == newValue.HasValue ? (nullable.HasValue ? (nullable.GetValueOrDefault() == newValue.GetValueOrDefault() ? 1 : 0) : 1) : 0) != 0)
+                if (this.unitPrice8 == value)
                     return;
                 this.unitPrice8 = value;
-                productsFullApp.OnPropertyChanged(nameof(UnitPrice8));
+                this.OnPropertyChanged(nameof(UnitPrice8));
             }
         }
 
@@ -171,7 +153,7 @@ namespace DORVOLIO.Models.Dto
             {
                 if (this.quantityPerUnit == value)
                     return;
-                this.SetProperty<int>(ref this.quantityPerUnit, value, "QuantityPerUnit", (Action)null, false);
+                this.SetProperty(ref this.quantityPerUnit, value, "QuantityPerUnit", null, false);
             }
         }
 
@@ -189,11 +171,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
                 if (string.Equals(this.storageLocation, value, StringComparison.Ordinal))
                     return;
                 this.storageLocation = value;
-                productsFullApp.OnPropertyChanged(nameof(StorageLocation));
+                this.OnPropertyChanged(nameof(StorageLocation));
             }
         }
 
@@ -211,11 +192,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
                 if (this.option6 == value)
                     return;
                 this.option6 = value;
-                productsFullApp.OnPropertyChanged(nameof(Option6));
+                this.OnPropertyChanged(nameof(Option6));
             }
         }
 
@@ -233,21 +213,17 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsFullApp productsFullApp = this;
                 if (this.option7 == value)
                     return;
                 this.option7 = value;
-                productsFullApp.OnPropertyChanged(nameof(Option7));
+                this.OnPropertyChanged(nameof(Option7));
             }
         }
 
         public ProductsFullApp()
         {
-            decimal num;
-            num = 0M;
-            this.unitPrice3 = new decimal?(num);
-            num = 0M;
-            this.unitPrice4 = new decimal?(num);
+            this.unitPrice3 = 0M;
+            this.unitPrice4 = 0M;
             this.quantityPerUnit = 1;
         }
 

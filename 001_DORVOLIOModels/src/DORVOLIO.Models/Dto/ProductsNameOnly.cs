@@ -21,11 +21,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsNameOnly productsNameOnly = this;
                 if (this.productID == value)
                     return;
                 this.productID = value;
-                productsNameOnly.OnPropertyChanged("ProductID");
+                this.OnPropertyChanged("ProductID");
             }
         }
 
@@ -42,11 +41,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsNameOnly productsNameOnly = this;
                 if (string.Equals(this.barCode, value, StringComparison.Ordinal))
                     return;
                 this.barCode = value;
-                productsNameOnly.OnPropertyChanged("BarCode");
+                this.OnPropertyChanged("BarCode");
             }
         }
 
@@ -63,11 +61,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsNameOnly productsNameOnly = this;
                 if (string.Equals(this.userCode, value, StringComparison.Ordinal))
                     return;
                 this.userCode = value;
-                productsNameOnly.OnPropertyChanged("UserCode");
+                this.OnPropertyChanged("UserCode");
             }
         }
 
@@ -83,11 +80,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsNameOnly productsNameOnly = this;
                 if (string.Equals(this.productName, value, StringComparison.Ordinal))
                     return;
                 this.productName = value;
-                productsNameOnly.OnPropertyChanged("ProductName");
+                this.OnPropertyChanged("ProductName");
             }
         }
 
@@ -105,11 +101,10 @@ namespace DORVOLIO.Models.Dto
             }
             set
             {
-                ProductsNameOnly productsNameOnly = this;
                 if (Nullable.Equals<double>(this.unitsInStock, value))
                     return;
                 this.unitsInStock = value;
-                productsNameOnly.OnPropertyChanged(nameof(UnitsInStock));
+                this.OnPropertyChanged(nameof(UnitsInStock));
             }
         }
     }

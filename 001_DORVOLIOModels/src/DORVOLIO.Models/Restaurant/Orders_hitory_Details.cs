@@ -106,7 +106,7 @@ namespace DORVOLIO.Models.Restaurant
         {
             get {
                 decimal taxs = Convert.ToDecimal(1 * (Tax ?? 0.1) / (1 + (Tax ?? 0.1)));
-                return Quantity * (UnitPrice * taxs) * ((decimal)100 - Convert.ToDecimal(Discount)) / 100;
+                return Quantity * (UnitPrice * taxs) * (100M - Convert.ToDecimal(Discount)) / 100;
             }
             set { SetProperty(ref _TaxTotal, value); }
         }
@@ -119,7 +119,7 @@ namespace DORVOLIO.Models.Restaurant
         {
             get {
                 decimal taxs = Convert.ToDecimal(1 *1 / (1 + (Tax??0.1)));
-                return Quantity * (UnitPrice * taxs) * ((decimal)100 - Convert.ToDecimal(Discount)) / 100;
+                return Quantity * (UnitPrice * taxs) * (100M - Convert.ToDecimal(Discount)) / 100;
             }
             set { SetProperty(ref _BaseTotal, value); }
         }
@@ -130,7 +130,7 @@ namespace DORVOLIO.Models.Restaurant
         [DisplayName("合计")]
         public decimal Total
         {
-            get { return Quantity * UnitPrice * ((decimal)100 - Convert.ToDecimal(Discount)) / 100; }
+            get { return Quantity * UnitPrice * (100M - Convert.ToDecimal(Discount)) / 100; }
             set { SetProperty(ref _Total, value); }
         }
 
