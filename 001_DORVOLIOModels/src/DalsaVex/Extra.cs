@@ -12,400 +12,400 @@ namespace DalsaVex;
 public class extra : DataTableBase
 {
 
-    private uint ca;
+    private uint _extraNo;
     [JsonProperty()]
     [Column(IsPrimary = true)]
     public uint ExtraNo
     {
-        get => this.ca;
+        get => this._extraNo;
         set
         {
-            if (this.ca == value)
+            if (this._extraNo == value)
                 return;
-            this.ca = value;
+            this._extraNo = value;
             this.OnPropertyChanged(nameof(ExtraNo));
         }
     }
 
-    private sbyte cb;
+    private sbyte _anulado;
     [JsonProperty()]
     [Column(DbType ="tinyint(1)")]
     public sbyte Anulado
     {
-        get => this.cb;
+        get => this._anulado;
         set
         {
-            if (this.cb == value)
+            if (this._anulado == value)
                 return;
-            this.cb = value;
+            this._anulado = value;
             this.OnPropertyChanged(nameof(Anulado));
         }
     }
 
-    private decimal cc = 0.0000M;
+    private decimal _cheque = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal Cheque
     {
-        get => this.cc;
+        get => this._cheque;
         set
         {
-            if (this.cc == value)
+            if (this._cheque == value)
                 return;
-            this.cc = value;
+            this._cheque = value;
             this.OnPropertyChanged(nameof(Cheque));
         }
     }
 
-    private uint cd;
+    private uint _clienteID;
     [JsonProperty()]
     public uint ClienteID
     {
-        get => this.cd;
+        get => this._clienteID;
         set
         {
-            if (this.cd == value)
+            if (this._clienteID == value)
                 return;
-            this.cd = value;
+            this._clienteID = value;
             this.OnPropertyChanged(nameof(ClienteID));
         }
     }
 
-    private DateTime ce;
+    private DateTime _cobrarTiempo;
     [JsonProperty()]
     [Column(DbType = "datetime")]
     public DateTime CobrarTiempo
     {
-        get => this.ce;
+        get => this._cobrarTiempo;
         set
         {
-            if (this.ce == value)
+            if (this._cobrarTiempo == value)
                 return;
-            this.ce = value;
+            this._cobrarTiempo = value;
             this.OnPropertyChanged(nameof(CobrarTiempo));
         }
     }
 
-    private sbyte cf;
+    private sbyte _cobrarTipo;
     [JsonProperty()]
     [Column(DbType = "tinyint(4)")]
     public sbyte CobrarTipo
     {
-        get => this.cf;
+        get => this._cobrarTipo;
         set
         {
-            if (this.cf == value)
+            if (this._cobrarTipo == value)
                 return;
-            this.cf = value;
+            this._cobrarTipo = value;
             this.OnPropertyChanged(nameof(CobrarTipo));
         }
     }
 
-    private short cg;
+    private short _comensales;
     [JsonProperty()]
     public short Comensales
     {
-        get => this.cg;
+        get => this._comensales;
         set
         {
-            if (this.cg == value)
+            if (this._comensales == value)
                 return;
-            this.cg = value;
+            this._comensales = value;
             this.OnPropertyChanged(nameof(Comensales));
         }
     }
 
-    private float ch;
+    private float _descuento;
     [JsonProperty()]
     [Column(DbType = "float(5,2)")]
     public float Descuento
     {
-        get => this.ch;
+        get => this._descuento;
         set
         {
-            if (this.ch == value)
+            if (this._descuento == value)
                 return;
-            this.ch = value;
+            this._descuento = value;
             this.OnPropertyChanged(nameof(Descuento));
         }
     }
 
-    private decimal ci = 0.0000M;
+    private decimal _descuentoDirecto = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal DescuentoDirecto
     {
-        get => this.ci;
+        get => this._descuentoDirecto;
         set
         {
-            if (this.ci == value)
+            if (this._descuentoDirecto == value)
                 return;
-            this.ci = value;
+            this._descuentoDirecto = value;
             this.OnPropertyChanged(nameof(DescuentoDirecto));
         }
     }
 
-    private decimal cj = 0.0000M;
+    private decimal _efectivo = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal Efectivo
     {
-        get => this.cj;
+        get => this._efectivo;
         set
         {
-            if (this.cj == value)
+            if (this._efectivo == value)
                 return;
-            this.cj = value;
+            this._efectivo = value;
             this.OnPropertyChanged(nameof(Efectivo));
         }
     }
 
-    private short ck;
+    private short _empleadoID;
     [JsonProperty()]
     public short EmpleadoID
     {
-        get => this.ck;
+        get => this._empleadoID;
         set
         {
-            if (this.ck == value)
+            if (this._empleadoID == value)
                 return;
-            this.ck = value;
+            this._empleadoID = value;
             this.OnPropertyChanged(nameof(EmpleadoID));
         }
     }
 
-    private DateTime cl;
+    private DateTime _fecha;
     [JsonProperty()]
     [Column(DbType = "date")]
     public DateTime Fecha
     {
-        get => this.cl;
+        get => this._fecha;
         set
         {
-            if (this.cl == value)
+            if (this._fecha == value)
                 return;
-            this.cl = value;
+            this._fecha = value;
             this.OnPropertyChanged(nameof(Fecha));
         }
     }
 
-    private DateTime cm;
+    private DateTime _fechaEntrada;
     [JsonProperty()]
     [Column(DbType = "datetime")]
     public DateTime FechaEntrada
     {
-        get => this.cm;
+        get => this._fechaEntrada;
         set
         {
-            if (this.cm == value)
+            if (this._fechaEntrada == value)
                 return;
-            this.cm = value;
+            this._fechaEntrada = value;
             this.OnPropertyChanged(nameof(FechaEntrada));
         }
     }
 
-    private string cn;
+    private string _hash;
     [JsonProperty()]
     [Column(IsNullable = false)]
     public string Hash
     {
-        get => this.cn;
+        get => this._hash;
         set
         {
-            if (string.Equals(this.cn, value, StringComparison.Ordinal))
+            if (string.Equals(this._hash, value, StringComparison.Ordinal))
                 return;
-            this.cn = value;
+            this._hash = value;
             this.OnPropertyChanged(nameof(Hash));
         }
     }
 
-    private DateTime co;
+    private DateTime _imprimirTiempo;
     [JsonProperty()]
     [Column(DbType = "datetime")]
     public DateTime ImprimirTiempo
     {
-        get => this.co;
+        get => this._imprimirTiempo;
         set
         {
-            if (this.co == value)
+            if (this._imprimirTiempo == value)
                 return;
-            this.co = value;
+            this._imprimirTiempo = value;
             this.OnPropertyChanged(nameof(ImprimirTiempo));
         }
     }
 
-    private int cp;
+    private int _mesaNo;
     [JsonProperty()]
     public int MesaNo
     {
-        get => this.cp;
+        get => this._mesaNo;
         set
         {
-            if (this.cp == value)
+            if (this._mesaNo == value)
                 return;
-            this.cp = value;
+            this._mesaNo = value;
             this.OnPropertyChanged(nameof(MesaNo));
         }
     }
 
-    private string cq;
+    private string _modificador;
     [JsonProperty()]
     [Column(StringLength = 40, IsNullable = false)]
     public string Modificador
     {
-        get => this.cq;
+        get => this._modificador;
         set
         {
-            if (string.Equals(this.cq, value, StringComparison.Ordinal))
+            if (string.Equals(this._modificador, value, StringComparison.Ordinal))
                 return;
-            this.cq = value;
+            this._modificador = value;
             this.OnPropertyChanged(nameof(Modificador));
         }
     }
 
-    private string cr;
+    private string _observacion;
     [JsonProperty()]
     [Column(StringLength = -1)]
     public string Observacion
     {
-        get => this.cr;
+        get => this._observacion;
         set
         {
-            if (string.Equals(this.cr, value, StringComparison.Ordinal))
+            if (string.Equals(this._observacion, value, StringComparison.Ordinal))
                 return;
-            this.cr = value;
+            this._observacion = value;
             this.OnPropertyChanged(nameof(Observacion));
         }
     }
 
-    private string cs;
+    private string _ordenadorNombre;
     [JsonProperty()]
     [Column(StringLength = 16, IsNullable = false)]
     public string OrdenadorNombre
     {
-        get => this.cs;
+        get => this._ordenadorNombre;
         set
         {
-            if (string.Equals(this.cs, value, StringComparison.Ordinal))
+            if (string.Equals(this._ordenadorNombre, value, StringComparison.Ordinal))
                 return;
-            this.cs = value;
+            this._ordenadorNombre = value;
             this.OnPropertyChanged(nameof(OrdenadorNombre));
         }
     }
 
-    private decimal ct = 0.0000M;
+    private decimal _otro = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal Otro
     {
-        get => this.ct;
+        get => this._otro;
         set
         {
-            if (this.ct == value)
+            if (this._otro == value)
                 return;
-            this.ct = value;
+            this._otro = value;
             this.OnPropertyChanged(nameof(Otro));
         }
     }
 
-    private sbyte cu = -1;
+    private sbyte _precioIncluidoIVA = -1;
     [JsonProperty()]
     [Column(DbType = "tinyint(1)")]
     public sbyte PrecioIncluidoIVA
     {
-        get => this.cu;
+        get => this._precioIncluidoIVA;
         set
         {
-            if (this.cu == value)
+            if (this._precioIncluidoIVA == value)
                 return;
-            this.cu = value;
+            this._precioIncluidoIVA = value;
             this.OnPropertyChanged(nameof(PrecioIncluidoIVA));
         }
     }
 
-    private ushort cv;
+    private ushort _precioUsado;
     [JsonProperty()]
     public ushort PrecioUsado
     {
-        get => this.cv;
+        get => this._precioUsado;
         set
         {
-            if (this.cv == value)
+            if (this._precioUsado == value)
                 return;
-            this.cv = value;
+            this._precioUsado = value;
             this.OnPropertyChanged(nameof(PrecioUsado));
         }
     }
 
-    private int cw;
+    private int _salonID;
     [JsonProperty()]
     public int SalonID
     {
-        get => this.cw;
+        get => this._salonID;
         set
         {
-            if (this.cw == value)
+            if (this._salonID == value)
                 return;
-            this.cw = value;
+            this._salonID = value;
             this.OnPropertyChanged(nameof(SalonID));
         }
     }
 
-    private float cx;
+    private float _suplemento;
     [JsonProperty()]
     [Column(DbType = "float(5,2)")]
     public float Suplemento
     {
-        get => this.cx;
+        get => this._suplemento;
         set
         {
-            if (this.cx == value)
+            if (this._suplemento == value)
                 return;
-            this.cx = value;
+            this._suplemento = value;
             this.OnPropertyChanged(nameof(Suplemento));
         }
     }
 
-    private decimal cy = 0.0000M;
+    private decimal _tarjeta = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal Tarjeta
     {
-        get => this.cy;
+        get => this._tarjeta;
         set
         {
-            if (this.cy == value)
+            if (this._tarjeta == value)
                 return;
-            this.cy = value;
+            this._tarjeta = value;
             this.OnPropertyChanged(nameof(Tarjeta));
         }
     }
 
-    private uint cz;
+    private uint _ticketNo;
     [JsonProperty()]
     public uint TicketNo
     {
-        get => this.cz;
+        get => this._ticketNo;
         set
         {
-            if (this.cz == value)
+            if (this._ticketNo == value)
                 return;
-            this.cz = value;
+            this._ticketNo = value;
             this.OnPropertyChanged(nameof(TicketNo));
         }
     }
 
-    private decimal da = 0.0000M;
+    private decimal _total = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(15,4)")]
     public decimal Total
     {
-        get => this.da;
+        get => this._total;
         set
         {
-            if (this.da == value)
+            if (this._total == value)
                 return;
-            this.da = value;
+            this._total = value;
             this.OnPropertyChanged(nameof(Total));
         }
     }

@@ -11,31 +11,31 @@ namespace DalsaVex;
 public class extradiariolista : DataTableBase
 {
 
-    private DateTime db;
+    private DateTime _fecha;
     [JsonProperty()]
     [Column(DbType = "date", IsPrimary = true)]
     public DateTime Fecha
     {
-        get => this.db;
+        get => this._fecha;
         set
         {
-            if (this.db == value)
+            if (this._fecha == value)
                 return;
-            this.db = value;
+            this._fecha = value;
             this.OnPropertyChanged(nameof(Fecha));
         }
     }
 
-    private uint dc;
+    private uint _extraDiarioListaNo;
     [JsonProperty()]
     public uint ExtraDiarioListaNo
     {
-        get => this.dc;
+        get => this._extraDiarioListaNo;
         set
         {
-            if (this.dc == value)
+            if (this._extraDiarioListaNo == value)
                 return;
-            this.dc = value;
+            this._extraDiarioListaNo = value;
             this.OnPropertyChanged(nameof(ExtraDiarioListaNo));
         }
     }

@@ -12,91 +12,91 @@ namespace DalsaVex;
 public class extraivatotal : DataTableBase
 {
 
-    private decimal dd = 0.0000M;
+    private decimal _baseImponible = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(14,4)")]
     public decimal BaseImponible
     {
-        get => this.dd;
+        get => this._baseImponible;
         set
         {
-            if (this.dd == value)
+            if (this._baseImponible == value)
                 return;
-            this.dd = value;
+            this._baseImponible = value;
             this.OnPropertyChanged(nameof(BaseImponible));
         }
     }
 
-    private uint de;
+    private uint _extraNo;
     [JsonProperty()]
     public uint ExtraNo
     {
-        get => this.de;
+        get => this._extraNo;
         set
         {
-            if (this.de == value)
+            if (this._extraNo == value)
                 return;
-            this.de = value;
+            this._extraNo = value;
             this.OnPropertyChanged(nameof(ExtraNo));
         }
     }
 
-    private DateTime df;
+    private DateTime _fecha;
     [JsonProperty()]
     [Column(DbType = "date")]
     public DateTime Fecha
     {
-        get => this.df;
+        get => this._fecha;
         set
         {
-            if (this.df == value)
+            if (this._fecha == value)
                 return;
-            this.df = value;
+            this._fecha = value;
             this.OnPropertyChanged(nameof(Fecha));
         }
     }
 
-    private decimal dg = 0.0000M;
+    private decimal _importeIVA = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(12,4)")]
     public decimal ImporteIVA
     {
-        get => this.dg;
+        get => this._importeIVA;
         set
         {
-            if (this.dg == value)
+            if (this._importeIVA == value)
                 return;
-            this.dg = value;
+            this._importeIVA = value;
             this.OnPropertyChanged(nameof(ImporteIVA));
         }
     }
 
-    private float dh;
+    private float _iva;
     [JsonProperty()]
     [Column(DbType = "float(5,2)")]
     public float IVA
     {
-        get => this.dh;
+        get => this._iva;
         set
         {
-            if (this.dh == value)
+            if (this._iva == value)
                 return;
-            this.dh = value;
+            this._iva = value;
             this.OnPropertyChanged(nameof(IVA));
         }
     }
 
-    private decimal di = 0.0000M;
+    private decimal _subTotal = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(14,4)")]
     public decimal SubTotal
     {
-        get => this.di;
+        get => this._subTotal;
         set
         {
-            if (this.di == value)
+            if (this._subTotal == value)
                 return;
-            this.di = value;
+            this._subTotal = value;
             this.OnPropertyChanged(nameof(SubTotal));
         }
     }

@@ -12,193 +12,193 @@ namespace DalsaVex;
 public class extraplato : DataTableBase
 {
 
-    private int dj;
+    private int _cantidad;
     [JsonProperty()]
     public int Cantidad
     {
-        get => this.dj;
+        get => this._cantidad;
         set
         {
-            if (this.dj == value)
+            if (this._cantidad == value)
                 return;
-            this.dj = value;
+            this._cantidad = value;
             this.OnPropertyChanged(nameof(Cantidad));
         }
     }
 
-    private string dk;
+    private string _codigo;
     [JsonProperty()]
     [Column(StringLength = 8, IsNullable = false)]
     public string Codigo
     {
-        get => this.dk;
+        get => this._codigo;
         set
         {
-            if (string.Equals(this.dk, value, StringComparison.Ordinal))
+            if (string.Equals(this._codigo, value, StringComparison.Ordinal))
                 return;
-            this.dk = value;
+            this._codigo = value;
             this.OnPropertyChanged(nameof(Codigo));
         }
     }
 
-    private string dl;
+    private string _comentario;
     [JsonProperty()]
     [Column(IsNullable = false)]
     public string Comentario
     {
-        get => this.dl;
+        get => this._comentario;
         set
         {
-            if (string.Equals(this.dl, value, StringComparison.Ordinal))
+            if (string.Equals(this._comentario, value, StringComparison.Ordinal))
                 return;
-            this.dl = value;
+            this._comentario = value;
             this.OnPropertyChanged(nameof(Comentario));
         }
     }
 
-    private float dm;
+    private float _descuento;
     [JsonProperty()]
     [Column(DbType = "float(5,2)")]
     public float Descuento
     {
-        get => this.dm;
+        get => this._descuento;
         set
         {
-            if (this.dm == value)
+            if (this._descuento == value)
                 return;
-            this.dm = value;
+            this._descuento = value;
             this.OnPropertyChanged(nameof(Descuento));
         }
     }
 
-    private uint dn;
+    private uint _extraNo;
     [JsonProperty()]
     public uint ExtraNo
     {
-        get => this.dn;
+        get => this._extraNo;
         set
         {
-            if (this.dn == value)
+            if (this._extraNo == value)
                 return;
-            this.dn = value;
+            this._extraNo = value;
             this.OnPropertyChanged(nameof(ExtraNo));
         }
     }
 
-    private float dp;
+    private float _iva;
     [JsonProperty()]
     [Column(DbType = "float(5,2)")]
     public float IVA
     {
-        get => this.dp;
+        get => this._iva;
         set
         {
-            if (this.dp == value)
+            if (this._iva == value)
                 return;
-            this.dp = value;
+            this._iva = value;
             this.OnPropertyChanged(nameof(IVA));
         }
     }
 
-    private string dq;
+    private string _menuID;
     [JsonProperty()]
     [Column(StringLength = 8, IsNullable = false)]
     public string MenuID
     {
-        get => this.dq;
+        get => this._menuID;
         set
         {
-            if (string.Equals(this.dq, value, StringComparison.Ordinal))
+            if (string.Equals(this._menuID, value, StringComparison.Ordinal))
                 return;
-            this.dq = value;
+            this._menuID = value;
             this.OnPropertyChanged(nameof(MenuID));
         }
     }
 
-    private string dr;
+    private string _nombreCN;
     [JsonProperty()]
     [Column(StringLength = 80, IsNullable = false)]
     public string NombreCN
     {
-        get => this.dr;
+        get => this._nombreCN;
         set
         {
-            if (string.Equals(this.dr, value, StringComparison.Ordinal))
+            if (string.Equals(this._nombreCN, value, StringComparison.Ordinal))
                 return;
-            this.dr = value;
+            this._nombreCN = value;
             this.OnPropertyChanged(nameof(NombreCN));
         }
     }
 
-    private string ds;
+    private string _nombreES;
     [JsonProperty()]
     [Column(StringLength = 80, IsNullable = false)]
     public string NombreES
     {
-        get => this.ds;
+        get => this._nombreES;
         set
         {
-            if (string.Equals(this.ds, value, StringComparison.Ordinal))
+            if (string.Equals(this._nombreES, value, StringComparison.Ordinal))
                 return;
-            this.ds = value;
+            this._nombreES = value;
             this.OnPropertyChanged(nameof(NombreES));
         }
     }
 
-    private uint dt;
+    private uint _ordenNo;
     [JsonProperty()]
     public uint OrdenNo
     {
-        get => this.dt;
+        get => this._ordenNo;
         set
         {
-            if (this.dt == value)
+            if (this._ordenNo == value)
                 return;
-            this.dt = value;
+            this._ordenNo = value;
             this.OnPropertyChanged(nameof(OrdenNo));
         }
     }
 
-    private short du;
+    private short _platoOrden;
     [JsonProperty()]
     public short PlatoOrden
     {
-        get => this.du;
+        get => this._platoOrden;
         set
         {
-            if (this.du == value)
+            if (this._platoOrden == value)
                 return;
-            this.du = value;
+            this._platoOrden = value;
             this.OnPropertyChanged(nameof(PlatoOrden));
         }
     }
 
-    private decimal dv = 0.0000M;
+    private decimal _precio = 0.0000M;
     [JsonProperty()]
     [Column(DbType = "decimal(13,4)")]
     public decimal Precio
     {
-        get => this.dv;
+        get => this._precio;
         set
         {
-            if (this.dv == value)
+            if (this._precio == value)
                 return;
-            this.dv = value;
+            this._precio = value;
             this.OnPropertyChanged(nameof(Precio));
         }
     }
 
-    private sbyte dw;
+    private sbyte _serRegalo;
     [JsonProperty()]
     [Column(DbType = "tinyint(1)")]
     public sbyte SerRegalo
     {
-        get => this.dw;
+        get => this._serRegalo;
         set
         {
-            if (this.dw == value)
+            if (this._serRegalo == value)
                 return;
-            this.dw = value;
+            this._serRegalo = value;
             this.OnPropertyChanged(nameof(SerRegalo));
         }
     }

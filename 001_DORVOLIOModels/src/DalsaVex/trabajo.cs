@@ -16,154 +16,154 @@ namespace DalsaVex;
 public class trabajo : DataTableBase
 {
     [JsonProperty, Column(IsPrimary = true)]
-    public uint TicketNo { get => mb; set { if (mb == value) return; mb = value; OnPropertyChanged(); } }
-    private uint mb;
+    public uint TicketNo { get => _ticketNo; set { if (_ticketNo == value) return; _ticketNo = value; OnPropertyChanged(); } }
+    private uint _ticketNo;
 
     [JsonProperty, Column(DbType = "tinyint(1)")]
-    public sbyte Anulado { get => mc; set { if (mc == value) return; mc = value; OnPropertyChanged(); } }
-    private sbyte mc;
+    public sbyte Anulado { get => _anulado; set { if (_anulado == value) return; _anulado = value; OnPropertyChanged(); } }
+    private sbyte _anulado;
 
     [JsonProperty]
-    public uint ClienteID { get => md; set { if (md == value) return; md = value; OnPropertyChanged(); } }
-    private uint md;
+    public uint ClienteID { get => _clienteID; set { if (_clienteID == value) return; _clienteID = value; OnPropertyChanged(); } }
+    private uint _clienteID;
 
     [JsonProperty, Column(DbType = "datetime")]
-    public DateTime CobrarTiempo { get => me; set { if (me == value) return; me = value; OnPropertyChanged(); } }
-    private DateTime me;
+    public DateTime CobrarTiempo { get => _cobrarTiempo; set { if (_cobrarTiempo == value) return; _cobrarTiempo = value; OnPropertyChanged(); } }
+    private DateTime _cobrarTiempo;
 
     [JsonProperty]
-    public short Comensales { get => mf; set { if (mf == value) return; mf = value; OnPropertyChanged(); } }
-    private short mf;
+    public short Comensales { get => _comensales; set { if (_comensales == value) return; _comensales = value; OnPropertyChanged(); } }
+    private short _comensales;
 
     [JsonProperty, Column(DbType = "float(5,2)")]
-    public float Descuento { get => mg; set { if (mg == value) return; mg = value; OnPropertyChanged(); } }
-    private float mg;
+    public float Descuento { get => _descuento; set { if (_descuento == value) return; _descuento = value; OnPropertyChanged(); } }
+    private float _descuento;
 
     [JsonProperty]
-    public short EmpleadoID { get => mh; set { if (mh == value) return; mh = value; OnPropertyChanged(); } }
-    private short mh;
+    public short EmpleadoID { get => _empleadoID; set { if (_empleadoID == value) return; _empleadoID = value; OnPropertyChanged(); } }
+    private short _empleadoID;
 
     [JsonProperty]
-    public int FacturaNo { get => mi; set { if (mi == value) return; mi = value; OnPropertyChanged(); } }
-    private int mi;
+    public int FacturaNo { get => _facturaNo; set { if (_facturaNo == value) return; _facturaNo = value; OnPropertyChanged(); } }
+    private int _facturaNo;
 
     [JsonProperty, Column(DbType = "datetime")]
-    public DateTime? FacturaTiempo { get => mj; set { if (mj == value) return; mj = value; OnPropertyChanged(); } }
-    private DateTime? mj;
+    public DateTime? FacturaTiempo { get => _facturaTiempo; set { if (_facturaTiempo == value) return; _facturaTiempo = value; OnPropertyChanged(); } }
+    private DateTime? _facturaTiempo;
 
     [JsonProperty, Column(DbType = "datetime")]
-    public DateTime Fecha { get => mk; set { if (mk == value) return; mk = value; OnPropertyChanged(); } }
-    private DateTime mk;
+    public DateTime Fecha { get => _fecha; set { if (_fecha == value) return; _fecha = value; OnPropertyChanged(); } }
+    private DateTime _fecha;
 
     [JsonProperty, Column(DbType = "datetime")]
-    public DateTime FechaEntrada { get => ml; set { if (ml == value) return; ml = value; OnPropertyChanged(); } }
-    private DateTime ml;
+    public DateTime FechaEntrada { get => _fechaEntrada; set { if (_fechaEntrada == value) return; _fechaEntrada = value; OnPropertyChanged(); } }
+    private DateTime _fechaEntrada;
 
     [JsonProperty, Column(IsNullable = false)]
-    public string Hash { get => mm; set { if (mm == value) return; mm = value; OnPropertyChanged(); } }
-    private string mm;
+    public string Hash { get => _hash; set { if (_hash == value) return; _hash = value; OnPropertyChanged(); } }
+    private string _hash;
 
     [JsonProperty, Column(DbType = "tinyint(1)")]
-    public sbyte Imprimido { get => mn; set { if (mn == value) return; mn = value; OnPropertyChanged(); } }
-    private sbyte mn;
+    public sbyte Imprimido { get => _imprimido; set { if (_imprimido == value) return; _imprimido = value; OnPropertyChanged(); } }
+    private sbyte _imprimido;
 
     [JsonProperty, Column(DbType = "datetime")]
-    public DateTime ImprimirTiempo { get => mo; set { if (mo == value) return; mo = value; OnPropertyChanged(); } }
-    private DateTime mo;
+    public DateTime ImprimirTiempo { get => _imprimirTiempo; set { if (_imprimirTiempo == value) return; _imprimirTiempo = value; OnPropertyChanged(); } }
+    private DateTime _imprimirTiempo;
 
     [JsonProperty]
-    public int MesaNo { get => mp; set { if (mp == value) return; mp = value; OnPropertyChanged(); } }
-    private int mp;
+    public int MesaNo { get => _mesaNo; set { if (_mesaNo == value) return; _mesaNo = value; OnPropertyChanged(); } }
+    private int _mesaNo;
 
     [JsonProperty, Column(StringLength = 40, IsNullable = false)]
-    public string Modificador { get => mq; set { if (mq == value) return; mq = value; OnPropertyChanged(); } }
-    private string mq;
+    public string Modificador { get => _modificador; set { if (_modificador == value) return; _modificador = value; OnPropertyChanged(); } }
+    private string _modificador;
 
     [JsonProperty, Column(StringLength = -1)]
-    public string Observacion { get => mr; set { if (mr == value) return; mr = value; OnPropertyChanged(); } }
-    private string mr;
+    public string Observacion { get => _observacion; set { if (_observacion == value) return; _observacion = value; OnPropertyChanged(); } }
+    private string _observacion;
 
     [JsonProperty, Column(StringLength = 16, IsNullable = false)]
-    public string OrdenadorNombre { get => ms; set { if (ms == value) return; ms = value; OnPropertyChanged(); } }
-    private string ms;
+    public string OrdenadorNombre { get => _ordenadorNombre; set { if (_ordenadorNombre == value) return; _ordenadorNombre = value; OnPropertyChanged(); } }
+    private string _ordenadorNombre;
 
     [JsonProperty]
-    public int OrdenNoPorFecha { get => mt; set { if (mt == value) return; mt = value; OnPropertyChanged(); } }
-    private int mt;
+    public int OrdenNoPorFecha { get => _ordenNoPorFecha; set { if (_ordenNoPorFecha == value) return; _ordenNoPorFecha = value; OnPropertyChanged(); } }
+    private int _ordenNoPorFecha;
 
     [JsonProperty, Column(DbType = "tinyint(1)")]
-    public sbyte PrecioIncluidoIVA { get => mu; set { if (mu == value) return; mu = value; OnPropertyChanged(); } }
-    private sbyte mu = -1;
+    public sbyte PrecioIncluidoIVA { get => _precioIncluidoIVA; set { if (_precioIncluidoIVA == value) return; _precioIncluidoIVA = value; OnPropertyChanged(); } }
+    private sbyte _precioIncluidoIVA = -1;
 
     [JsonProperty]
-    public ushort PrecioUsado { get => mv; set { if (mv == value) return; mv = value; OnPropertyChanged(); } }
-    private ushort mv;
+    public ushort PrecioUsado { get => _precioUsado; set { if (_precioUsado == value) return; _precioUsado = value; OnPropertyChanged(); } }
+    private ushort _precioUsado;
 
     [JsonProperty]
-    public int SalonID { get => mw; set { if (mw == value) return; mw = value; OnPropertyChanged(); } }
-    private int mw;
+    public int SalonID { get => _salonID; set { if (_salonID == value) return; _salonID = value; OnPropertyChanged(); } }
+    private int _salonID;
 
     [JsonProperty, Column(DbType = "float(5,2)")]
-    public float Suplemento { get => mx; set { if (mx == value) return; mx = value; OnPropertyChanged(); } }
-    private float mx;
+    public float Suplemento { get => _suplemento; set { if (_suplemento == value) return; _suplemento = value; OnPropertyChanged(); } }
+    private float _suplemento;
 
     [JsonProperty, Column(DbType = "decimal(15,4)")]
-    public decimal Total { get => my; set { if (my == value) return; my = value; OnPropertyChanged(); } }
-    private decimal my = 0.0000M;
+    public decimal Total { get => _total; set { if (_total == value) return; _total = value; OnPropertyChanged(); } }
+    private decimal _total = 0.0000M;
 }
 
 [JsonObject(MemberSerialization.OptIn), Table(DisableSyncStructure = true)]
 public class trabajoplato : DataTableBase
 {
     [JsonProperty]
-    public int Cantidad { get => mz; set { if (mz == value) return; mz = value; OnPropertyChanged(); } }
-    private int mz;
+    public int Cantidad { get => _cantidad; set { if (_cantidad == value) return; _cantidad = value; OnPropertyChanged(); } }
+    private int _cantidad;
 
     [JsonProperty, Column(StringLength = 8, IsNullable = false)]
-    public string Codigo { get => na; set { if (na == value) return; na = value; OnPropertyChanged(); } }
-    private string na;
+    public string Codigo { get => _codigo; set { if (_codigo == value) return; _codigo = value; OnPropertyChanged(); } }
+    private string _codigo;
 
     [JsonProperty, Column(IsNullable = false)]
-    public string Comentario { get => nb; set { if (nb == value) return; nb = value; OnPropertyChanged(); } }
-    private string nb;
+    public string Comentario { get => _comentario; set { if (_comentario == value) return; _comentario = value; OnPropertyChanged(); } }
+    private string _comentario;
 
     [JsonProperty, Column(DbType = "float(5,2)")]
-    public float Descuento { get => nc; set { if (nc == value) return; nc = value; OnPropertyChanged(); } }
-    private float nc;
+    public float Descuento { get => _descuento; set { if (_descuento == value) return; _descuento = value; OnPropertyChanged(); } }
+    private float _descuento;
 
     [JsonProperty, Column(DbType = "float(5,2)")]
-    public float IVA { get => nd; set { if (nd == value) return; nd = value; OnPropertyChanged(); } }
-    private float nd;
+    public float IVA { get => _iva; set { if (_iva == value) return; _iva = value; OnPropertyChanged(); } }
+    private float _iva;
 
     [JsonProperty, Column(StringLength = 8, IsNullable = false)]
-    public string MenuID { get => ne; set { if (ne == value) return; ne = value; OnPropertyChanged(); } }
-    private string ne;
+    public string MenuID { get => _menuID; set { if (_menuID == value) return; _menuID = value; OnPropertyChanged(); } }
+    private string _menuID;
 
     [JsonProperty, Column(StringLength = 80, IsNullable = false)]
-    public string NombreCN { get => nf; set { if (nf == value) return; nf = value; OnPropertyChanged(); } }
-    private string nf;
+    public string NombreCN { get => _nombreCN; set { if (_nombreCN == value) return; _nombreCN = value; OnPropertyChanged(); } }
+    private string _nombreCN;
 
     [JsonProperty, Column(StringLength = 80, IsNullable = false)]
-    public string NombreES { get => ng; set { if (ng == value) return; ng = value; OnPropertyChanged(); } }
-    private string ng;
+    public string NombreES { get => _nombreES; set { if (_nombreES == value) return; _nombreES = value; OnPropertyChanged(); } }
+    private string _nombreES;
 
     [JsonProperty]
-    public uint OrdenNo { get => nh; set { if (nh == value) return; nh = value; OnPropertyChanged(); } }
-    private uint nh;
+    public uint OrdenNo { get => _ordenNo; set { if (_ordenNo == value) return; _ordenNo = value; OnPropertyChanged(); } }
+    private uint _ordenNo;
 
     [JsonProperty]
-    public short PlatoOrden { get => ni; set { if (ni == value) return; ni = value; OnPropertyChanged(); } }
-    private short ni;
+    public short PlatoOrden { get => _platoOrden; set { if (_platoOrden == value) return; _platoOrden = value; OnPropertyChanged(); } }
+    private short _platoOrden;
 
     [JsonProperty, Column(DbType = "decimal(13,4)")]
-    public decimal Precio { get => nj; set { if (nj == value) return; nj = value; OnPropertyChanged(); } }
-    private decimal nj = 0.0000M;
+    public decimal Precio { get => _precio; set { if (_precio == value) return; _precio = value; OnPropertyChanged(); } }
+    private decimal _precio = 0.0000M;
 
     [JsonProperty, Column(DbType = "tinyint(1)")]
-    public sbyte SerRegalo { get => nk; set { if (nk == value) return; nk = value; OnPropertyChanged(); } }
-    private sbyte nk;
+    public sbyte SerRegalo { get => _serRegalo; set { if (_serRegalo == value) return; _serRegalo = value; OnPropertyChanged(); } }
+    private sbyte _serRegalo;
 
     [JsonProperty]
-    public uint TicketNo { get => nl; set { if (nl == value) return; nl = value; OnPropertyChanged(); } }
-    private uint nl;
+    public uint TicketNo { get => _ticketNo; set { if (_ticketNo == value) return; _ticketNo = value; OnPropertyChanged(); } }
+    private uint _ticketNo;
 }
