@@ -183,7 +183,7 @@ namespace DORVOLIO.Models.Base
 		/// </summary>
 		public static TicketFormat Format1_Honduras()
         {
-			TicketFormat format = new TicketFormat()
+			return new TicketFormat()
 			{
 				Name = "洪都拉斯 Honduras",
 				InvoiceText = "Factura",
@@ -205,7 +205,6 @@ namespace DORVOLIO.Models.Base
 				Change = "Su Cambio",
 
 			};
-			return format;
         }
 		/// <summary>
 		/// 巴拿马
@@ -213,7 +212,7 @@ namespace DORVOLIO.Models.Base
 		public static TicketFormat Format2_Panama()
 		{
 
-			TicketFormat format = new TicketFormat()
+			return new TicketFormat()
 			{
 				Name = "巴拿马 Panama",
 				InvoiceText = "Factura",
@@ -230,7 +229,6 @@ namespace DORVOLIO.Models.Base
 				Change = "Su Camblo",
 
 			};
-			return format;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace DORVOLIO.Models.Entity
             get => _productgroupID;
             set
             {
-                if (_productgroupID is var iD && iD == value)
+                if (_productgroupID == value)
                 {
                     return;
                 }
@@ -44,7 +44,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }

@@ -14,7 +14,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }
@@ -33,7 +33,7 @@ namespace DORVOLIO.Models.Entity
             get => _productID;
             set
             {
-                if (_productID is var iD && iD == value)
+                if (_productID == value)
                 {
                     return;
                 }

@@ -22,7 +22,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }
@@ -43,7 +43,7 @@ namespace DORVOLIO.Models.Entity
             get => _productID;
             set
             {
-                if (_productID is var iD && iD == value)
+                if (_productID == value)
                 {
                     return;
                 }
@@ -134,7 +134,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }
@@ -153,7 +153,7 @@ namespace DORVOLIO.Models.Entity
             get => _groupID;
             set
             {
-                if (_groupID is var iD && iD == value)
+                if (_groupID == value)
                 {
                     return;
                 }
@@ -173,7 +173,7 @@ namespace DORVOLIO.Models.Entity
             get => _productID;
             set
             {
-                if (_productID is var iD && iD == value)
+                if (_productID == value)
                 {
                     return;
                 }
@@ -216,7 +216,7 @@ namespace DORVOLIO.Models.Entity
             get => _Date;
             set
             {
-                if (_Date is var date && Nullable.Equals(date, value))
+                if (Nullable.Equals(_Date, value))
                 {
                     return;
                 }
@@ -239,7 +239,7 @@ namespace DORVOLIO.Models.Entity
             get => _Type;
             set
             {
-                if (_Type is var type && Nullable.Equals(type, value))
+                if (Nullable.Equals(_Type, value))
                 {
                     return;
                 }
@@ -260,7 +260,7 @@ namespace DORVOLIO.Models.Entity
             get => _LastOperation;
             set
             {
-                if (_LastOperation is var lastOperation && string.Equals(lastOperation, value, System.StringComparison.Ordinal))
+                if (string.Equals(_LastOperation, value, System.StringComparison.Ordinal))
                 {
                     return;
                 }
@@ -326,7 +326,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }
@@ -346,7 +346,7 @@ namespace DORVOLIO.Models.Entity
             get => _productID;
             set
             {
-                if (_productID is var iD && iD == value)
+                if (_productID == value)
                 {
                     return;
                 }
@@ -389,7 +389,7 @@ namespace DORVOLIO.Models.Entity
             get => _Pic;
             set
             {
-                if (_Pic is var uRL && string.Equals(uRL, value, System.StringComparison.Ordinal))
+                if (string.Equals(_Pic, value, System.StringComparison.Ordinal))
                 {
                     return;
                 }
@@ -498,7 +498,7 @@ namespace DORVOLIO.Models.Entity
             get => _id;
             set
             {
-                if (_id is var id && id == value)
+                if (_id == value)
                 {
                     return;
                 }
@@ -521,7 +521,7 @@ namespace DORVOLIO.Models.Entity
             get => _productID;
             set
             {
-                if (_productID is var iD && iD == value)
+                if (_productID == value)
                 {
                     return;
                 }
@@ -587,7 +587,7 @@ namespace DORVOLIO.Models.Entity
             get => _priceEspecial;
             set
             {
-                if (_priceEspecial is var priceEspecial && decimal.Equals(priceEspecial, value))
+                if (decimal.Equals(_priceEspecial, value))
                 {
                     return;
                 }
@@ -608,7 +608,7 @@ namespace DORVOLIO.Models.Entity
             get => _productIDTarget;
             set
             {
-                if (_productIDTarget is var iD && Nullable.Equals(iD, value))
+                if (Nullable.Equals(_productIDTarget, value))
                 {
                     return;
                 }
@@ -630,7 +630,7 @@ namespace DORVOLIO.Models.Entity
             get => _promotionID;
             set
             {
-                if (_promotionID is var iD && iD == value)
+                if (_promotionID == value)
                 {
                     return;
                 }
@@ -651,7 +651,7 @@ namespace DORVOLIO.Models.Entity
             get => _promotionName;
             set
             {
-                if (_promotionName is var promotionName && string.Equals(promotionName, value, System.StringComparison.Ordinal))
+                if (string.Equals(_promotionName, value, System.StringComparison.Ordinal))
                 {
                     return;
                 }
