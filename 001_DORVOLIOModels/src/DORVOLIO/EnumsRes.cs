@@ -15,14 +15,14 @@ namespace DORVOLIO
     }
     public static class EnumsTools
     {
-        public static bool HasDescriptionAttr<T>(this T source,string fillter)
+        public static bool HasDescriptionAttr<T>(this T source,string filter)
         {
             if (source == null) return false;
             System.Type type = source.GetType();
-            var item = type.GetCustomAttributesData().FirstOrDefault(x => x.AttributeType.Name == fillter);
+            var item = type.GetCustomAttributesData().FirstOrDefault(x => x.AttributeType.Name == filter);
             return item != null;
         }
-        public static string DescriptionAttr<T>(this T source,string fillter=null)
+        public static string DescriptionAttr<T>(this T source,string filter=null)
         {
             if (source == null) return null;
             System.Type type = source.GetType();
@@ -30,11 +30,11 @@ namespace DORVOLIO
             System.Reflection.FieldInfo fd = type.GetField(str);
             if (fd == null) return null;
             DescriptionAttribute[] attrs = fd.GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
-            if (attrs is not null && attrs.Length > 0 && fillter != null)
+            if (attrs is not null && attrs.Length > 0 && filter != null)
             {
                 foreach (DescriptionAttribute attr in attrs)
                 {
-                    if (attr.Description == fillter)
+                    if (attr.Description == filter)
                     {
                         return attr.Description;
                     }

@@ -27,8 +27,8 @@ namespace DORVOLIO.Models.Dto
     private bool DelDB_;
     private bool ConfigK_;
     private string? Language_;
-    private string? _gjson;
-    private string? _gjson2;
+    private string? _fjson;
+    private string? _fjson2;
     private EnumsProductionRecord? productionRecord = EnumsProductionRecord.无授权;
     private EnumsFeePaymentRecord? feePaymentRecord = EnumsFeePaymentRecord.无授权;
     private EnumsSalesRecord? salesRecord = EnumsSalesRecord.无授权;
@@ -159,13 +159,13 @@ namespace DORVOLIO.Models.Dto
 		[DisplayName("json")]
 		[JsonProperty()]
 		[Column(StringLength = -2)]
-		public string? fjson { get { return _gjson; } set { if (_gjson != value) { _gjson = value; OnPropertyChanged(nameof(this.fjson)); } } }
+		public string? fjson { get { return _fjson; } set { if (_fjson != value) { _fjson = value; OnPropertyChanged(nameof(this.fjson)); } } }
 
     [AutoGenerateColumn(Order = 1, Visible = false)]
 		[DisplayName("json2")]
 		[JsonProperty()]
 		[Column(StringLength = -2)]
-		public string? fjson2 { get { return _gjson2; } set { if (_gjson2 != value) { _gjson2 = value; OnPropertyChanged(nameof(this.fjson2)); } } }
+		public string? fjson2 { get { return _fjson2; } set { if (_fjson2 != value) { _fjson2 = value; OnPropertyChanged(nameof(this.fjson2)); } } }
 
     [AutoGenerateColumn(Order = 1, Visible = false)]
     [DisplayName("生产销售登记表")]

@@ -4,7 +4,7 @@ namespace DORVOLIO.Models.Entity
 {
     internal static class ObjectExtensions
     {
-        private static JsonSerializerSettings setting2 = new JsonSerializerSettings
+        private static JsonSerializerSettings indentedSettings = new JsonSerializerSettings
         {
             NullValueHandling = NullValueHandling.Ignore, // 忽略 null 值
             Formatting = Formatting.Indented              // 带格式输出
@@ -12,7 +12,7 @@ namespace DORVOLIO.Models.Entity
 
         internal static string ObjectToJsonIndented(this object obj)
         {
-            return JsonConvert.SerializeObject(obj, setting2);
+            return JsonConvert.SerializeObject(obj, indentedSettings);
         }
     }
 }
