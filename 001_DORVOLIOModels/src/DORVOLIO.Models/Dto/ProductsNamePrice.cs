@@ -140,11 +140,11 @@ namespace DORVOLIO.Models.Dto
 		[Column(StringLength = 128)]
 		public string? timestamp
 		{
-			get => this.timestamp1; set
+			get => this._timestamp; set
 			{
-				if (!String.Equals(timestamp1, value, StringComparison.Ordinal))
+				if (!String.Equals(_timestamp, value, StringComparison.Ordinal))
 				{
-					timestamp1 = value;
+					_timestamp = value;
 					OnPropertyChanged(nameof(timestamp));
 				}
 			}
@@ -166,6 +166,6 @@ namespace DORVOLIO.Models.Dto
 		private decimal unitPrice;
 		private string? userCode;
 		private string? barCode;
-		private string? timestamp1;
+		private string? _timestamp;
 	}
 }

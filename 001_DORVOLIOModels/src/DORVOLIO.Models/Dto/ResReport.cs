@@ -646,17 +646,17 @@ namespace DORVOLIO.Models.Dto
             }
         }
 
-        string serviceName;
+        string productName;
         [JsonProperty]
         [Column(StringLength = 128)]
         [DisplayName("菜品")]
         public string ProductName
         {
-            get { return serviceName; }
+            get { return productName; }
             set
             {
-                if (Equals(serviceName, value)) return;
-                serviceName = value;
+                if (Equals(productName, value)) return;
+                productName = value;
                 OnPropertyChanged("ProductName");
             }
         }
