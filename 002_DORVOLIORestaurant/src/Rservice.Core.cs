@@ -56,8 +56,8 @@ public partial class Rservice : RserviceBase
     /// <summary>
     /// 打印单据 = 打印单据预览
     /// </summary>
-    public Task<string> Printone(int orderID, EnumsRes.PrintType prntype, PrintOptions somethins, bool forceEInvoice, Func<string, string, string, bool> 打印预览)
-        => 打印单据预览(somethins, orderID, prntype, forceEInvoice, 打印预览);
+    public Task<string> Printone(int orderID, EnumsRes.PrintType prntype, PrintOptions options, bool forceEInvoice, Func<string, string, string, bool> 打印预览)
+        => 打印单据预览(options, orderID, prntype, forceEInvoice, 打印预览);
 
     /// <summary>
     /// 导出TicketBAI电子发票 = InvoiceSend

@@ -205,16 +205,16 @@ namespace DORVOLIO.Restaurant
         /// 获取小票文字
         /// </summary>
         /// <returns></returns>
-        public async Task<string> PrintAuto(int SQL_OrderID, string ticket_txt, PrintOptions somethins, Func<string, string, string, bool> 打印预览, Action<int> onRefresh)
+        public async Task<string> PrintAuto(int SQL_OrderID, string ticket_txt, PrintOptions options, Func<string, string, string, bool> 打印预览, Action<int> onRefresh)
         {
             var c = GetCustomerInfo(SQL_OrderID);
-            somethins.CustomerInfo = c;
+            options.CustomerInfo = c;
 
             var jobs = GetTicketActions(SQL_OrderID);
             bool 打印了 = false;
             foreach (string j in jobs)
             {
-                ticket_txt += this.PrintoneBig(EnumsTools.ToPrintTypeEnum(j), somethins, 打印预览);
+                ticket_txt += this.PrintoneBig(EnumsTools.ToPrintTypeEnum(j), options, 打印预览);
                 打印了 = true;
             }
             if (GetConfigBool(EnumsRes.ConfigKey._预览厨单复制到出菜口打印机) && !string.IsNullOrWhiteSpace(ticket_txt))
@@ -248,7 +248,7 @@ namespace DORVOLIO.Restaurant
             if (!打印了)
             {
                 //默认打印前台小票
-                ticket_txt = await this.Printone(SQL_OrderID, EnumsRes.PrintType.前台小票, somethins,false, 打印预览);
+                ticket_txt = await this.Printone(SQL_OrderID, EnumsRes.PrintType.前台小票, options,false, 打印预览);
             }
             //刷新主界面 
             onRefresh?.Invoke(SQL_OrderID);
@@ -258,7 +258,7 @@ namespace DORVOLIO.Restaurant
  
         #region 
 
-        public string PrintoneBig(EnumsRes.PrintType prntype, PrintOptions somethins, Func<string, string, string, bool> 打印预览)
+        public string PrintoneBig(EnumsRes.PrintType prntype, PrintOptions options, Func<string, string, string, bool> 打印预览)
         {
             string ticket_all = "";
             string ticket_txt = "";
@@ -269,13 +269,13 @@ namespace DORVOLIO.Restaurant
             string titleBigSplit = "=".PadRight(_ww, '=') + Environment.NewLine;
             string printtxt_split = "-".PadRight(_ww, '-') + Environment.NewLine;
 
-            string titleBig = GetConfig(EnumsRes.ConfigKey._小票头) + somethins?.OrderID + Environment.NewLine;
+            string titleBig = GetConfig(EnumsRes.ConfigKey._小票头) + options?.OrderID + Environment.NewLine;
             string tableName = null;
-            if (somethins.Head != null)
+            if (options.Head != null)
             {
-                titleBig = somethins.Head + Environment.NewLine;
+                titleBig = options.Head + Environment.NewLine;
             }
-            抬头客户资料(somethins, printtxt_split, ref tableName, false);
+            抬头客户资料(options, printtxt_split, ref tableName, false);
             string time = DateTime.Now.ToString("HH:mm:ss");
             string title = GetConfig(EnumsRes.ConfigKey._分类打印txt单排版_编号_名称_价格_数量) + time;
             title = title.PadRight(_ww, ' ') + Environment.NewLine;
@@ -289,7 +289,7 @@ namespace DORVOLIO.Restaurant
             string printtxtSplitTop = printtxt;
             printtxt = null;
      
-            var details = GetTicketCookDetails(somethins.OrderID, prntype, GetConfigBool(EnumsRes.ConfigKey._一个分组一张厨单分组打印));
+            var details = GetTicketCookDetails(options.OrderID, prntype, GetConfigBool(EnumsRes.ConfigKey._一个分组一张厨单分组打印));
 
             string footCookSplit = "";
             int? lastPrinter = null;
@@ -313,7 +313,7 @@ namespace DORVOLIO.Restaurant
                     {
                         ticket_all += printtxt + (lastPrinter == 0 ? PrintTypeStr : $"{PrintTypeStr} [A{lastPrinter}]") + Environment.NewLine;
                         printtxt = printtxtSplitTop + printtxt + printtxt_split;
-                        string footCookSplit2 = (somethins.Remark + Environment.NewLine);
+                        string footCookSplit2 = (options.Remark + Environment.NewLine);
                         ticket_txt = titleBig + titleCookSplit + printtxt + footCookSplit2;
 
                         printtxtCookSplit = 厨单分组打印II(ticket_txt, PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, footCookSplit2);
@@ -345,7 +345,7 @@ namespace DORVOLIO.Restaurant
                 if (prntype != EnumsRes.PrintType.前台小票)
                 {
                     //打印后立即取消打印对应的机器标记
-                    this.打印后取消对应标记(somethins.OrderID, prntype);
+                    this.打印后取消对应标记(options.OrderID, prntype);
                 }
 
                 if (GetConfigBool(EnumsRes.ConfigKey._一个菜一张厨单分开打印))
@@ -354,7 +354,7 @@ namespace DORVOLIO.Restaurant
                     string PrinterA = (lastPrinter ?? 0) == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
 
                     printtxt = printtxtSplitTop + printtxt + printtxt_split;
-                    string total = (somethins.Remark + Environment.NewLine);
+                    string total = (options.Remark + Environment.NewLine);
                     ticket_txt = titleBig + titleCookSplit + printtxt + total;
                     printtxtCookSplit = 厨单分开打印(ticket_txt, PrintTypeStr, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, PrinterA, total);
                     ticket_all += ticket_txt;
@@ -366,10 +366,10 @@ namespace DORVOLIO.Restaurant
                 ticket_all += (printtxt)  + $" [A{lastPrinter}]" + Environment.NewLine;
                 printtxt = printtxtSplitTop + printtxt + printtxt_split;
                 string Qty = "";
-                string total = somethins.Remark;
+                string total = options.Remark;
 
 
-                string people = SQL_quiry1(($"SELECT [Body]  FROM [Orders] where [OrderID]={somethins.OrderID}"));
+                string people = SQL_quiry1(($"SELECT [Body]  FROM [Orders] where [OrderID]={options.OrderID}"));
                 if (IsNumeric(people))
                 {
                     total += "人数：" + people;

@@ -20,10 +20,10 @@ namespace DORVOLIO.Restaurant
         /// <summary>
         /// orderID:在取消结账时，orderID为请求原始单号
         /// </summary>
-        public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions somethins, bool forceEInvoice,
+        public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions options, bool forceEInvoice,
             Func<string, string, string, bool> 打印预览)
         {
-            Orders_hitory OrdersModel = GetTicketHitory(somethins.OrderID);
+            Orders_hitory OrdersModel = GetTicketHitory(options.OrderID);
             string head = OrdersModel.FacturaID?.ToString() ?? "";
             string head2 = "";
             string sFacturation = "";
@@ -33,7 +33,7 @@ namespace DORVOLIO.Restaurant
             if (GetConfigBool(ConfigKey.IsInvoiceII))
             {
                 head2 =
-                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={somethins.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
+                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
                 head2 = SQL_quiry1(head2);
             }
 
@@ -64,13 +64,13 @@ namespace DORVOLIO.Restaurant
             string? TaxOut = null;
             string? TelOut = null;
             // 小票抬头
-            if (somethins.PrnTicketFootNvLogo)
+            if (options.PrnTicketFootNvLogo)
             {
                 NVlogoOUT = DORVOLIO.Services.Printer_ESC_POS.PrnNVlogo(NVlogoOUT) + Environment.NewLine;
             }
 
-            小票抬头(somethins, ref NVlogoOUT, ref companyOUT, TaxOut, TelOut);
-            抬头客户资料(somethins, borderLet2, ref companyOUT, true);
+            小票抬头(options, ref NVlogoOUT, ref companyOUT, TaxOut, TelOut);
+            抬头客户资料(options, borderLet2, ref companyOUT, true);
 
 
             try
@@ -79,7 +79,7 @@ namespace DORVOLIO.Restaurant
                 if (!string.IsNullOrWhiteSpace(InvoiceInfo) && InvoiceInfo.Contains(":"))
                 {
                     string[] arrInvoice = InvoiceInfo.Split(':');
-                    somethins.InvoiceInfo = "Cliente: " + "\r\n" + "  "
+                    options.InvoiceInfo = "Cliente: " + "\r\n" + "  "
                                                        + arrInvoice[0]
                                                        + "\r\n" + "  CIF: " + arrInvoice[1]
                                                        + "\r\n" + "  " + arrInvoice[2] + "   " +
@@ -103,16 +103,16 @@ namespace DORVOLIO.Restaurant
 
             string head2_OUT = GetConfig(ConfigKey.PrnDate) + OrdersModel.OrderDate.Value.ToString("dd/MM/yyyy");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
-            if (somethins.Head != null)
+            if (options.Head != null)
             {
-                head_OUT = somethins.Head;
+                head_OUT = options.Head;
             }
             else if (sFacturation != null && sFacturation.Length > 0)
             {
                 head2_OUT = "";
                 head_OUT = "";
             }
-            else if (head2?.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            else if (head2?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
                 head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
             }
@@ -122,7 +122,7 @@ namespace DORVOLIO.Restaurant
             }
             else
             {
-                head_OUT = GetConfig(ConfigKey.PrnOrder) + somethins.OrderID;
+                head_OUT = GetConfig(ConfigKey.PrnOrder) + options.OrderID;
             }
 
             head_OUT = head_OUT?.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
@@ -143,9 +143,9 @@ namespace DORVOLIO.Restaurant
             ECPOSHEAD += head2_OUT;
             ECPOSHEAD += head_OUT;
             //FacturaID、AlbaranID、OrderID
-            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                ECPOSHEAD = ECPOSHEAD + borderLet2 + somethins.InvoiceInfo + borderLet2 + Environment.NewLine;
+                ECPOSHEAD = ECPOSHEAD + borderLet2 + options.InvoiceInfo + borderLet2 + Environment.NewLine;
             }
 
             //输出顾客订单
@@ -164,7 +164,7 @@ namespace DORVOLIO.Restaurant
 
             int prnLino = 0;
             //查询结果资料集处理
-            List<Orders_hitory_Details> zt = GetTicketDetailsHitory(somethins.OrderID);
+            List<Orders_hitory_Details> zt = GetTicketDetailsHitory(options.OrderID);
             foreach (Orders_hitory_Details details in zt)
             {
                 prnLino++;
@@ -228,7 +228,7 @@ namespace DORVOLIO.Restaurant
             string outFooter = string.IsNullOrWhiteSpace(PrintTypeStr)
                 ? ""
                 : "Impresion：" + PrintTypeStr + Environment.NewLine
-                  + somethins.Remark;
+                  + options.Remark;
 
 
             try
@@ -251,7 +251,7 @@ namespace DORVOLIO.Restaurant
             {
             }
 
-            outFooter = 票脚(somethins, outFooter);
+            outFooter = 票脚(options, outFooter);
 
             string inpt2 = "";
 
@@ -289,24 +289,24 @@ namespace DORVOLIO.Restaurant
         }
 
 
-        private string 抬头客户资料(PrintOptions somethins, string input2, ref string head2, bool Orders_hitory = false)
+        private string 抬头客户资料(PrintOptions options, string input2, ref string head2, bool Orders_hitory = false)
         {
             //客户资料（老行 18178）==============================
-            if (somethins.CustomerInfo?.CompanyName != null)
+            if (options.CustomerInfo?.CompanyName != null)
             {
-                if (somethins.CustomerInfo?.CompanyName.Length > 0)
+                if (options.CustomerInfo?.CompanyName.Length > 0)
                 {
                     var OrdersNumField = Orders_hitory == true ? "Orders_hitory" : "Orders";
                     string soShipCustomerID =
-                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={somethins.OrderID}";
+                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={options.OrderID}";
                     soShipCustomerID = SQL_quiry1(soShipCustomerID);
                     bool EntrycashorCard =
                         GetConfigBool(ConfigKey.IsShipTelCheck) &&
-                        somethins.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
+                        options.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
                     //检查是否堂食
-                    bool ExternalDelivery = somethins.Remark.Contains("Forma: 外 卖") ||
-                                            somethins.Remark.Contains("Forma: TakeAway") ||
-                                            somethins.Remark.Contains("Forma: Para llevar");
+                    bool ExternalDelivery = options.Remark.Contains("Forma: 外 卖") ||
+                                            options.Remark.Contains("Forma: TakeAway") ||
+                                            options.Remark.Contains("Forma: Para llevar");
                     if (
                         soShipCustomerID != "0"
                         &&
@@ -315,28 +315,28 @@ namespace DORVOLIO.Restaurant
                          ExternalDelivery))
                     {
                         head2 = head2 + Environment.NewLine +
-                                         input2 + GetConfig(ConfigKey.PrnDelivery) + somethins.CustomerInfo.CompanyName +
+                                         input2 + GetConfig(ConfigKey.PrnDelivery) + options.CustomerInfo.CompanyName +
                                          Environment.NewLine;
-                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        if (string.IsNullOrWhiteSpace(options.ShipType))
                         {
-                            somethins.ShipType = "takeaway";
+                            options.ShipType = "takeaway";
                         }
                     }
                     else
                     {
                         head2 = head2 + Environment.NewLine +
-                                         GetConfig(ConfigKey.PrnCustomer) + somethins.CustomerInfo.CompanyName +
+                                         GetConfig(ConfigKey.PrnCustomer) + options.CustomerInfo.CompanyName +
                                          Environment.NewLine;
-                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        if (string.IsNullOrWhiteSpace(options.ShipType))
                         {
-                            somethins.ShipType = "inside";
+                            options.ShipType = "inside";
                         }
                     }
 
-                    head2 = 读取抬头信息(somethins.CustomerInfo.Address, head2);
-                    head2 = 读取抬头信息(somethins.CustomerInfo.City, head2, false, ",");
-                    head2 = 读取抬头信息(somethins.CustomerInfo.PostalCode, head2, true, ",");
-                    head2 = 读取抬头信息(somethins.CustomerInfo.Phone, head2, false, GetConfig(ConfigKey.PrnSep));
+                    head2 = 读取抬头信息(options.CustomerInfo.Address, head2);
+                    head2 = 读取抬头信息(options.CustomerInfo.City, head2, false, ",");
+                    head2 = 读取抬头信息(options.CustomerInfo.PostalCode, head2, true, ",");
+                    head2 = 读取抬头信息(options.CustomerInfo.Phone, head2, false, GetConfig(ConfigKey.PrnSep));
                 }
             }
 
@@ -361,9 +361,9 @@ namespace DORVOLIO.Restaurant
         }
 
 
-        private string 票脚(PrintOptions somethins, string foot)
+        private string 票脚(PrintOptions options, string foot)
         {
-            foot += somethins.Remark;
+            foot += options.Remark;
 
 
             if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnAdvert)))
@@ -384,13 +384,13 @@ namespace DORVOLIO.Restaurant
             return foot;
         }
 
-        private void 小票抬头(PrintOptions somethins, ref string LogoOUT, ref string head2, string companyOUT,
+        private void 小票抬头(PrintOptions options, ref string LogoOUT, ref string head2, string companyOUT,
             string TelOUT)
         {
             if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnHeader)))
             {
                 LogoOUT = LogoOUT + GetConfig(ConfigKey.PrnHeader) + Environment.NewLine;
-                LogoOUT = 读取抬头信息(somethins.CompanyName2, LogoOUT, true);
+                LogoOUT = 读取抬头信息(options.CompanyName2, LogoOUT, true);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTitle), head2);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnDir), head2, true);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTax), head2);
@@ -401,9 +401,9 @@ namespace DORVOLIO.Restaurant
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnWeb), head2, false,
                     "  Wechat: ");
             }
-            else if (somethins.Head2 != null)
+            else if (options.Head2 != null)
             {
-                head2 = somethins.Head2;
+                head2 = options.Head2;
             }
             else if (companyOUT != null && TelOUT == null)
             {
@@ -431,7 +431,7 @@ namespace DORVOLIO.Restaurant
         #endregion
 
 
-        public string PrintDayReport(PrintType prntype, PrintOptions somethins, DateTime orderDate1,
+        public string PrintDayReport(PrintType prntype, PrintOptions options, DateTime orderDate1,
             Func<string, string, string, bool> 打印预览)
         {
             ReportOptions _ReportOptions = new ReportOptions()
@@ -463,16 +463,16 @@ namespace DORVOLIO.Restaurant
             string head = "";
             string TaxOUT = "";
             string TelOUT = "";
-            小票抬头(somethins, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
+            小票抬头(options, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
 
 
             string head_OUT1 = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
             head_OUT1 = "Fecha: " + head_OUT1;
             head_OUT1 = head_OUT1.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
-            if (somethins.Head != null)
+            if (options.Head != null)
             {
-                head = somethins.Head;
+                head = options.Head;
             }
 
             head = head.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
@@ -481,9 +481,9 @@ namespace DORVOLIO.Restaurant
             inpt += head2_OUT;
             inpt += head_OUT1;
             inpt += head;
-            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                inpt = inpt + borderLet2 + somethins.InvoiceInfo +
+                inpt = inpt + borderLet2 + options.InvoiceInfo +
                        borderLet2 + Environment.NewLine;
             }
 
@@ -541,7 +541,7 @@ namespace DORVOLIO.Restaurant
 
             //Foot ###########################################
 
-            string foot = 票脚(somethins, "");
+            string foot = 票脚(options, "");
 
 
             //Totals
@@ -766,7 +766,7 @@ namespace DORVOLIO.Restaurant
             }
 
             string Output = "";
-            var somethins = new PrintOptions()
+            var options = new PrintOptions()
             {
                 OrderID = orderID ?? 0,
                 ShipType = "",
@@ -781,7 +781,7 @@ namespace DORVOLIO.Restaurant
             {
                 try
                 {
-                    int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).Count();
+                    int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).Count();
                     if (count == 0)
                     {
                         {
@@ -795,8 +795,8 @@ namespace DORVOLIO.Restaurant
 
                 try
                 {
-                    somethins.Remark = fsql.Select<ResOrders>()
-                        .Where(a => a.OrderID == somethins.OrderID)
+                    options.Remark = fsql.Select<ResOrders>()
+                        .Where(a => a.OrderID == options.OrderID)
                         .First(a => a.Remark ?? "");
                 }
                 catch
@@ -829,7 +829,7 @@ namespace DORVOLIO.Restaurant
                     _ => EnumsRes.打印队列格式.发票
                 };
 
-                long rt = AddTaskList(somethins.OrderID.ToString(), DbType, null);
+                long rt = AddTaskList(options.OrderID.ToString(), DbType, null);
                 打印预览?.Invoke("使用打印队列 " + (rt == 1 ? "" : "[出错]"), null, null);
                 return $"使用打印队列:{rt}";
             }
@@ -837,27 +837,27 @@ namespace DORVOLIO.Restaurant
             switch (prntype)
             {
                 case PrintType.Printone:
-                    Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                    Output = await Printone(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     break;
                 case PrintType.PrintAuto:
-                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    Output = await PrintAuto(options.OrderID, Output, options, 打印预览, onRefresh);
                     break;
                 case PrintType.PrintdaySale:
-                    Output = PrintDayReport(prntype, somethins, orderDate1 ?? DateTime.Now.Date, 打印预览);
+                    Output = PrintDayReport(prntype, options, orderDate1 ?? DateTime.Now.Date, 打印预览);
                     break;
                 case PrintType.打印历史账单:
                     if (G.isReportHistory)
                     {
-                        Output = PrintoneHistory(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                        Output = PrintoneHistory(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     }
                     else
                     {
-                        Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                        Output = await Printone(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     }
 
                     break;
                 default:
-                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    Output = await PrintAuto(options.OrderID, Output, options, 打印预览, onRefresh);
                     break;
             }
 

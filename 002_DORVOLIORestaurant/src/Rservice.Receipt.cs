@@ -18,29 +18,29 @@ namespace DORVOLIO.Restaurant;
 public partial class Rservice
 {
     public async Task<string> 打印单据预览(
-        PrintOptions somethins,
+        PrintOptions options,
         int orderID,
         EnumsRes.PrintType prntype,
         bool forceEInvoice,
         Func<string, string, string, bool> 打印预览)
     {
         // 获取客户信息
-        if (somethins.CustomerInfo == null)
+        if (options.CustomerInfo == null)
         {
             var customer = GetCustomerInfo(orderID);
-            somethins.CustomerInfo = customer;
+            options.CustomerInfo = customer;
         }
 
         if (prntype != EnumsRes.PrintType.prn_invoice)
         {
             // 自动打印相关发票信息
-            PrintAuto(orderID, false, false, somethins.MiniFace);
+            PrintAuto(orderID, false, false, options.MiniFace);
 
-            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' || InvoiceLabel ||']'  else '' end || case when FacturaID is not null then cast(FacturaID as text)  else '' end as FacturaID  FROM Orders where OrderID={somethins.OrderID}");
+            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' || InvoiceLabel ||']'  else '' end || case when FacturaID is not null then cast(FacturaID as text)  else '' end as FacturaID  FROM Orders where OrderID={options.OrderID}");
         }
 
         // 查询不含退单的发票信息
-        var ticket = GetTicket(somethins.OrderID);
+        var ticket = GetTicket(options.OrderID);
         string invoice = ticket.FacturaID == null ? "" : ticket.FacturaID.ToString() ?? "";
         string vouching = "";
         string QRcode = "";
@@ -50,7 +50,7 @@ public partial class Rservice
         // 系统配置开启 订单重复保修功能
         if (GetConfigBool(EnumsRes.ConfigKey.Repeated_Warranty))
         {
-            var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={somethins.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
+            var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
             vouching = SQL_quiry1(sql_vouching);
         }
 
@@ -58,17 +58,17 @@ public partial class Rservice
         if (!string.IsNullOrEmpty(S.TicketBAICode))
         {
             // 处理TicketBAI相关信息
-            处理票号(ref ba_result, somethins.OrderID, ref ba_hasvog, ref QRcode);
+            处理票号(ref ba_result, options.OrderID, ref ba_hasvog, ref QRcode);
 
             // 是否强制生成发票
             if (forceEInvoice && string.IsNullOrEmpty(QRcode))
             {
                 // 导出TicketBAI发票
-                var ticketBAI = await 导出TicketBAI(somethins.OrderID, GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup), GetConfigInt(EnumsRes.ConfigKey.Export_Qr_Max_Size) / 100);
+                var ticketBAI = await 导出TicketBAI(options.OrderID, GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup), GetConfigInt(EnumsRes.ConfigKey.Export_Qr_Max_Size) / 100);
                 if (ticketBAI.ErrorCode == 0)
                 {
                     var qr = ticketBAI.factura.qr;
-                    处理票号(ref ba_result, somethins.OrderID, ref ba_hasvog, ref QRcode);
+                    处理票号(ref ba_result, options.OrderID, ref ba_hasvog, ref QRcode);
                 }
                 else
                 {
@@ -92,10 +92,10 @@ public partial class Rservice
         string other = null;
         string dateLine = null;
         string PrnParameter = null;
-        decimal total = OrderTotal(somethins.OrderID, prntype != EnumsRes.PrintType.prn_invoice);
+        decimal total = OrderTotal(options.OrderID, prntype != EnumsRes.PrintType.prn_invoice);
 
         // 打印NV Logo相关
-        if (somethins.PrnTicketFootNvLogo)
+        if (options.PrnTicketFootNvLogo)
         {
             sSqlStr = Printer_ESC_POS.PrnNVlogo(sSqlStr) + Environment.NewLine;
         }
@@ -103,17 +103,17 @@ public partial class Rservice
         // 更新历史总价
         if (prntype != EnumsRes.PrintType.prn_invoice)
         {
-            string sql = $"Update  Orders set  HisTotal=SubTotal where (HisTotal<SubTotal or HisTotal is null) and OrderID={somethins.OrderID}";
+            string sql = $"Update  Orders set  HisTotal=SubTotal where (HisTotal<SubTotal or HisTotal is null) and OrderID={options.OrderID}";
             SQL_quiry1(sql);
         }
 
         // 生成小票抬头
-        小票抬头(somethins, ref sSqlStr, ref top, PrnParameter, other);
+        小票抬头(options, ref sSqlStr, ref top, PrnParameter, other);
 
         // 客户资料部分
-        if (!forceEInvoice || string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+        if (!forceEInvoice || string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
-            抬头客户资料(somethins, newline2, ref top, false);
+            抬头客户资料(options, newline2, ref top, false);
         }
 
         // 日期信息
@@ -123,16 +123,16 @@ public partial class Rservice
         dateLine = dateLine.PadRight(maxWidth, ' ') + Environment.NewLine;
 
         // 发票/单据号信息
-        if (somethins.Head != null)
+        if (options.Head != null)
         {
-            customerInfo = somethins.Head;
+            customerInfo = options.Head;
         }
         else if (ba_hasvog != null && ba_hasvog.Length > 0)
         {
             dateLine = "";
             customerInfo = "";
         }
-        else if (vouching?.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+        else if (vouching?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
             customerInfo = GetConfig(EnumsRes.ConfigKey.Voucher) + invoice;
         }
@@ -142,7 +142,7 @@ public partial class Rservice
         }
         else
         {
-            customerInfo = GetConfig(EnumsRes.ConfigKey.Number_No_Ticket) + somethins?.OrderID;
+            customerInfo = GetConfig(EnumsRes.ConfigKey.Number_No_Ticket) + options?.OrderID;
         }
 
         customerInfo = (customerInfo?.PadRight(maxWidth, ' ') + Environment.NewLine);
@@ -159,9 +159,9 @@ public partial class Rservice
         head += top;
         head += dateLine;
         head += customerInfo;
-        if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+        if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
-            head += newline2 + somethins.InvoiceInfo + newline2 + Environment.NewLine;
+            head += newline2 + options.InvoiceInfo + newline2 + Environment.NewLine;
         }
 
         // 产品列表部分
@@ -176,7 +176,7 @@ public partial class Rservice
         body += newline2;
 
         int iSum = 0;
-        var details = GetTicketDetails(somethins.OrderID);
+        var details = GetTicketDetails(options.OrderID);
 
         foreach (ResOrderDetails RSDetail in details)
         {
@@ -241,7 +241,7 @@ public partial class Rservice
                 if (prntype != EnumsRes.PrintType.prn_all)
                 {
                     // 清除打印标记
-                    打印后取消对应标记(somethins.OrderID, prntype);
+                    打印后取消对应标记(options.OrderID, prntype);
                 }
             }
         }
@@ -257,7 +257,7 @@ public partial class Rservice
         if (prntype == EnumsRes.PrintType.prn_all)
         {
             other2 = "";
-            prntypestr = (somethins.ShipType ?? "takeaway") switch
+            prntypestr = (options.ShipType ?? "takeaway") switch
             {
                 "takeaway" => "外卖",
                 "inside" => "店内",
@@ -266,7 +266,7 @@ public partial class Rservice
             };
             other2 = prntypestr;
             paymenttypestr = "";
-            prntypestr = (somethins.PaymentType ?? "cash") switch
+            prntypestr = (options.PaymentType ?? "cash") switch
             {
                 "cash" => "现金",
                 "vor" => "饭票",
@@ -275,7 +275,7 @@ public partial class Rservice
             };
             paymenttypestr = prntypestr;
 
-            var jiezhang = fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).First(a => a.Status);
+            var jiezhang = fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).First(a => a.Status);
             if (prntype != EnumsRes.PrintType.prn_invoice && jiezhang != "已结账")
             {
                 string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -291,25 +291,25 @@ public partial class Rservice
 
                 fsql.Ado.ExecuteNonQuery(sql, new
                 {
-                    Remark = somethins.Remark ?? "",
-                    ShipType = somethins.ShipType ?? "",
-                    PaymentType = somethins.PaymentType ?? "",
+                    Remark = options.Remark ?? "",
+                    ShipType = options.ShipType ?? "",
+                    PaymentType = options.PaymentType ?? "",
                     OrderDate = DateTime.Now.Date,
                     RequiredDate = now,
                     SubTotal = total,
-                    OrderID = somethins.OrderID
+                    OrderID = options.OrderID
                 });
             }
             
             other = "Tipo：" + other2 + Environment.NewLine +
                    "Metodo de pago： " + paymenttypestr + Environment.NewLine +
                    (string.IsNullOrWhiteSpace(printername) ? "" : " Impresion：") + printername + Environment.NewLine +
-                   somethins.Remark;
+                   options.Remark;
         }
         else
         {
             other = (string.IsNullOrWhiteSpace(printername) ? "" : "Impresion：") + printername + Environment.NewLine +
-                   somethins.Remark;
+                   options.Remark;
         }
 
         // 设置票脚
@@ -328,9 +328,9 @@ public partial class Rservice
         }
         catch { }
 
-        other = 票脚(somethins, other);
+        other = 票脚(options, other);
 
-        var discount = ObjectExtensions.ToDecimal(fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).First(a => a.Discount ?? 0));
+        var discount = ObjectExtensions.ToDecimal(fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).First(a => a.Discount ?? 0));
 
         string ss111;
         if (discount != 0)
@@ -347,7 +347,7 @@ public partial class Rservice
 
         if (GetConfigBool(EnumsRes.ConfigKey.PhoneFoot))
         {
-            string phoneDigits = somethins.OrderID.ToString();
+            string phoneDigits = options.OrderID.ToString();
             try
             {
                 ss += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (phoneDigits.Length > 3 ? phoneDigits.Substring(phoneDigits.Length - 3, 3) : phoneDigits) + Environment.NewLine;
