@@ -27,8 +27,7 @@ public partial class Rservice
         // 获取客户信息
         if (options.CustomerInfo == null)
         {
-            var customer = GetCustomerInfo(orderID);
-            options.CustomerInfo = customer;
+            options.CustomerInfo = GetCustomerInfo(orderID);
         }
 
         if (prntype != EnumsRes.PrintType.prn_invoice)
@@ -43,9 +42,9 @@ public partial class Rservice
         var ticket = GetTicket(options.OrderID);
         string invoice = ticket.FacturaID == null ? "" : ticket.FacturaID.ToString() ?? "";
         string vouching = "";
-        string QRcode = "";
-        string ba_result = "";
-        string ba_hasvog = "";
+        string eInvoiceUUID = "";
+        string eInvoiceText = "";
+        string eInvoiceUrl = "";
 
         // 系统配置开启 订单重复保修功能
         if (GetConfigBool(EnumsRes.ConfigKey.Repeated_Warranty))
@@ -58,17 +57,17 @@ public partial class Rservice
         if (!string.IsNullOrEmpty(S.TicketBAICode))
         {
             // 处理TicketBAI相关信息
-            处理票号(ref ba_result, options.OrderID, ref ba_hasvog, ref QRcode);
+            处理票号(ref eInvoiceText, options.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
 
             // 是否强制生成发票
-            if (forceEInvoice && string.IsNullOrEmpty(QRcode))
+            if (forceEInvoice && string.IsNullOrEmpty(eInvoiceUUID))
             {
                 // 导出TicketBAI发票
                 var ticketBAI = await 导出TicketBAI(options.OrderID, GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup), GetConfigInt(EnumsRes.ConfigKey.Export_Qr_Max_Size) / 100);
                 if (ticketBAI.ErrorCode == 0)
                 {
                     var qr = ticketBAI.factura.qr;
-                    处理票号(ref ba_result, options.OrderID, ref ba_hasvog, ref QRcode);
+                    处理票号(ref eInvoiceText, options.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
                 }
                 else
                 {
@@ -78,14 +77,14 @@ public partial class Rservice
         }
         // 根据打印类型选择打印机
         string result = "";
-        string printername = "";
-        string AB_Word = G.CFG_Printer;
+        string printTypeStr = "";
+        string printer = G.CFG_Printer;
         int maxWidth = 48;
-        选择打印机(prntype, invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0, ref printername, ref AB_Word, ref maxWidth);
+        选择打印机(prntype, invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0, ref printTypeStr, ref printer, ref maxWidth);
         string newline = ("".PadRight(maxWidth, '=') + Environment.NewLine);
         string newline2 = ("".PadRight(maxWidth, '-') + Environment.NewLine);
         
-        string sSqlStr = "";
+        string logo = "";
         // 初始化各个区块变量
         string top = null;
         string customerInfo = null;
@@ -97,7 +96,7 @@ public partial class Rservice
         // 打印NV Logo相关
         if (options.PrnTicketFootNvLogo)
         {
-            sSqlStr = Printer_ESC_POS.PrnNVlogo(sSqlStr) + Environment.NewLine;
+            logo = Printer_ESC_POS.PrnNVlogo(logo) + Environment.NewLine;
         }
 
         // 更新历史总价
@@ -108,7 +107,7 @@ public partial class Rservice
         }
 
         // 生成小票抬头
-        小票抬头(options, ref sSqlStr, ref top, PrnParameter, other);
+        小票抬头(options, ref logo, ref top, PrnParameter, other);
 
         // 客户资料部分
         if (!forceEInvoice || string.IsNullOrWhiteSpace(options.InvoiceInfo))
@@ -127,7 +126,7 @@ public partial class Rservice
         {
             customerInfo = options.Head;
         }
-        else if (ba_hasvog != null && ba_hasvog.Length > 0)
+        else if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
         {
             dateLine = "";
             customerInfo = "";
@@ -147,7 +146,7 @@ public partial class Rservice
 
         customerInfo = (customerInfo?.PadRight(maxWidth, ' ') + Environment.NewLine);
 
-        string ticketHead = sSqlStr;
+        string ticketHead = logo;
         if (!GetConfigBool(EnumsRes.ConfigKey.Print_Qr_Head))
         {
             ticketHead = "";
@@ -178,56 +177,56 @@ public partial class Rservice
         int iSum = 0;
         var details = GetTicketDetails(options.OrderID);
 
-        foreach (ResOrderDetails RSDetail in details)
+        foreach (ResOrderDetails detail in details)
         {
             iSum = iSum + 1;
             if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice && prntype != EnumsRes.PrintType.Printone)
             {
-                body = body + (RSDetail.PrnQty ?? 0).ToString("F0").PadRight(4, c);
+                body = body + (detail.PrnQty ?? 0).ToString("F0").PadRight(4, c);
             }
             else
             {
-                body = body + (RSDetail.Quantity ?? 0).ToString("F0").PadRight(4, c);
+                body = body + (detail.Quantity ?? 0).ToString("F0").PadRight(4, c);
             }
-            if (RSDetail.ProductName.Contains("*"))
+            if (detail.ProductName.Contains("*"))
             {
                 if (GetConfigBool(EnumsRes.ConfigKey.isFirstPart))
                 {
-                    RSDetail.ProductName = GetNamePart(RSDetail.ProductName, 0);
+                    detail.ProductName = GetNamePart(detail.ProductName, 0);
                 }
                 else if (GetConfigBool(EnumsRes.ConfigKey.isTwoPart))
                 {
-                    RSDetail.ProductName = GetNamePart(RSDetail.ProductName, 1);
+                    detail.ProductName = GetNamePart(detail.ProductName, 1);
                 }
             }
-            int len = (Encoding.Default.GetByteCount(RSDetail.ProductName));
+            int len = (Encoding.Default.GetByteCount(detail.ProductName));
             if (len > detailsWidth)
             {
-                var yy = Encoding.Default.GetChars(Encoding.Default.GetBytes(RSDetail.ProductName), 0, detailsWidth);
-                RSDetail.ProductName = new string(yy).Replace("?", " ");
+                var chars = Encoding.Default.GetChars(Encoding.Default.GetBytes(detail.ProductName), 0, detailsWidth);
+                detail.ProductName = new string(chars).Replace("?", " ");
             }
             else
             {
-                String temppp = " ";
+                String padding = " ";
                 try
                 {
-                    temppp = temppp.PadRight(detailsWidth - len, c);
+                    padding = padding.PadRight(detailsWidth - len, c);
                 }
                 catch
                 {
                     try
                     {
-                        temppp = temppp.PadRight(detailsWidth - len, c);
+                        padding = padding.PadRight(detailsWidth - len, c);
                     }
                     catch
                     {
                     }
                 }
-                RSDetail.ProductName = RSDetail.ProductName + temppp;
+                detail.ProductName = detail.ProductName + padding;
             }
-            body = body + RSDetail.ProductName;
-            body = body + RSDetail.UnitPrice.ToString("N2").PadLeft(6, c); //单价
-            body = body + RSDetail.Total.ToString("N2").PadLeft(6, c); //小计
+            body = body + detail.ProductName;
+            body = body + detail.UnitPrice.ToString("N2").PadLeft(6, c); //单价
+            body = body + detail.Total.ToString("N2").PadLeft(6, c); //小计
             body = body + Environment.NewLine;
 
             if (prntype != EnumsRes.PrintType.prn_invoice)
@@ -235,7 +234,7 @@ public partial class Rservice
                 if (prntype == EnumsRes.PrintType.prn_all)
                 {
                     // 处理数量
-                    结账操作菜品数量(RSDetail.ProductID, (int)(RSDetail.Quantity ?? 0));
+                    结账操作菜品数量(detail.ProductID, (int)(detail.Quantity ?? 0));
                 }
 
                 if (prntype != EnumsRes.PrintType.prn_all)
@@ -249,34 +248,28 @@ public partial class Rservice
         body = body + newline2;
 
         // 处理配送类型和支付方式
-        string other2 = "";
-        string shiptypestr = "";
-        string paymenttypestr = "";
-        string prntypestr;
+        string shipType = "";
+        string paymentType = "";
 
         if (prntype == EnumsRes.PrintType.prn_all)
         {
-            other2 = "";
-            prntypestr = (options.ShipType ?? "takeaway") switch
+            shipType = (options.ShipType ?? "takeaway") switch
             {
                 "takeaway" => "外卖",
                 "inside" => "店内",
                 "takemyself" => "自提",
                 _ => "外卖"
             };
-            other2 = prntypestr;
-            paymenttypestr = "";
-            prntypestr = (options.PaymentType ?? "cash") switch
+            paymentType = (options.PaymentType ?? "cash") switch
             {
                 "cash" => "现金",
                 "vor" => "饭票",
                 "other" => "其他",
                 _ => "现金"
             };
-            paymenttypestr = prntypestr;
 
-            var jiezhang = fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).First(a => a.Status);
-            if (prntype != EnumsRes.PrintType.prn_invoice && jiezhang != "已结账")
+            var status = fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).First(a => a.Status);
+            if (prntype != EnumsRes.PrintType.prn_invoice && status != "已结账")
             {
                 string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 string sql = @"UPDATE Orders SET 
@@ -301,25 +294,25 @@ public partial class Rservice
                 });
             }
             
-            other = "Tipo：" + other2 + Environment.NewLine +
-                   "Metodo de pago： " + paymenttypestr + Environment.NewLine +
-                   (string.IsNullOrWhiteSpace(printername) ? "" : " Impresion：") + printername + Environment.NewLine +
+            other = "Tipo：" + shipType + Environment.NewLine +
+                   "Metodo de pago： " + paymentType + Environment.NewLine +
+                   (string.IsNullOrWhiteSpace(printTypeStr) ? "" : " Impresion：") + printTypeStr + Environment.NewLine +
                    options.Remark;
         }
         else
         {
-            other = (string.IsNullOrWhiteSpace(printername) ? "" : "Impresion：") + printername + Environment.NewLine +
+            other = (string.IsNullOrWhiteSpace(printTypeStr) ? "" : "Impresion：") + printTypeStr + Environment.NewLine +
                    options.Remark;
         }
 
         // 设置票脚
         try
         {
-            if (ba_hasvog != null && ba_hasvog.Length > 0)
+            if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
             {
-                ba_result = ba_result + QRcode + "\r\n";
-                ba_result = ba_result + Printer_ESC_POS.QrCode(ba_hasvog, 7, 0, 2, 0) + "\r\n\r\n";
-                other = ba_result;
+                eInvoiceText = eInvoiceText + eInvoiceUUID + "\r\n";
+                eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, 0, 2, 0) + "\r\n\r\n";
+                other = eInvoiceText;
             }
             else if (GetConfigBool(EnumsRes.ConfigKey.show_vat) || invoice.Length > 0)
             {
@@ -332,52 +325,51 @@ public partial class Rservice
 
         var discount = ObjectExtensions.ToDecimal(fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).First(a => a.Discount ?? 0));
 
-        string ss111;
+        string discountLines;
         if (discount != 0)
         {
-            ss111 = GetConfig(EnumsRes.ConfigKey.Amount2) + (total + discount).ToString("N2") + Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Discounts) + discount.ToString("N2") + Environment.NewLine;
+            discountLines = GetConfig(EnumsRes.ConfigKey.Amount2) + (total + discount).ToString("N2") + Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Discounts) + discount.ToString("N2") + Environment.NewLine;
         }
         else
         {
-            ss111 = "";
+            discountLines = "";
         }
 
-        string ss11 = ss111;
-        string ss = ss11 + GetConfig(EnumsRes.ConfigKey.Total) + total.ToString("N2") + Environment.NewLine;
+        string totalLines = discountLines + GetConfig(EnumsRes.ConfigKey.Total) + total.ToString("N2") + Environment.NewLine;
 
         if (GetConfigBool(EnumsRes.ConfigKey.PhoneFoot))
         {
             string phoneDigits = options.OrderID.ToString();
             try
             {
-                ss += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (phoneDigits.Length > 3 ? phoneDigits.Substring(phoneDigits.Length - 3, 3) : phoneDigits) + Environment.NewLine;
+                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (phoneDigits.Length > 3 ? phoneDigits.Substring(phoneDigits.Length - 3, 3) : phoneDigits) + Environment.NewLine;
             }
             catch
             {
-                ss += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + phoneDigits + Environment.NewLine;
+                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + phoneDigits + Environment.NewLine;
             }
         }
 
-        string needprint = ticketHead + head + body + ss + Environment.NewLine + other;
+        string output = ticketHead + head + body + totalLines + Environment.NewLine + other;
 
         // 打印预览
-        if (打印预览(needprint, printername, null))
+        if (打印预览(output, printTypeStr, null))
         {
-            if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && other2 == "外卖")
+            if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && shipType == "外卖")
             {
-                打印预览(needprint + "<Copia>", printername, null);
+                打印预览(output + "<Copia>", printTypeStr, null);
             }
-            return needprint;
+            return output;
         }
 
         // 生成ESC/POS打印命令
-        Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, ss, other, AB_Word, "9100", true, true, false, 0, null);
-        if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && other2 == "外卖")
+        Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, totalLines, other, printer, "9100", true, true, false, 0, null);
+        if (GetConfigBool(EnumsRes.ConfigKey.Print_Copy) && shipType == "外卖")
         {
-            Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, ss, other, AB_Word, "9100", true, true, false, 1, "<Copia>");
+            Printer_ESC_POS.PrnTicket(this, ticketHead, head, body, totalLines, other, printer, "9100", true, true, false, 1, "<Copia>");
         }
 
-        return needprint;
+        return output;
     }
 
     /// <summary>
@@ -401,9 +393,9 @@ public partial class Rservice
                 invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
                 var json_request = JsonConvert.SerializeObject(invoice, setting);
                 Console.WriteLine(JsonConvert.SerializeObject(invoice, setting2).Green());
-                var response_str = await VerificarFactura(json_request);
-                var response_ = JsonConvert.DeserializeObject<FacturaExistRespone>(response_str);
-                if (response_ == null)
+                var responseStr = await VerificarFactura(json_request);
+                var response = JsonConvert.DeserializeObject<FacturaExistRespone>(responseStr);
+                if (response == null)
                 {
                     return new FacturaExistRespone()
                     {
@@ -411,8 +403,8 @@ public partial class Rservice
                         ErrorDescripcion = "La operación falló, verifique la información. 操作失败,请检查."
                     };
                 }
-                Console.WriteLine(JsonConvert.SerializeObject(response_, Formatting.Indented).Orange());
-                return response_;
+                Console.WriteLine(JsonConvert.SerializeObject(response, Formatting.Indented).Orange());
+                return response;
 
             }
             return new FacturaExistRespone()
@@ -422,12 +414,12 @@ public partial class Rservice
             };
 
         }
-        catch (Exception wfe)
+        catch (Exception ex)
         {
             return new FacturaExistRespone()
             {
                 ErrorCodigo = 1,
-                ErrorDescripcion = wfe.Message
+                ErrorDescripcion = ex.Message
             };
         }
     }
@@ -448,8 +440,8 @@ public partial class Rservice
                 invoice.factura.fecha = justForTicketBai.ResponseTbai.factura.fecha;
                 var json_request = JsonConvert.SerializeObject(invoice, setting);
                 Console.WriteLine(JsonConvert.SerializeObject(invoice, setting2).Green());
-                var responseA = await FacturaAnulacion(json_request);
-                var response = JsonConvert.DeserializeObject<FormatoRetornoRespone>(responseA);
+                var responseStr = await FacturaAnulacion(json_request);
+                var response = JsonConvert.DeserializeObject<FormatoRetornoRespone>(responseStr);
                 if (response == null)
                 {
                     return new DORVOLIO.TicketBAI.FormatoRetornoRespone()
@@ -480,12 +472,12 @@ public partial class Rservice
             };
 
         }
-        catch (Exception wfe)
+        catch (Exception ex)
         {
             return new DORVOLIO.TicketBAI.FormatoRetornoRespone()
             {
                 ErrorCodigo = 1,
-                ErrorDescripcion = wfe.Message
+                ErrorDescripcion = ex.Message
             };
         }
     }

@@ -189,9 +189,9 @@ namespace DORVOLIO.Restaurant
         /// <summary>
         /// 处理票号
         /// </summary>
-        /// <param name="strOutputData"></param>
-        /// <param name="guidsn2"></param>
-        public void 处理票号(ref string strOutputData, int OrderID, ref string guidsn2, ref string UUID, string? EInvoiceCertificationMark = null)
+        /// <param name="invoiceText"></param>
+        /// <param name="url"></param>
+        public void 处理票号(ref string invoiceText, int OrderID, ref string url, ref string uuid, string? EInvoiceCertificationMark = null)
         {
             //处理电子发票单号
             E_Invoice? res = 查询TicketBAI_不含退单(OrderID);
@@ -199,18 +199,18 @@ namespace DORVOLIO.Restaurant
             {
                 if (res.ResponseTbai?.ErrorCode == 0)
                 {
-                    UUID = res.UUID;
-                    guidsn2 = res.Url;
-                    ObjectUtils.AddNewLine(ref strOutputData, res.IsTicket ? " - Factura Simplificada - " : " - Factura - ", addempty: true);
-                    ObjectUtils.AddNewLine(ref strOutputData, "Numero de factura : " + res.serie + "/" + res.numero, addempty: true);
-                    ObjectUtils.AddNewLine(ref strOutputData, "Fecha de factura : " + res.ResponseTbai.factura.fecha + " " + res.ResponseTbai.factura.hora, addempty: true);
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
+                    uuid = res.UUID;
+                    url = res.Url;
+                    ObjectUtils.AddNewLine(ref invoiceText, res.IsTicket ? " - Factura Simplificada - " : " - Factura - ", addempty: true);
+                    ObjectUtils.AddNewLine(ref invoiceText, "Numero de factura : " + res.serie + "/" + res.numero, addempty: true);
+                    ObjectUtils.AddNewLine(ref invoiceText, "Fecha de factura : " + res.ResponseTbai.factura.fecha + " " + res.ResponseTbai.factura.hora, addempty: true);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
                     if (res.ResponseTbai.ivas.Sum(a => a.cuota_re) == 0)
                     {
-                        ObjectUtils.AddNewLine(ref strOutputData, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), addempty: true);
+                        ObjectUtils.AddNewLine(ref invoiceText, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), addempty: true);
                         foreach (var item in res.ResponseTbai.ivas.OrderBy(a => a.tipo_iva).ToList())
                         {
-                            ObjectUtils.AddNewLine(ref strOutputData, $"{item.tipo_iva.Format2Num(3, 0)}%" +
+                            ObjectUtils.AddNewLine(ref invoiceText, $"{item.tipo_iva.Format2Num(3, 0)}%" +
                                 $"{item._base.Format2Num(8)}" +
                                 $"{item.cuota_iva.Format2Num(8)}" +
                                 $"{item.total.Format2Num(10)}", addempty: true
@@ -219,10 +219,10 @@ namespace DORVOLIO.Restaurant
                     }
                     else
                     {
-                        ObjectUtils.AddNewLine(ref strOutputData, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), addempty: true);
+                        ObjectUtils.AddNewLine(ref invoiceText, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), addempty: true);
                         foreach (var item in res.ResponseTbai.ivas.OrderBy(a => a.tipo_iva).ToList())
                         {
-                            ObjectUtils.AddNewLine(ref strOutputData, $"{item.tipo_iva.Format2Num(3, 0)}%" +
+                            ObjectUtils.AddNewLine(ref invoiceText, $"{item.tipo_iva.Format2Num(3, 0)}%" +
                                $"{item._base.Format2Num(8)}" +
                                $"{item.cuota_iva.Format2Num(7)}" +
                                $"{item.tipo_re.Format2Num(7)}" +
@@ -231,9 +231,9 @@ namespace DORVOLIO.Restaurant
                                );
                         }
                     }
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
-                    ObjectUtils.AddNewLine(ref strOutputData, EInvoiceCertificationMark, addempty: true);
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
+                    ObjectUtils.AddNewLine(ref invoiceText, EInvoiceCertificationMark, addempty: true);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
                 }
             }
         }
