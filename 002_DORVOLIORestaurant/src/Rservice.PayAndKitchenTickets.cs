@@ -221,7 +221,7 @@ namespace DORVOLIO.Restaurant
             {
                 if(GetConfigBool(EnumsRes.ConfigKey._卡纸ReissuePrnWhenKitchenPaperJam出菜口有复印退款打印机时不发厨单))
                 {
-                    if(jobs.Any() && jobs.Count == 1 && ConventPrinterName( EnumsTools.ToPrintTypeEnum(jobs[0])) == GetConfig(EnumsRes.ConfigKey._出菜口出菜单打印机))
+                    if(jobs.Any() && jobs.Count == 1 && ConvertPrinterName( EnumsTools.ToPrintTypeEnum(jobs[0])) == GetConfig(EnumsRes.ConfigKey._出菜口出菜单打印机))
                     {
                         //不打印
                     }

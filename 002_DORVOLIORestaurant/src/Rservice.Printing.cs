@@ -25,25 +25,25 @@ namespace DORVOLIO.Restaurant
         {
             Orders_hitory OrdersModel = GetTicketHitory(options.OrderID);
             string head = OrdersModel.FacturaID?.ToString() ?? "";
-            string head2 = "";
-            string sFacturation = "";
-            string TicketBAIsEPSON = "";
-            string TicketBAIsleft = "";
+            string invoiceIINumber = "";
+            string eInvoiceUrl = "";
+            string eInvoiceUUID = "";
+            string eInvoiceText = "";
 
             if (GetConfigBool(ConfigKey.IsInvoiceII))
             {
-                head2 =
+                invoiceIINumber =
                     $"SELECT FacturaID  FROM Orders_hitory where FacturaID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
-                head2 = SQL_quiry1(head2);
+                invoiceIINumber = SQL_quiry1(invoiceIINumber);
             }
 
             if (!string.IsNullOrEmpty(S.TicketBAICode))
             {
-                处理票号(ref TicketBAIsleft, OrdersModel.OrderID, ref sFacturation, ref TicketBAIsEPSON);
+                处理票号(ref eInvoiceText, OrdersModel.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
             }
 
             //=== 18316防止从数据库服务端读取打印机名有问题 =================
-            string isEPSONinvoice = G.CFG_Printer;
+            string Printer = G.CFG_Printer;
             string PrintTypeStr = "";
             int
                 PrinterLineWords =
@@ -51,7 +51,7 @@ namespace DORVOLIO.Restaurant
 
             //*=== 18316防止从数据库服务端读取打印机名有问题 =================
             // 选择打印机:变量 ==============================================
-            选择打印机(prntype, (head.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref isEPSONinvoice,
+            选择打印机(prntype, (head.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref Printer,
                 ref PrinterLineWords);
 
 
@@ -107,12 +107,12 @@ namespace DORVOLIO.Restaurant
             {
                 head_OUT = options.Head;
             }
-            else if (sFacturation != null && sFacturation.Length > 0)
+            else if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
             {
                 head2_OUT = "";
                 head_OUT = "";
             }
-            else if (head2?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
+            else if (invoiceIINumber?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
                 head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
             }
@@ -149,27 +149,27 @@ namespace DORVOLIO.Restaurant
             }
 
             //输出顾客订单
-            string inpt = "";
+            string body = "";
             char Adds = ' ';
             //输出 定单明细行1-Titles
             int netLineWords = PrinterLineWords - 4 - 6 - 6;
-            inpt += GetConfig(ConfigKey.PrnQTY).PadRight(4, Adds);
-            inpt += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, Adds);
-            inpt += GetConfig(ConfigKey.PrnUnit).PadRight(5, Adds);
-            inpt += GetConfig(ConfigKey.PrnAmount).PadLeft(6, Adds);
-            inpt += Environment.NewLine;
+            body += GetConfig(ConfigKey.PrnQTY).PadRight(4, Adds);
+            body += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, Adds);
+            body += GetConfig(ConfigKey.PrnUnit).PadRight(5, Adds);
+            body += GetConfig(ConfigKey.PrnAmount).PadLeft(6, Adds);
+            body += Environment.NewLine;
             // 输出行分隔符 '------
-            inpt += borderLet2;
+            body += borderLet2;
 
 
             int prnLino = 0;
             //查询结果资料集处理
-            List<Orders_hitory_Details> zt = GetTicketDetailsHitory(options.OrderID);
-            foreach (Orders_hitory_Details details in zt)
+            List<Orders_hitory_Details> items = GetTicketDetailsHitory(options.OrderID);
+            foreach (Orders_hitory_Details details in items)
             {
                 prnLino++;
                 //显示输出 行资料
-                inpt += details.Quantity.ToString("F0").PadRight(4, Adds);
+                body += details.Quantity.ToString("F0").PadRight(4, Adds);
                 //去除产品名称中 * 编号
                 if (details.ProductName.Contains("*"))
                 {
@@ -194,34 +194,34 @@ namespace DORVOLIO.Restaurant
                 }
                 else
                 {
-                    string ps = " ";
+                    string padding = " ";
                     try
                     {
-                        ps = ps.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, Adds);
                     }
                     catch
                     {
                         try
                         {
-                            ps = ps.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, Adds);
                         }
                         catch
                         {
                         }
                     }
 
-                    details.ProductName = details.ProductName + ps;
+                    details.ProductName = details.ProductName + padding;
                 }
 
-                inpt += details.ProductName;
-                inpt += details.UnitPrice.ToString("N2").PadLeft(6, Adds);
-                inpt += details.Total.ToString("N2").PadLeft(6, Adds);
-                inpt += Environment.NewLine;
+                body += details.ProductName;
+                body += details.UnitPrice.ToString("N2").PadLeft(6, Adds);
+                body += details.Total.ToString("N2").PadLeft(6, Adds);
+                body += Environment.NewLine;
             }
 
 
             // 输出 明细合计
-            inpt += borderLet2;
+            body += borderLet2;
 
 
             //foot
@@ -233,18 +233,18 @@ namespace DORVOLIO.Restaurant
 
             try
             {
-                if (sFacturation != null && sFacturation.Length > 0)
+                if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
                 {
-                    TicketBAIsleft = TicketBAIsleft + TicketBAIsEPSON + "\r\n";
-                    TicketBAIsleft = TicketBAIsleft + Printer_ESC_POS.QrCode(sFacturation, 7, 0, 2) + "\r\n\r\n";
+                    eInvoiceText = eInvoiceText + eInvoiceUUID + "\r\n";
+                    eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, 0, 2) + "\r\n\r\n";
 
 
-                    outFooter = TicketBAIsleft;
+                    outFooter = eInvoiceText;
                 }
                 else if (GetConfigBool(ConfigKey.isPrintDetailstaxType) ||
                          head.Length > 0)
                 {
-                    outFooter = 单据税率(zt);
+                    outFooter = 单据税率(items);
                 }
             }
             catch
@@ -253,12 +253,10 @@ namespace DORVOLIO.Restaurant
 
             outFooter = 票脚(options, outFooter);
 
-            string inpt2 = "";
-
             decimal outTotal = OrdersModel.SubTotal ?? 0;
 
             string PaidInfo =
-                $"{inpt2}{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
+                $"{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
             if (GetConfigBool(ConfigKey.isprnOrderDoneNo))
             {
                 var OrderID_Str = OrdersModel.OrderID.ToString();
@@ -276,31 +274,31 @@ namespace DORVOLIO.Restaurant
                 }
             }
 
-            var Output = $"{ECPOSHEAD2}{ECPOSHEAD}{inpt}{PaidInfo + Environment.NewLine}{outFooter}";
+            var Output = $"{ECPOSHEAD2}{ECPOSHEAD}{body}{PaidInfo + Environment.NewLine}{outFooter}";
 
             if (打印预览(Output, PrintTypeStr, null))
             {
                 return Output;
             }
 
-            Printer_ESC_POS.PrnTicket(this, ECPOSHEAD2, ECPOSHEAD, inpt, PaidInfo, outFooter, isEPSONinvoice,
+            Printer_ESC_POS.PrnTicket(this, ECPOSHEAD2, ECPOSHEAD, body, PaidInfo, outFooter, Printer,
                 "9100", true, true, false);
             return Output;
         }
 
 
-        private string 抬头客户资料(PrintOptions options, string input2, ref string head2, bool Orders_hitory = false)
+        private string 抬头客户资料(PrintOptions options, string separator, ref string head2, bool fromHistory = false)
         {
             //客户资料（老行 18178）==============================
             if (options.CustomerInfo?.CompanyName != null)
             {
                 if (options.CustomerInfo?.CompanyName.Length > 0)
                 {
-                    var OrdersNumField = Orders_hitory == true ? "Orders_hitory" : "Orders";
+                    var OrdersNumField = fromHistory == true ? "Orders_hitory" : "Orders";
                     string soShipCustomerID =
                         $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={options.OrderID}";
                     soShipCustomerID = SQL_quiry1(soShipCustomerID);
-                    bool EntrycashorCard =
+                    bool isShipTel =
                         GetConfigBool(ConfigKey.IsShipTelCheck) &&
                         options.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
                     //检查是否堂食
@@ -310,12 +308,12 @@ namespace DORVOLIO.Restaurant
                     if (
                         soShipCustomerID != "0"
                         &&
-                        (EntrycashorCard
+                        (isShipTel
                          ||
                          ExternalDelivery))
                     {
                         head2 = head2 + Environment.NewLine +
-                                         input2 + GetConfig(ConfigKey.PrnDelivery) + options.CustomerInfo.CompanyName +
+                                         separator + GetConfig(ConfigKey.PrnDelivery) + options.CustomerInfo.CompanyName +
                                          Environment.NewLine;
                         if (string.IsNullOrWhiteSpace(options.ShipType))
                         {
@@ -343,16 +341,16 @@ namespace DORVOLIO.Restaurant
             return head2;
         }
 
-        public string ReplaceSimplo(string commands)
+        public string RemovePrinterCommands(string commands)
         {
-            var species = "\x001b" + "@"; //打印机重置 
-            var building = (char)29;
+            var reset = "\x001b" + "@"; //打印机重置 
+            var gs = (char)29;
             ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-            commands = commands.Replace(species, "")
+            commands = commands.Replace(reset, "")
                 .Replace(asciiEncoding.GetString(new byte[] { 28, 112, 1, 0 }), "")
-                .Replace(building + "\x0021" + (char)3, "")
+                .Replace(gs + "\x0021" + (char)3, "")
                 .Replace(Printer_ESC_POS.SetFontSize("", 0), "")
-                .Replace(building + "H2" + building + "k" + "\x0049" + "{" + "B", "")
+                .Replace(gs + "H2" + gs + "k" + "\x0049" + "{" + "B", "")
                 .Replace(((char)0).ToString(), "").Replace(((char)27).ToString(), "").Replace(((char)16).ToString(), "")
                 .Replace(((char)29).ToString(), "")
                 .Replace(((char)1).ToString(), "")
@@ -466,10 +464,10 @@ namespace DORVOLIO.Restaurant
             小票抬头(options, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
 
 
-            string head_OUT1 = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+            string dateLine = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
-            head_OUT1 = "Fecha: " + head_OUT1;
-            head_OUT1 = head_OUT1.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+            dateLine = "Fecha: " + dateLine;
+            dateLine = dateLine.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
             if (options.Head != null)
             {
                 head = options.Head;
@@ -477,27 +475,27 @@ namespace DORVOLIO.Restaurant
 
             head = head.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
             string PrinterHead1 = head_OUT;
-            string inpt = borderLet;
-            inpt += head2_OUT;
-            inpt += head_OUT1;
-            inpt += head;
+            string headLines = borderLet;
+            headLines += head2_OUT;
+            headLines += dateLine;
+            headLines += head;
             if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                inpt = inpt + borderLet2 + options.InvoiceInfo +
+                headLines = headLines + borderLet2 + options.InvoiceInfo +
                        borderLet2 + Environment.NewLine;
             }
 
-            string inpt2 = "";
+            string body = "";
             char Adds = ' ';
             int netLineWords = PrinterLineWords - 23 - 10;
-            inpt2 += "Fecha ".PadRight(23, Adds);
-            inpt2 += "Factura ".PadRight(netLineWords, Adds);
-            inpt2 += "Subtotal".PadLeft(10, Adds);
-            inpt2 += Environment.NewLine;
-            inpt2 += borderLet2;
+            body += "Fecha ".PadRight(23, Adds);
+            body += "Factura ".PadRight(netLineWords, Adds);
+            body += "Subtotal".PadLeft(10, Adds);
+            body += Environment.NewLine;
+            body += borderLet2;
             foreach (var res in ResReportFull.ResReport)
             {
-                inpt2 += res.OrderDateStrES.PadRight(23, Adds);
+                body += res.OrderDateStrES.PadRight(23, Adds);
                 //* 发票或单号
                 string? head2 = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
                     ? res.EInvoiceNumber
@@ -512,32 +510,32 @@ namespace DORVOLIO.Restaurant
                 }
                 else
                 {
-                    string ad = " ";
+                    string padding = " ";
                     try
                     {
-                        ad = ad.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, Adds);
                     }
                     catch
                     {
                         try
                         {
-                            ad = ad.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, Adds);
                         }
                         catch
                         {
                         }
                     }
 
-                    head2 += ad;
+                    head2 += padding;
                 }
 
-                inpt2 += head2;
+                body += head2;
 
-                inpt2 += res.SubTotal.ToString("N2").PadLeft(10, Adds);
-                inpt2 += Environment.NewLine;
+                body += res.SubTotal.ToString("N2").PadLeft(10, Adds);
+                body += Environment.NewLine;
             }
 
-            inpt2 += borderLet2;
+            body += borderLet2;
 
             //Foot ###########################################
 
@@ -562,13 +560,13 @@ namespace DORVOLIO.Restaurant
             footTotals += "Base      " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 100 / (100 + iva)) +
                           Environment.NewLine;
             footTotals += "TOTAL     " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal) + Environment.NewLine;
-            Output = $"{PrinterHead1}{inpt}{inpt2}{footTotals + Environment.NewLine}{foot}";
+            Output = $"{PrinterHead1}{headLines}{body}{footTotals + Environment.NewLine}{foot}";
             if (打印预览(Output, null, null))
             {
                 return Output;
             }
 
-            Printer_ESC_POS.PrnTicket(this, PrinterHead1, inpt, inpt2, footTotals, foot, Printer, "9100", true, true, false);
+            Printer_ESC_POS.PrnTicket(this, PrinterHead1, headLines, body, footTotals, foot, Printer, "9100", true, true, false);
             return Output;
         }
 
@@ -576,7 +574,7 @@ namespace DORVOLIO.Restaurant
         private void 选择打印机(PrintType prntype, bool 专用发票打印机, ref string PrintTypeStr, ref string Printer,
             ref int PrinterLineWords)
         {
-            Printer = ConventPrinterName(prntype);
+            Printer = ConvertPrinterName(prntype);
             try
             {
                 PrintTypeStr = (EnumsTools.DescriptionAttr(prntype))!;
@@ -598,9 +596,9 @@ namespace DORVOLIO.Restaurant
         }
 
 
-        private string ConventPrinterName(PrintType prntype)
+        private string ConvertPrinterName(PrintType prntype)
         {
-            string rtv = prntype switch
+            string printer = prntype switch
             {
                 PrintType.PrintC1 => G.CFG_PrinterCook,
                 PrintType.PrintC2 => G.CFG_PrinterCook,
@@ -608,7 +606,7 @@ namespace DORVOLIO.Restaurant
                 PrintType.PrintBar => G.CFG_PrinterBar,
                 _ => G.CFG_Printer
             };
-            return EncryptTools.Decrypt(rtv, true);
+            return EncryptTools.Decrypt(printer, true);
         }
 
         private int 打印机每行字数(string Printer, int PrinterLineWords, PrintType prntype)
@@ -656,7 +654,7 @@ namespace DORVOLIO.Restaurant
                     visa = true; //开发票或票据
                 }
 
-                int? ftid = null;
+                int? facturaID = null;
 
                 //Mini pesount Face  强制发票面额
                 bool PrintTxtInvoice =
@@ -667,7 +665,7 @@ namespace DORVOLIO.Restaurant
                     {
                         //记录txt発票
                         PrintTxtInvoice = true;
-                        ftid =
+                        facturaID =
                             fsql.Select<ResOrders>()
                                 .Where(a => a.OrderID == OrderID && a.FacturaID > 0 && (a.InvoiceLabel!.Length > 0))
                                 .First(a => a.FacturaID);
@@ -677,27 +675,27 @@ namespace DORVOLIO.Restaurant
                 }
                 else
                 {
-                    ftid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.FacturaID > 0).First(a => a.FacturaID);
+                    facturaID = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.FacturaID > 0).First(a => a.FacturaID);
                 }
 
-                if (visa && ftid == null)
+                if (visa && facturaID == null)
                 {
                     //开发票模式直接开发票
-                    string FacturaID;
+                    string nextFacturaIDSql;
                     //txt发票
                     if (PrintTxtInvoice)
                     {
-                        FacturaID =
+                        nextFacturaIDSql =
                             "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders where LENGTH(InvoiceLabel)>0";
                     }
                     //订单发票
                     else
                     {
-                        FacturaID =
+                        nextFacturaIDSql =
                             "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders";
                     }
 
-                    SQL_quiry1($"Update Orders set FacturaID=({FacturaID}) {addSQL} where OrderID={OrderID}");
+                    SQL_quiry1($"Update Orders set FacturaID=({nextFacturaIDSql}) {addSQL} where OrderID={OrderID}");
 
                     return true;
                 }
@@ -706,16 +704,16 @@ namespace DORVOLIO.Restaurant
                 int? albaranid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.AlbaranID > 0)
                     .First(a => a.AlbaranID);
 
-                if (albaranid == null && ftid == null)
+                if (albaranid == null && facturaID == null)
                 {
                     //当日开票面额
-                    decimal ldFAcStockPrice = Convert.ToDecimal(
+                    decimal dayTotal = Convert.ToDecimal(
                         SQL_quiry1(
                             "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and date(RequiredDate) =date('now','localtime')"));
                     if (Convert.ToDecimal(
                             SQL_quiry1(
                                 "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and date(RequiredDate) =date('now','localtime')")) /
-                        ldFAcStockPrice * 100 < miniFace)
+                        dayTotal * 100 < miniFace)
                     {
                         int newFID = fsql.Select<ResOrders>().Max(a => a.FacturaID ?? 0) + 1;
                         if (PrintTxtInvoice)
@@ -809,7 +807,7 @@ namespace DORVOLIO.Restaurant
             // 打印队列
             if (GetConfigBool(ConfigKey.UsePrnTaskList))
             {
-                var DbType = prntype switch
+                var taskFormat = prntype switch
                 {
 #pragma warning disable CS0618 // Type or member is obsolete
                     PrintType.Printone => EnumsRes.打印队列格式.账单,
@@ -829,9 +827,9 @@ namespace DORVOLIO.Restaurant
                     _ => EnumsRes.打印队列格式.发票
                 };
 
-                long rt = AddTaskList(options.OrderID.ToString(), DbType, null);
-                打印预览?.Invoke("使用打印队列 " + (rt == 1 ? "" : "[出错]"), null, null);
-                return $"使用打印队列:{rt}";
+                long added = AddTaskList(options.OrderID.ToString(), taskFormat, null);
+                打印预览?.Invoke("使用打印队列 " + (added == 1 ? "" : "[出错]"), null, null);
+                return $"使用打印队列:{added}";
             }
 
             switch (prntype)
