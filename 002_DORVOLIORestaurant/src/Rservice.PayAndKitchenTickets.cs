@@ -207,14 +207,13 @@ namespace DORVOLIO.Restaurant
         /// <returns></returns>
         public async Task<string> PrintAuto(int SQL_OrderID, string ticket_txt, PrintOptions options, Func<string, string, string, bool> 打印预览, Action<int> onRefresh)
         {
-            var c = GetCustomerInfo(SQL_OrderID);
-            options.CustomerInfo = c;
+            options.CustomerInfo = GetCustomerInfo(SQL_OrderID);
 
             var jobs = GetTicketActions(SQL_OrderID);
             bool 打印了 = false;
-            foreach (string j in jobs)
+            foreach (string action in jobs)
             {
-                ticket_txt += this.PrintoneBig(EnumsTools.ToPrintTypeEnum(j), options, 打印预览);
+                ticket_txt += this.PrintoneBig(EnumsTools.ToPrintTypeEnum(action), options, 打印预览);
                 打印了 = true;
             }
             if (GetConfigBool(EnumsRes.ConfigKey._预览厨单复制到出菜口打印机) && !string.IsNullOrWhiteSpace(ticket_txt))
@@ -264,10 +263,10 @@ namespace DORVOLIO.Restaurant
             string ticket_txt = "";
             string PrintTypeStr = "";
             string Printer = G.CFG_Printer;
-            int _ww = 48;
-            选择打印机(prntype, false, ref PrintTypeStr, ref Printer, ref _ww);
-            string titleBigSplit = "=".PadRight(_ww, '=') + Environment.NewLine;
-            string printtxt_split = "-".PadRight(_ww, '-') + Environment.NewLine;
+            int lineWidth = 48;
+            选择打印机(prntype, false, ref PrintTypeStr, ref Printer, ref lineWidth);
+            string titleBigSplit = "=".PadRight(lineWidth, '=') + Environment.NewLine;
+            string printtxt_split = "-".PadRight(lineWidth, '-') + Environment.NewLine;
 
             string titleBig = GetConfig(EnumsRes.ConfigKey._小票头) + options?.OrderID + Environment.NewLine;
             string tableName = null;
@@ -278,7 +277,7 @@ namespace DORVOLIO.Restaurant
             抬头客户资料(options, printtxt_split, ref tableName, false);
             string time = DateTime.Now.ToString("HH:mm:ss");
             string title = GetConfig(EnumsRes.ConfigKey._分类打印txt单排版_编号_名称_价格_数量) + time;
-            title = title.PadRight(_ww, ' ') + Environment.NewLine;
+            title = title.PadRight(lineWidth, ' ') + Environment.NewLine;
             string titleCookSplit = titleBigSplit;
             titleCookSplit += tableName + title + Environment.NewLine;
             string printtxt = null;
@@ -293,7 +292,6 @@ namespace DORVOLIO.Restaurant
 
             string footCookSplit = "";
             int? lastPrinter = null;
-            int num = 0;
             foreach (var det in details)
             {
                 //分组变化时空一行
@@ -325,7 +323,6 @@ namespace DORVOLIO.Restaurant
                         lastPrinter = det.Option2;
                     }
                  }
-                num++; 
                 printtxt += ((det.UserCode + " x ").PadRight(6, space));
                 printtxt += (det.Quantity.GetValueOrDefault().ToString("F0").PadRight(4, space));
                 string PName = det.ProductName;
@@ -401,7 +398,7 @@ namespace DORVOLIO.Restaurant
             return ticket_all;
         }
         #endregion
-        private string 厨单分开打印(string ticket_txt, string PrintTypeStr, string titleBig, string title, string printtxt, string printtxtCookSplit, int? lastPrinter, string PrinterAA, string footCookSplit)
+        private string 厨单分开打印(string ticket_txt, string PrintTypeStr, string titleBig, string title, string printtxt, string printtxtCookSplit, int? lastPrinter, string printer, string footCookSplit)
         {
             try
             {
@@ -415,14 +412,14 @@ namespace DORVOLIO.Restaurant
                 {
 
 #pragma warning disable CS8305 // 类型仅用于评估，在此版本中可能会更改或删除
-                    Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), PrinterAA, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
+                    Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), printer, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
                       PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]"));
 
                     if (GetConfigInt(EnumsRes.ConfigKey._厨单复印件数, 0) > 1)
                     {
                         for (int i = 0; i < GetConfigInt(EnumsRes.ConfigKey._厨单复印件数, 0) - 1; i++)
                         {
-                            Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), PrinterAA, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
+                            Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), printer, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
                                 1,
                              PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]"));
 
@@ -444,9 +441,9 @@ namespace DORVOLIO.Restaurant
         {
             if (GetConfigBool(EnumsRes.ConfigKey._一个分组一张厨单分组打印))
             {
-                string _copyForPrint = lastPrinter == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
+                string groupPrinter = lastPrinter == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
 #pragma warning disable CS8305 // 类型仅用于评估，在此版本中可能会更改或删除
-                Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, titleBig + title + printtxt + foot, _copyForPrint, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
+                Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, titleBig + title + printtxt + foot, groupPrinter, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
 
                 PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]"));
 
@@ -454,7 +451,7 @@ namespace DORVOLIO.Restaurant
                 {
                     for (int i = 0; i < GetConfigInt(EnumsRes.ConfigKey._厨单复印件数, 0) - 1; i++)
                     {
-                        Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, titleBig + title + printtxt + foot, _copyForPrint, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
+                        Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, titleBig + title + printtxt + foot, groupPrinter, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
                             1, PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]") + " <Copia>");
                     }
                 }
@@ -491,15 +488,15 @@ namespace DORVOLIO.Restaurant
                 }
                 else
                 {
-                    string _copyForPrint = lastPrinter == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
+                    string groupPrinter = lastPrinter == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
 #pragma warning disable CS8305 // 类型仅用于评估，在此版本中可能会更改或删除
-                    Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), _copyForPrint, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
+                    Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), groupPrinter, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),1,
                          PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]"));
                     if (GetConfigInt(EnumsRes.ConfigKey._厨单复印件数, 0) > 1)
                     {
                         for (int i = 0; i < GetConfigInt(EnumsRes.ConfigKey._厨单复印件数, 0) - 1; i++)
                         {
-                            Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), _copyForPrint, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
+                            Services.Printer_ESC_POS.PrnTicket(this, null, null, null, null, (titleBig + title + printtxt + footCookSplit), groupPrinter, "9100", false, false, GetConfigBool(EnumsRes.ConfigKey._收银台是否启用彩色打印),
                                 1,
                             PrintTypeStr + (lastPrinter == 0 ? "" : $" [A{lastPrinter}]") + " <Copia>");
                         }

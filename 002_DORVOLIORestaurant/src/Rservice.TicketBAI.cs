@@ -315,19 +315,19 @@ namespace DORVOLIO.Restaurant
         }
 
         public List<ResCustomersLite>
-        DeskLoad(MesasOptions _reportOptions)
+        DeskLoad(MesasOptions options)
         {
-            var _sql = fsql.Select<ResCustomersLite>().Include(a => a.groupName)
-                .WhereIf(_reportOptions.CusGroupID.HasValue, a => a.CusGroup == _reportOptions.CusGroupID)
-                .WhereIf(!String.IsNullOrWhiteSpace(_reportOptions.Search), a => a.CustomerID.Contains(_reportOptions.Search) ||
-                                    a.Address.StartsWith(_reportOptions.Search) || a.CompanyName.Contains(_reportOptions.Search) ||
-                                     a.Phone.Contains(_reportOptions.Search))
+            var query = fsql.Select<ResCustomersLite>().Include(a => a.groupName)
+                .WhereIf(options.CusGroupID.HasValue, a => a.CusGroup == options.CusGroupID)
+                .WhereIf(!String.IsNullOrWhiteSpace(options.Search), a => a.CustomerID.Contains(options.Search) ||
+                                    a.Address.StartsWith(options.Search) || a.CompanyName.Contains(options.Search) ||
+                                     a.Phone.Contains(options.Search))
                 .OrderBy(a => a.CustomerID.Length).OrderBy(a => a.CustomerID);
-            if (_reportOptions.PageLimit.HasValue)
+            if (options.PageLimit.HasValue)
             {
-                _sql = _sql.Limit(_reportOptions.PageLimit.Value);
+                query = query.Limit(options.PageLimit.Value);
             }
-            return _sql.ToList();
+            return query.ToList();
         }
     }
 }

@@ -12,11 +12,11 @@ namespace DORVOLIO.Restaurant
 {
     public partial class Rservice
     {
-        public DeskRes DeskInit(MesasOptions _reportOptions)
+        public DeskRes DeskInit(MesasOptions options)
         {
             var rowOrders = fsql.Select<ResOrders>()
-                 .WhereIf(_reportOptions.IsSelectCusGroup2 == false, a => a.Status != ("注销") && a.Status != ("已结账"))
-                  .WhereIf(_reportOptions.IsSelectCusGroup2 == true, a => a.Status != ("注销") && a.Status != ("已结账"))
+                 .WhereIf(options.IsSelectCusGroup2 == false, a => a.Status != ("注销") && a.Status != ("已结账"))
+                  .WhereIf(options.IsSelectCusGroup2 == true, a => a.Status != ("注销") && a.Status != ("已结账"))
                 .ToList(a => new
                 {
                     a.CustomerID,
@@ -29,52 +29,52 @@ namespace DORVOLIO.Restaurant
                 });
             var rowData = fsql.Select<ResCustomersDto>()
                .Include(a => a.groupName)
-               .WhereIf(!string.IsNullOrWhiteSpace(_reportOptions.WhereSQL), _reportOptions.WhereSQL)
-               .WhereIf(!string.IsNullOrWhiteSpace(_reportOptions.Search), a => a.CompanyName.Contains(_reportOptions.Search) || a.Phone.Contains(_reportOptions.Search))
-               .WhereIf(_reportOptions.CusGroupID != null, a => a.CusGroup == _reportOptions.CusGroupID)
+               .WhereIf(!string.IsNullOrWhiteSpace(options.WhereSQL), options.WhereSQL)
+               .WhereIf(!string.IsNullOrWhiteSpace(options.Search), a => a.CompanyName.Contains(options.Search) || a.Phone.Contains(options.Search))
+               .WhereIf(options.CusGroupID != null, a => a.CusGroup == options.CusGroupID)
                .OrderBy(a => a.CusGroup)
                .OrderBy(a => a.CustomerID.Length)
                .OrderBy(a => a.CustomerID)
                .ToList();
-            foreach (var ordersDto2 in rowOrders.Where(a => a.CustomerID != null).ToList())
+            foreach (var order in rowOrders.Where(a => a.CustomerID != null).ToList())
             {
-                var dc = rowData.FirstOrDefault(a => a.CustomerID == ordersDto2.CustomerID);
-                if (dc != null)
+                var desk = rowData.FirstOrDefault(a => a.CustomerID == order.CustomerID);
+                if (desk != null)
                 {
-                    dc.Status = ordersDto2.Status;
-                    dc.OrderID = ordersDto2.OrderID;
-                    dc.RequiredDate = ordersDto2.RequiredDate;
-                    dc.ShipType = ordersDto2.ShipType;
-                    dc.SubTotal = ordersDto2.SubTotal ?? 0;
-                    dc.ShipCustomerID = ordersDto2.ShipCustomerID;//允许挂2级账户
-                    dc.ShipCustomerInfo = $"{dc.CompanyName}{Environment.NewLine}{dc.Phone}{Environment.NewLine}{dc.Address}, {dc.City}";
-                    if (!string.IsNullOrWhiteSpace(ordersDto2.ShipCustomerID))
+                    desk.Status = order.Status;
+                    desk.OrderID = order.OrderID;
+                    desk.RequiredDate = order.RequiredDate;
+                    desk.ShipType = order.ShipType;
+                    desk.SubTotal = order.SubTotal ?? 0;
+                    desk.ShipCustomerID = order.ShipCustomerID;//允许挂2级账户
+                    desk.ShipCustomerInfo = $"{desk.CompanyName}{Environment.NewLine}{desk.Phone}{Environment.NewLine}{desk.Address}, {desk.City}";
+                    if (!string.IsNullOrWhiteSpace(order.ShipCustomerID))
                     {
-                        dc.ShipCustomerStr = ordersDto2.ShipCustomerID + " (" + dc.CompanyName + ")";
+                        desk.ShipCustomerStr = order.ShipCustomerID + " (" + desk.CompanyName + ")";
                     }
 
                 }
             }
 
             rowData.ForEach(a => a.ShipCustomerID = string.IsNullOrWhiteSpace(a.ShipCustomerID) ? "" : "* " + a.CompanyName);
-            if (_reportOptions.CurrentCustomerID != null)
+            if (options.CurrentCustomerID != null)
             {
                 rowData = rowData.Where(a => a.Status == null).ToList();
             }
-            if (_reportOptions.IsSelectCusGroup2)
+            if (options.IsSelectCusGroup2)
             {
                 rowData = rowData.Where(a => !string.IsNullOrEmpty(a.ShipCustomerID)).ToList();
             }
             //在桌卡里按最近占用排序
-            if (_reportOptions.OrderbyBusyDesk || (_reportOptions.PageLimit.HasValue && rowData.Count > _reportOptions.PageLimit.Value))
+            if (options.OrderbyBusyDesk || (options.PageLimit.HasValue && rowData.Count > options.PageLimit.Value))
             {
                 rowData = rowData
                 .OrderByDescending(a => a.Status).ToList();
             }
             var Desknumber = rowData.Count;
-            if (_reportOptions.PageLimit.HasValue)
+            if (options.PageLimit.HasValue)
             {
-                rowData = rowData.Take(_reportOptions.PageLimit.Value).ToList();
+                rowData = rowData.Take(options.PageLimit.Value).ToList();
             }
 
             return new DeskRes()
@@ -88,33 +88,33 @@ namespace DORVOLIO.Restaurant
 
         public int TestAddCustomers()
         {
-            var ee = fsql.Select<ResCustomersLite>().Count();
-            var susE = ee + 1;
-            List<ResCustomersLite> item = [];
+            var count = fsql.Select<ResCustomersLite>().Count();
+            var firstNumber = count + 1;
+            List<ResCustomersLite> customers = [];
             for (int i = 0; i < 1000; i++)
             {
-                var uses = (Convert.ToInt32(susE) + i).ToString();
-                var tese = (888800000 + Convert.ToInt32(susE) + i).ToString();
-                var FF = new ResCustomersLite
+                var number = (Convert.ToInt32(firstNumber) + i).ToString();
+                var phone = (888800000 + Convert.ToInt32(firstNumber) + i).ToString();
+                var customer = new ResCustomersLite
                 {
 
-                    username = uses,
-                    password = uses,
-                    CustomerID = uses,
-                    CompanyName = tese,
+                    username = number,
+                    password = number,
+                    CustomerID = number,
+                    CompanyName = phone,
                     Address = "",
                     City = "",
                     PostalCode = "",
-                    Phone = tese,
+                    Phone = phone,
                     CusGroup = 2,
                     TaxNumber = "",
                     Color = nameof(Color.White),
 
                 };
 
-                item.Add(FF);
+                customers.Add(customer);
             }
-            return fsql.Insert<ResCustomersLite>().AppendData(item).ExecuteAffrows();
+            return fsql.Insert<ResCustomersLite>().AppendData(customers).ExecuteAffrows();
         }
 
 
@@ -194,7 +194,7 @@ namespace DORVOLIO.Restaurant
         public List<TicketCookDetails> GetTicketCookDetails(int prnOrderID, EnumsRes.PrintType prntype, bool userPrintGroup)
         {
             var prntypestr = prntype.ToString("D");
-            var dt = fsql.Select<ResOrderDetails>()
+            var details = fsql.Select<ResOrderDetails>()
                 .RightJoin(a => a.ProductsLite.ProductID == a.ProductID)
                  .RightJoin(a => a.Category.CategoryID == a.ProductsLite.CategoryID)
          .Include(a => a.ProductsLite)
@@ -221,7 +221,7 @@ namespace DORVOLIO.Restaurant
 
 
             });
-            dt.ForEach(a =>
+            details.ForEach(a =>
             {
                 if (!string.IsNullOrWhiteSpace(a.Remark))
                 {
@@ -235,7 +235,7 @@ namespace DORVOLIO.Restaurant
                     a.Quantity = a.PrnQty ?? 0;
                 }
             });
-            return dt;
+            return details;
         }
         public Orders_hitory GetTicketHitory(int prnOrderID)
         {
@@ -274,10 +274,10 @@ namespace DORVOLIO.Restaurant
                 {
                     TableName = nameof(ResOrderDetailsLite);
                 }
-                var GF = prntype.ToString("D");
+                var action = prntype.ToString("D");
                 string sql = $"update [Order Details] set Action = '', PrnQty = 0 where OrderID=@OrderID and Action= @Action";
 
-                await fsql.Ado.ExecuteNonQueryAsync(CommandType.Text, sql, new { OrderID = orderID, Action = GF });
+                await fsql.Ado.ExecuteNonQueryAsync(CommandType.Text, sql, new { OrderID = orderID, Action = action });
             }
         }
 
