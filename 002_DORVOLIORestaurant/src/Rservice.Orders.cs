@@ -14,7 +14,7 @@ public partial class Rservice
 
     public void 存入历史报表()
     {
-        var bda = fsql.Delete<ResOrders>().Where(a => a.Status != "已结账").ExecuteAffrows();
+        fsql.Delete<ResOrders>().Where(a => a.Status != "已结账").ExecuteAffrows();
         var sqlString = @$"INSERT INTO Orders_hitory_Details
             (OrderID, UserCode, UnitPrice, Quantity, ProductName, Discount)
 SELECT Orders.FacturaID, [Order Details].UserCode, [Order Details].UnitPrice, SUM([Order Details].Quantity) 
@@ -29,9 +29,9 @@ ORDER BY[Order Details].OrderID, [Order Details].ProductID";
 
         fsql.Ado.ExecuteNonQuery(sqlString);
 
-        string coloumns = "OrderID, CustomerID, OrderDate, OrderTime, FacturaID, RequiredDate, ShippedDate, Remark, SubTotal, PayMode,Cash, VISA, PayOthers, Body, Vouchers, txtInvoice,EInvoiceUUID,EInvoiceNote,EInvoiceNumber,InvoiceLabel";
-        sqlString = $@"INSERT INTO Orders_hitory({coloumns})
-SELECT {coloumns}
+        string columns = "OrderID, CustomerID, OrderDate, OrderTime, FacturaID, RequiredDate, ShippedDate, Remark, SubTotal, PayMode,Cash, VISA, PayOthers, Body, Vouchers, txtInvoice,EInvoiceUUID,EInvoiceNote,EInvoiceNumber,InvoiceLabel";
+        sqlString = $@"INSERT INTO Orders_hitory({columns})
+SELECT {columns}
 FROM Orders
 WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID IS NOT NULL) AND(FacturaID > 0) group by FacturaID ); ";
         fsql.Ado.ExecuteNonQuery(sqlString);
@@ -44,7 +44,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
     
     public int OrderBody(int orderID)
     {
-        return (int)fsql.Select<ResOrders>().Where(a => a.OrderID == orderID).First<int>(a => a.Body ?? 1);
+        return fsql.Select<ResOrders>().Where(a => a.OrderID == orderID).First<int>(a => a.Body ?? 1);
     }
     
     public string OrderLabelOrderID(int orderID)
@@ -59,7 +59,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
     
     public decimal OrderDetailsQuantityTotal(int orderID, string userCode)
     {
-        return (decimal)fsql.Select<ResOrderDetails>().Where(a => a.OrderID == orderID && a.UserCode == userCode).Sum(a => a.Quantity);
+        return fsql.Select<ResOrderDetails>().Where(a => a.OrderID == orderID && a.UserCode == userCode).Sum(a => a.Quantity);
     }
 
     public decimal OrderDetailsCount(int orderID, string userCode)
@@ -87,7 +87,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
     public void RecordHisTotal(int orderID)
     {
         if (OrderDetailsCount(orderID) == 0) { CancelDesk(orderID); return; }
-        var total = OrderTotal(orderID);
+        OrderTotal(orderID);
     }
 
     public void CancelDesk(int orderID)
@@ -133,8 +133,8 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
 
     public Boolean EmptyOrderDetails(int orderID)
     {
-        var bda = fsql.Delete<ResOrderDetails>().Where(a => a.OrderID == orderID).ExecuteAffrows();
-        return bda > 0;
+        var deleted = fsql.Delete<ResOrderDetails>().Where(a => a.OrderID == orderID).ExecuteAffrows();
+        return deleted > 0;
     }
 
     public List<ResOrdersDto> RefreshOrderDetalis(int orderID, string? prntype = null, string? searchText = null)
@@ -162,7 +162,7 @@ WHERE OrderID in (select max(OrderID) as OrderID from Orders WHERE   (CustomerID
             {
                 search = " and [Order Details].ProductName like '%' || @searchText || '%'";
             }
-            var wantsql = @$"
+            var groupSql = @$"
 SELECT   
     SUM([Order Details].{column}) AS Quantity, 
     [Order Details].UserCode, 
@@ -178,7 +178,7 @@ FROM Categories RIGHT OUTER JOIN
 WHERE OrderID = {orderID}{actionWhere}{search} 
 GROUP BY Categories.PrintGroup,[Order Details].UserCode, [Order Details].Remark, [Order Details].Action, [Order Details].ProductName, [Order Details].UnitPrice
 HAVING(SUM([Order Details].Quantity) <> 0)";
-            return fsql.Select<ResOrdersDto>().WithSql(wantsql, parms).OrderBy(a => a.PrintGroup).OrderBy(a => a.UserCode.Length).OrderBy(a => a.UserCode).ToList();
+            return fsql.Select<ResOrdersDto>().WithSql(groupSql, parms).OrderBy(a => a.PrintGroup).OrderBy(a => a.UserCode.Length).OrderBy(a => a.UserCode).ToList();
         }
 
         var sqlString = $@"
@@ -242,7 +242,7 @@ FROM Products  LEFT OUTER JOIN
 
         if (orderID != null)
         {
-            var quireResult = $@"SELECT 
+            var priceColumnSql = $@"SELECT 
 case when CusGroupName.UsePrice2 is null or CusGroupName.UsePrice2=0 
     then 'UnitPrice' 
     else 'UnitPrice2' end 
@@ -250,7 +250,7 @@ case when CusGroupName.UsePrice2 is null or CusGroupName.UsePrice2=0
 FROM Customers INNER JOIN
     CusGroupName ON Customers.CusGroup = CusGroupName.CusGroupID 
 where Customers.CustomerID = (select CustomerID from Orders where OrderID =" + orderID + ")";
-            var unitPrice = SQL_quiry1(quireResult);
+            var unitPrice = SQL_quiry1(priceColumnSql);
             if (unitPrice == null || unitPrice.Length == 0)
             {
                 unitPrice = "UnitPrice";
@@ -296,22 +296,22 @@ FROM Products LEFT OUTER JOIN
         {
             return items;
         }
-        List<ResOrdersMenu> nitems = new List<ResOrdersMenu>();
-        nitems.AddRange(items);
+        List<ResOrdersMenu> copy = new List<ResOrdersMenu>();
+        copy.AddRange(items);
 
-        var array = nitems.AsEnumerable();
+        var result = copy.AsEnumerable();
 
         if (!string.IsNullOrWhiteSpace(SearchText))
         {
-            array = array.Where(a => (a.ProductName ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Remark ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.ProductName2 ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase)).ToList();
+            result = result.Where(a => (a.ProductName ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Remark ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.ProductName2 ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase)).ToList();
         }
 
         if (categoryID != null)
         {
-            array = array.Where(a => a.CategoryID == categoryID);
+            result = result.Where(a => a.CategoryID == categoryID);
         }
 
-        return array.ToList();
+        return result.ToList();
     }
     
     public List<ResOrdersDto> OrdersDtoSearch(List<ResOrdersDto> items, string? SearchText=null)
@@ -320,10 +320,10 @@ FROM Products LEFT OUTER JOIN
         {
             return items;
         }       
-        List<ResOrdersDto> nitems= new List<ResOrdersDto>();
-        nitems.AddRange(items);
+        List<ResOrdersDto> copy= new List<ResOrdersDto>();
+        copy.AddRange(items);
             
-        return nitems.Where(a => (a.ProductName ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Remark ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Action ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase)).ToList();
+        return copy.Where(a => (a.ProductName ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Remark ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase) || (a.Action ?? "").ContainsPlus(SearchText, StringComparison.OrdinalIgnoreCase)).ToList();
     }
     
     public orderdetailsDto UpdateRemark(int OrderID, ResOrdersDto newAddOrderQty)
@@ -334,7 +334,7 @@ FROM Products LEFT OUTER JOIN
     
     public ResCustomersLite GetCustomerInfo(int orderID)
     {
-        var id = fsql.Select<ResOrders>().Where(a => a.OrderID == orderID).ToList(a => new{ a.ShipCustomerID, a.CustomerID}).FirstOrDefault();
-        return fsql.Select<ResCustomersLite>().WhereIf(!string.IsNullOrWhiteSpace(id.ShipCustomerID), a => a.Phone == id.ShipCustomerID).WhereIf(string.IsNullOrWhiteSpace(id.ShipCustomerID), a => a.CustomerID == id.CustomerID).ToOne();
+        var order = fsql.Select<ResOrders>().Where(a => a.OrderID == orderID).ToList(a => new{ a.ShipCustomerID, a.CustomerID}).FirstOrDefault();
+        return fsql.Select<ResCustomersLite>().WhereIf(!string.IsNullOrWhiteSpace(order.ShipCustomerID), a => a.Phone == order.ShipCustomerID).WhereIf(string.IsNullOrWhiteSpace(order.ShipCustomerID), a => a.CustomerID == order.CustomerID).ToOne();
     }
 }
