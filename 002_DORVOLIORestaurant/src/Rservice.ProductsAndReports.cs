@@ -12,7 +12,7 @@ namespace DORVOLIO.Restaurant
 {
     public partial class Rservice
     {
-        static readonly string strOutputData = "\x1B@\x1B!\b\x1D!\x01\x1Ba\x01MESON EJEMPLO\r\n\x1Ba\0\x1B!\b\x1D!\0" +
+        static readonly string testTicket = "\x1B@\x1B!\b\x1D!\x01\x1Ba\x01MESON EJEMPLO\r\n\x1Ba\0\x1B!\b\x1D!\0" +
                     "\x1Ba\x01================================================\r\n" +
                     "NIE:X12345678Y\r\n" +
                     "CALLE EJEMPLO 1 BAJO,VILLAEJEMPLO,00000\r\n" +
@@ -45,7 +45,7 @@ namespace DORVOLIO.Restaurant
                     "Recargo de terraza ya salon inferio 10%\x1Bd\x04\x1DVA\x03";
         public async Task 云打印测试()
         {
-            await LazyCloudPrint(strOutputData);
+            await LazyCloudPrint(testTicket);
         }
         public string 打印测试(string printerName, bool enablePrintTaskList = false)
         {
@@ -55,10 +55,10 @@ namespace DORVOLIO.Restaurant
             }
             if (enablePrintTaskList)
             {
-                var r = AddTaskList(null, EnumsRes.打印队列格式.账单2, printerName);
-                return "使用打印队列 " + (r == 1 ? "" : "[出错]");
+                var added = AddTaskList(null, EnumsRes.打印队列格式.账单2, printerName);
+                return "使用打印队列 " + (added == 1 ? "" : "[出错]");
             }
-            return Printer_ESC_POS.PrintTicketEscpos(printerName, strOutputData, DateTime.Now, DateTime.Now, true, "SPR-350", 42, 42, false, 0, null, "", false, false, false, false, false, false, 4);
+            return Printer_ESC_POS.PrintTicketEscpos(printerName, testTicket, DateTime.Now, DateTime.Now, true, "SPR-350", 42, 42, false, 0, null, "", false, false, false, false, false, false, 4);
         }
         public string 厨单测试()
         {
@@ -101,7 +101,7 @@ namespace DORVOLIO.Restaurant
         }
         public List<ResProducts> GetProducts(bool enablePhoto, int? EditCategoryID, string search, bool searchWithPrix)
         {
-            var lis = fsql.Select<ResProducts>()
+            var products = fsql.Select<ResProducts>()
                 .Include(a => a.resCategories)
                 .WhereIf(EditCategoryID != null && EditCategoryID != -1, a => a.CategoryID == EditCategoryID)
                 .WhereIf(!string.IsNullOrWhiteSpace(search) && !searchWithPrix, a => a.UserCode.Contains(search) || a.ProductName.Contains(search) || a.ProductName2.Contains(search))
@@ -115,9 +115,9 @@ namespace DORVOLIO.Restaurant
 
             if (!enablePhoto)
             {
-                lis.ForEach(a => { a.Picture = ""; });
+                products.ForEach(a => { a.Picture = ""; });
             }
-            return lis;
+            return products;
         }
         public long ProductCount()
         {
@@ -159,32 +159,32 @@ namespace DORVOLIO.Restaurant
                 .ToList();
         }
 
-        public ResReportFull LoadReport(ReportOptions _reportOptions = null)
+        public ResReportFull LoadReport(ReportOptions options = null)
         {
-            if (_reportOptions == null)
+            if (options == null)
             {
-                _reportOptions = Startup.Options;
+                options = Startup.Options;
             }
-            _reportOptions.Status = TransStatus(_reportOptions.Status);
+            options.Status = TransStatus(options.Status);
 
-            if (_reportOptions.IsReportHistory)
+            if (options.IsReportHistory)
             {
-                var r = LoadReportHistory(out var iva, _reportOptions);
+                var reports = LoadReportHistory(out var iva, options);
                 return new ResReportFull()
                 {
-                    ResReport = r,
-                    ResReportTotal = [ReportTotal(r)],
-                    报表类型 = _reportOptions.IsReportHistoryByDay ? 报表类型.日账 : 报表类型.月账,
+                    ResReport = reports,
+                    ResReportTotal = [ReportTotal(reports)],
+                    报表类型 = options.IsReportHistoryByDay ? 报表类型.日账 : 报表类型.月账,
                     IvaDetalles = 处理IvaDetalles(iva)
                 };
             }
             else
             {
-                var r = LoadReportDay(out var iva, _reportOptions);
+                var reports = LoadReportDay(out var iva, options);
                 return new ResReportFull()
                 {
-                    ResReport = r,
-                    ResReportTotal = [ReportTotal(r)],
+                    ResReport = reports,
+                    ResReportTotal = [ReportTotal(reports)],
                     报表类型 = 报表类型.订单,
                     IvaDetalles = 处理IvaDetalles(iva)
                 };
@@ -202,18 +202,18 @@ namespace DORVOLIO.Restaurant
                     return "已结账";
             }
         }
-        public List<ResReport> LoadReportDay(out List<string> ListEInvoiceUUID, ReportOptions _reportOptions = null)
+        public List<ResReport> LoadReportDay(out List<string> ListEInvoiceUUID, ReportOptions options = null)
         {
-            if (_reportOptions == null)
+            if (options == null)
             {
-                _reportOptions = Startup.Options;
+                options = Startup.Options;
             }
-            var lis = fsql.Select<ResOrders>()
-                .WhereIf(_reportOptions.OrderDate1 != null && _reportOptions.IsReportMounth == false, a => a.OrderDate.Value.Date == _reportOptions.OrderDate1.Value.Date)
-                .WhereIf(_reportOptions.OrderDate1 != null && _reportOptions.IsReportMounth == true, a => a.OrderDate.Value.Month == _reportOptions.OrderDate1.Value.Month && a.OrderDate.Value.Year == _reportOptions.OrderDate1.Value.Year)
-                .WhereIf(_reportOptions.OrderDate1 == null, a => a.OrderDate.Value.Date == DateTime.Now.Date)
-                .WhereIf(_reportOptions.IsOrderListOnlyApp == true, a => a.CustomerID.Length > 3)
-                .Where(a => a.Status == _reportOptions.Status)
+            var reports = fsql.Select<ResOrders>()
+                .WhereIf(options.OrderDate1 != null && options.IsReportMounth == false, a => a.OrderDate.Value.Date == options.OrderDate1.Value.Date)
+                .WhereIf(options.OrderDate1 != null && options.IsReportMounth == true, a => a.OrderDate.Value.Month == options.OrderDate1.Value.Month && a.OrderDate.Value.Year == options.OrderDate1.Value.Year)
+                .WhereIf(options.OrderDate1 == null, a => a.OrderDate.Value.Date == DateTime.Now.Date)
+                .WhereIf(options.IsOrderListOnlyApp == true, a => a.CustomerID.Length > 3)
+                .Where(a => a.Status == options.Status)
                 .ToList(a => new ResReport()
                 {
                     CustomerID = a.CustomerID,
@@ -236,25 +236,25 @@ namespace DORVOLIO.Restaurant
                     EInvoiceNumber = a.EInvoiceNumber,
                     txtInvoice=a.txtInvoice,
                 });
-            lis.ForEach(GetFacturaInfo);
-            ListEInvoiceUUID = lis
+            reports.ForEach(GetFacturaInfo);
+            ListEInvoiceUUID = reports
                 .Where(a=>!string.IsNullOrEmpty(a.EInvoiceUUID) && a.EInvoiceUUID!="0")
                 .Select(a=>a.EInvoiceUUID)
                 .ToList();
-            return lis;
+            return reports;
         }
 
         /// <summary>
         /// 历史报表: 按日或按月, 来自 Orders_hitory
         /// </summary>
-        public List<ResReport> LoadReportHistory(out List<string> ListEInvoiceUUID, ReportOptions _reportOptions = null)
+        public List<ResReport> LoadReportHistory(out List<string> ListEInvoiceUUID, ReportOptions options = null)
         {
-            _reportOptions ??= Startup.Options;
-            var day = _reportOptions.OrderDate1 ?? DateTime.Now.Date;
-            var lis = fsql.Select<Orders_hitory>()
-                .WhereIf(_reportOptions.IsReportHistoryByDay, a => a.OrderDate.Value.Date == day.Date)
-                .WhereIf(!_reportOptions.IsReportHistoryByDay, a => a.OrderDate.Value.Month == day.Month && a.OrderDate.Value.Year == day.Year)
-                .WhereIf(_reportOptions.IsOrderListOnlyApp == true, a => a.CustomerID.Length > 3)
+            options ??= Startup.Options;
+            var day = options.OrderDate1 ?? DateTime.Now.Date;
+            var reports = fsql.Select<Orders_hitory>()
+                .WhereIf(options.IsReportHistoryByDay, a => a.OrderDate.Value.Date == day.Date)
+                .WhereIf(!options.IsReportHistoryByDay, a => a.OrderDate.Value.Month == day.Month && a.OrderDate.Value.Year == day.Year)
+                .WhereIf(options.IsOrderListOnlyApp == true, a => a.CustomerID.Length > 3)
                 .OrderBy(a => a.OrderID)
                 .ToList(a => new ResReport()
                 {
@@ -275,12 +275,12 @@ namespace DORVOLIO.Restaurant
                     EInvoiceNumber = a.EInvoiceNumber,
                     txtInvoice = a.txtInvoice,
                 });
-            lis.ForEach(GetFacturaInfo);
-            ListEInvoiceUUID = lis
+            reports.ForEach(GetFacturaInfo);
+            ListEInvoiceUUID = reports
                 .Where(a => !string.IsNullOrEmpty(a.EInvoiceUUID) && a.EInvoiceUUID != "0")
                 .Select(a => a.EInvoiceUUID)
                 .ToList();
-            return lis;
+            return reports;
         }
 
         void GetFacturaInfo(ResReport a)
