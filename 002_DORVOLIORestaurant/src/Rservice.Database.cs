@@ -19,7 +19,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
 {
     public ResReportTotal ReportTotal(List<ResReport> report)
     {
-        ResReportTotal result = new ResReportTotal()
+        return new ResReportTotal()
         {
             TicketCount = report.Sum(a => a.TicketCount),
             Cash = report.Sum(a => a.Cash),
@@ -28,7 +28,6 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
             Vouchers = report.Sum(a => a.Vouchers),
             SubTotal = report.Sum(a => a.SubTotal),
         };
-        return result;
     }
     public (List<Orders_hitory_Details> item, string EInvoiceUUID) ReportDayDetalis(int orderID, bool isReportHistory)
     {
@@ -55,7 +54,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     }
     public IList<T> DataTableToGeneric<T>(DataTable dt)
     {
-        return JsonConvert.DeserializeObject<IList<T>>(JsonConvert.SerializeObject(dt)); ;
+        return JsonConvert.DeserializeObject<IList<T>>(JsonConvert.SerializeObject(dt));
     }
 
     public long DeleteAllTaskList()
@@ -111,20 +110,20 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
         {
             var sujetoILista_E_phones = new List<string>();
             var sujetoILista_E_emails = new List<string>();
-            var clientes = await fsql.Select<CustomerLite>().Where(a => a.CustomerID == item.CustomerID).ToOneAsync();
+            var customer = await fsql.Select<CustomerLite>().Where(a => a.CustomerID == item.CustomerID).ToOneAsync();
 
 
-            if (clientes is not null)
+            if (customer is not null)
             {
-                if (!string.IsNullOrEmpty(clientes.PhoneNumber))//电话
-                    sujetoILista_E_phones.Add(clientes.PhoneNumber);
-                if (!string.IsNullOrEmpty(clientes.MobilePhone))//移动电话
-                    sujetoILista_E_phones.Add(clientes.MobilePhone);
-                if (!string.IsNullOrEmpty(clientes.HomePhone))//联系人电话
-                    sujetoILista_E_phones.Add(clientes.HomePhone);
+                if (!string.IsNullOrEmpty(customer.PhoneNumber))//电话
+                    sujetoILista_E_phones.Add(customer.PhoneNumber);
+                if (!string.IsNullOrEmpty(customer.MobilePhone))//移动电话
+                    sujetoILista_E_phones.Add(customer.MobilePhone);
+                if (!string.IsNullOrEmpty(customer.HomePhone))//联系人电话
+                    sujetoILista_E_phones.Add(customer.HomePhone);
 
-                if (!string.IsNullOrEmpty(clientes.Email))//订阅者电子邮件
-                    sujetoILista_E_emails.Add(clientes.Email);
+                if (!string.IsNullOrEmpty(customer.Email))//订阅者电子邮件
+                    sujetoILista_E_emails.Add(customer.Email);
             }
             sujetoILista_E_phones = sujetoILista_E_phones.Distinct().ToList();
             sujetoILista_E_emails = sujetoILista_E_emails.Distinct().ToList();
@@ -456,17 +455,17 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     {
         try
         {
-            long Ecount = 0;
+            long count = 0;
             try
             {
-                Ecount = fsql.Select<E_Invoice>().Count();
+                count = fsql.Select<E_Invoice>().Count();
             }
             catch (Exception)
             {
                 fsql.CodeFirst.SyncStructure<E_Invoice>();
-                Ecount = fsql.Select<E_Invoice>().Count();
+                count = fsql.Select<E_Invoice>().Count();
             }
-            if (Ecount > 5000)
+            if (count > 5000)
             {
                 ExecuteNonQuery(TableAddColumn("E_Invoice", "RequestTbai", "nvarchar(max)", ""));
                 ExecuteNonQuery(TableAddColumn("E_Invoice", "ResponseTbai", "nvarchar(max)", ""));
@@ -554,7 +553,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
         try
         {
             var result = fsql.Ado.ExecuteScalar(Sql_str);
-            return result?.ToString() ?? null;
+            return result?.ToString();
         }
         catch (Exception ex)
         {
@@ -567,7 +566,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
         try
         {
             var result = fsql.Ado.ExecuteScalar(Sql_str, parms);
-            return result?.ToString() ?? null;
+            return result?.ToString();
         }
         catch (Exception ex)
         {
