@@ -106,8 +106,8 @@ namespace DORVOLIO.Restaurant
                 if (anyString.Length > 0) {
                     double dummy = 0;
 
-                    System.Globalization.CultureInfo temp = new System.Globalization.CultureInfo("en-US", true);
-                    return double.TryParse(anyString, System.Globalization.NumberStyles.Any, temp.NumberFormat, out dummy);
+                    System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("en-US", true);
+                    return double.TryParse(anyString, System.Globalization.NumberStyles.Any, culture.NumberFormat, out dummy);
                 } else
                     return false;
             } catch (Exception) {
@@ -117,8 +117,7 @@ namespace DORVOLIO.Restaurant
 
         public bool GetConfigBool(EnumsRes.ConfigKey key)
         {
-            string keyname = key.ToString();
-            return GetConfigBool(keyname);
+            return GetConfigBool(key.ToString());
         }
         public bool GetConfigBool(string keyname)
         {
@@ -130,8 +129,8 @@ namespace DORVOLIO.Restaurant
                 } catch {
                     value = tmpValue.ToObject<string>() == "1";
                     SetConfig(keyname, value.ToString());
-                    JObject jstr = new JObject { new JProperty(keyname, value.ToString()) };
-                    _cfgs.Merge(jstr);
+                    JObject changed = new JObject { new JProperty(keyname, value.ToString()) };
+                    _cfgs.Merge(changed);
                 }
                 return value;
             } else
@@ -140,8 +139,7 @@ namespace DORVOLIO.Restaurant
 
         public int GetConfigInt(EnumsRes.ConfigKey key, int defaultValue = 0)
         {
-            string keyname = key.ToString();
-            return GetConfigInt(keyname, defaultValue, key);
+            return GetConfigInt(key.ToString(), defaultValue, key);
         }
         public int GetConfigInt(string keyname, int defaultValue = 0, EnumsRes.ConfigKey? key = null)
         {
@@ -162,7 +160,7 @@ namespace DORVOLIO.Restaurant
 
         public void UpdateConfigInt(EnumsRes.ConfigKey key)
         {
-            var query = $"update configWeb set KeyType={1} where keyname= '{key}';";
+            var query = $"update configWeb set KeyType={(int)EnumsRes.KeyType.Int} where keyname= '{key}';";
             SQL_quiry1(query);
         }
 
@@ -174,8 +172,8 @@ namespace DORVOLIO.Restaurant
                 AddInt(keyname, value, keyname);
             else
                 AddInt(key.Value, value);
-            JObject jtemp = new JObject { new JProperty(keyname, value.ToString()) };
-            _cfgs.Merge(jtemp);
+            JObject changed = new JObject { new JProperty(keyname, value.ToString()) };
+            _cfgs.Merge(changed);
             return value;
         }
 
@@ -187,8 +185,7 @@ namespace DORVOLIO.Restaurant
 
         public string GetConfig(EnumsRes.ConfigKey key)
         {
-            string keyname = key.ToString();
-            return GetConfig(keyname);
+            return GetConfig(key.ToString());
         }
         public JToken GetConfigBase(string keyname)
         {
@@ -206,13 +203,12 @@ namespace DORVOLIO.Restaurant
 
         public List<DORVOLIO.Models.Entity.ConfigWeb> LoadConfigs(string search = null)
         {
-            var items = fsql.Select<DORVOLIO.Models.Entity.ConfigWeb>()
+            return fsql.Select<DORVOLIO.Models.Entity.ConfigWeb>()
                     .Where(a => a.Descr != "" && a.keyname != "km800" && a.keyname != "ExpiredDate")
                     .WhereIf(!string.IsNullOrWhiteSpace(search) && search.Length > 0, a => a.Descr.Contains(search) || a.kevalue.Contains(search) || a.keyname.Contains(search))//备份加密后key不能再用地址查找，表也不能
                     .OrderByIf(!string.IsNullOrWhiteSpace(search), a => a.Descr)
                     .OrderByIf(string.IsNullOrWhiteSpace(search), a => a.ID)//按ID排序是为和C#那边一致
                     .ToList();
-            return items;
         }
         public List<DORVOLIO.Models.Entity.ConfigWebApp> LoadConfigsApp(string search = null)
         {
@@ -251,11 +247,11 @@ namespace DORVOLIO.Restaurant
         {
             var items = LoadConfigsLite();
 
-            var costGetConfigBase = new JObject();
-            foreach (var kvp in items) {
-                costGetConfigBase.Add(new JProperty(kvp.keyname, kvp.kevalue));
+            var configs = new JObject();
+            foreach (var config in items) {
+                configs.Add(new JProperty(config.keyname, config.kevalue));
             }
-            return costGetConfigBase;
+            return configs;
 
         }
         public long DeleteConfig(int ID)
@@ -366,21 +362,19 @@ namespace DORVOLIO.Restaurant
                 items = items.Limit(PageLimit.Value);
             }
 
-            var zzz = items.ToList(a => new DORVOLIO.Models.Restaurant.CustomerGroupDto() {
+            var groups = items.ToList(a => new DORVOLIO.Models.Restaurant.CustomerGroupDto() {
                 CusGroup = a.Key.CusGroup ?? 0,
                 UsePrice2 = a.Key.UsePrice2 ?? false,
                 CusGroupname = a.Key.CusGroupname,
             });
-            zzz.ForEach(a => {
+            groups.ForEach(a => {
                 a.CusGroupname = (a.UsePrice2 ? "2:" : "") + (a.CusGroupname ?? a.CusGroup.ToString());
             });
-            return zzz;
+            return groups;
         }
         public List<DORVOLIO.Models.Restaurant.CusGroupName> GetCusGroup()
         {
-            var items = fsql.Select<DORVOLIO.Models.Restaurant.CusGroupName>().OrderBy(a => a.CusGroupID).ToList();
-
-            return items;
+            return fsql.Select<DORVOLIO.Models.Restaurant.CusGroupName>().OrderBy(a => a.CusGroupID).ToList();
         }
 
         public long DeleteCusGroupName(int CusGroupID)
