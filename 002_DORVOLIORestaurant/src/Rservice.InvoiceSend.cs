@@ -51,12 +51,12 @@ namespace DORVOLIO.Restaurant
                     DiscountedPrice = ((a.UnitPrice * Convert.ToDecimal(a.Discount))) / 100,
                     Tax = (a.Tax ?? defaultTax) * 100,
                 });
-                var list = new List<FacturasAlta.Detalle>();
+                var lines = new List<FacturasAlta.Detalle>();
                 details.ForEach(a =>
                 {
                     var tax = a.Tax / 100;
                     var linetotal = (a.PriceBase - a.DiscountedPrice);
-                    var dept = new FacturasAlta.Detalle()
+                    var line = new FacturasAlta.Detalle()
                     {
                         cantidad = a.Quantity,
                         numero = 0,
@@ -76,13 +76,13 @@ namespace DORVOLIO.Restaurant
                         }
 
                     };
-                    list.Add(dept);
+                    lines.Add(line);
                 });
                 e_Invoice.RequestTbai = new FacturasAlta
                 {
                     titular = GetTitular(taxNumber),
                     factura = new FacturasAlta.Factura(),
-                    detalles = list,
+                    detalles = lines,
                 };
                 if (!string.IsNullOrEmpty(customer.nif) && customer.nif.Length > 5)
                 {

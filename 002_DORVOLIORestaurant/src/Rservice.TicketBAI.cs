@@ -31,7 +31,7 @@ namespace DORVOLIO.Restaurant
 
         public async Task<bool> 处理电子发票(int OrderID)
         {
-            string sessionid = GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup);
+            string taxNumber = GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup);
             if (appSetting.EInvoiceCode == null || appSetting.EInvoiceCode.Length < 8)
             {
                 return false;
@@ -42,7 +42,7 @@ namespace DORVOLIO.Restaurant
                 return false;
             }
 
-            var res = await 导出TicketBAI(OrderID, sessionid, 0.21f);
+            var res = await 导出TicketBAI(OrderID, taxNumber, 0.21f);
             if (res.ErrorCode == 0)
             {
                 var urlstr = res.factura.qr;
