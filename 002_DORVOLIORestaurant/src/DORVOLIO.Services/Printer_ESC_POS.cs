@@ -198,9 +198,9 @@ namespace DORVOLIO.Services
             {
                 var threshold = 127;
                 var index = 0;
-                var scaling = (double)570 / (double)bitmap.Width;
-                var height = (int)((double)bitmap.Height * scaling);
-                var width = (int)((double)bitmap.Width * scaling);
+                var scaling = 570.0 / bitmap.Width;
+                var height = (int)(bitmap.Height * scaling);
+                var width = (int)(bitmap.Width * scaling);
                 var dimensions = width * height;
                 var dots = new BitArray(dimensions);
 
@@ -208,8 +208,8 @@ namespace DORVOLIO.Services
                 {
                     for (var x = 0; x < width; x++)
                     {
-                        var xx = (int)((double)x / scaling);
-                        var yy = (int)((double)y / scaling);
+                        var xx = (int)(x / scaling);
+                        var yy = (int)(y / scaling);
                         var color = bitmap.GetPixel(xx, yy);
                         var luminance = (int)(color.R * 0.3 + color.G * 0.59 + color.B * 0.11);
                         dots[index] = (luminance < threshold);
@@ -220,8 +220,8 @@ namespace DORVOLIO.Services
                 return new BitmapData()
                 {
                     Dots = dots,
-                    Height = (int)((double)bitmap.Height * scaling),
-                    Width = (int)((double)bitmap.Width * scaling)
+                    Height = (int)(bitmap.Height * scaling),
+                    Width = (int)(bitmap.Width * scaling)
                 };
             }
         }
@@ -307,17 +307,17 @@ namespace DORVOLIO.Services
             var result = ESC + 'a' + Chr(1);
             if (makemodel == 1)
             {
-                var ecoding = Encoding.GetEncoding("iso-8859-1");
+                var encoding = Encoding.GetEncoding("iso-8859-1");
                 var store_len = Content.Length + 3;
                 var store_pl = (byte)(store_len % 256);
                 var store_ph = (byte)(store_len / 256);
 
-                result += ecoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x04, 0x00, 0x31, 0x41, (byte)(0x30 + model), 0x00 });
-                result += ecoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x43, (byte)size });
-                result += ecoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x45, (byte)(0x30 + ec) });
-                result += ecoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, store_pl, store_ph, 0x31, 0x50, 0x30 });
+                result += encoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x04, 0x00, 0x31, 0x41, (byte)(0x30 + model), 0x00 });
+                result += encoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x43, (byte)size });
+                result += encoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x45, (byte)(0x30 + ec) });
+                result += encoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, store_pl, store_ph, 0x31, 0x50, 0x30 });
                 result += Content;
-                result += ecoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x51, 0x30 });
+                result += encoding.GetString(new byte[] { 0x1d, 0x28, 0x6b, 0x03, 0x00, 0x31, 0x51, 0x30 });
             }
             else
             {
@@ -351,7 +351,7 @@ namespace DORVOLIO.Services
             for (var i = 0; i <= length - 1; i++)
             {
                 hl = hl + Chr(input % 256);
-                input = Convert.ToInt32(input / 256);
+                input /= 256;
             }
             return hl;
         }
@@ -360,37 +360,37 @@ namespace DORVOLIO.Services
         {
             try
             {
-                string str;
-                str = UsbName;
+                string usbId;
+                usbId = UsbName;
                 string usName = "";
                 UsbName = "##?#" + UsbName.Replace(@"\", "#");
                 RegistryKey mkey = null;
                 mkey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\DeviceClasses", false);
                 if (mkey.SubKeyCount > 0)
                 {
-                    string[] s0 = null;
+                    string[] classNames = null;
                     int i0 = 0;
-                    s0 = mkey.GetSubKeyNames();
-                    for (i0 = 0; i0 <= s0.GetLength(0) - 1; i0++)
+                    classNames = mkey.GetSubKeyNames();
+                    for (i0 = 0; i0 <= classNames.GetLength(0) - 1; i0++)
                     {
                         mkey = Registry.LocalMachine.OpenSubKey(
-                            @"SYSTEM\CurrentControlSet\Control\DeviceClasses\" + s0[i0].ToString(), false);
+                            @"SYSTEM\CurrentControlSet\Control\DeviceClasses\" + classNames[i0].ToString(), false);
                         if (mkey.SubKeyCount > 0)
                         {
-                            string[] s;
+                            string[] deviceNames;
                             int i;
-                            s = mkey.GetSubKeyNames();
-                            for (i = 0; i <= s.GetLength(0) - 1; i++)
+                            deviceNames = mkey.GetSubKeyNames();
+                            for (i = 0; i <= deviceNames.GetLength(0) - 1; i++)
                             {
-                                if (s[i].ToString().IndexOf(UsbName) != -1)
+                                if (deviceNames[i].ToString().IndexOf(UsbName) != -1)
                                 {
                                     usName = Registry
-                                        .GetValue(mkey.Name + @"\" + s[i].ToString() + @"\#", "SymbolicLink", "")
+                                        .GetValue(mkey.Name + @"\" + deviceNames[i].ToString() + @"\#", "SymbolicLink", "")
                                         ?.ToString();
                                     try
                                     {
                                         using var hHandle = CreateFileW(usName ?? "", GENERIC_ALL, 0,
-                                            IntPtr.Zero, 3, 128,
+                                            IntPtr.Zero, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL,
                                             new SafeFileHandle(IntPtr.Zero, true));
                                         if (!hHandle.IsInvalid)
                                         {
@@ -407,7 +407,7 @@ namespace DORVOLIO.Services
                 }
 
                 usName = Registry
-                    .GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Enum\" + str + @"\Device Parameters",
+                    .GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Enum\" + usbId + @"\Device Parameters",
                         "SymbolicName", "")?.ToString();
                 if (usName == null)
                     return "NULL";
@@ -416,12 +416,12 @@ namespace DORVOLIO.Services
                     try
                     {
                         using var hHandle = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0,
-                            IntPtr.Zero, 3, 128,
+                            IntPtr.Zero, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL,
                             new SafeFileHandle(IntPtr.Zero, true));
                         if (hHandle.IsInvalid)
                         {
                             usName = usName.Substring(0, usName.IndexOf("}") + 1);
-                            using var hHandle2 = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0, IntPtr.Zero, 3, 128,
+                            using var hHandle2 = CreateFileW(usName, GENERIC_WRITE | GENERIC_READ, 0, IntPtr.Zero, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL,
                                 new SafeFileHandle(IntPtr.Zero, true));
                             if (hHandle2.IsInvalid)
                             {
@@ -554,7 +554,6 @@ namespace DORVOLIO.Services
         {
             try
             {
-                string ret;
                 if (string.IsNullOrEmpty(printer))
                 {
                     return "ERR:打印机名称为空";
@@ -581,8 +580,7 @@ namespace DORVOLIO.Services
                 stmWriter.Close();
                 s.Close();
 
-                ret = "OK";
-                return ret;
+                return "OK";
             }
             catch (Exception e)
             {
@@ -630,8 +628,8 @@ namespace DORVOLIO.Services
 
                         /* 利用Windows Api 打开并返回打印机句柄*/
                         hHandle = CreateFileW(printer, GENERIC_WRITE | GENERIC_READ, 0,
-                            IntPtr.Zero, 3,
-                            128,
+                            IntPtr.Zero, OPEN_EXISTING,
+                            FILE_ATTRIBUTE_NORMAL,
                             new SafeFileHandle(IntPtr.Zero, true));
                     }
                 }
@@ -644,7 +642,7 @@ namespace DORVOLIO.Services
                 }
 
                 if (hHandle == null)
-                    hHandle = CreateFileW("LPT1", GENERIC_ALL, 0, IntPtr.Zero, 3, 128,
+                    hHandle = CreateFileW("LPT1", GENERIC_ALL, 0, IntPtr.Zero, OPEN_EXISTING, FILE_ATTRIBUTE_NORMAL,
                         new SafeFileHandle(IntPtr.Zero, true));
             }
             catch (Exception e)
@@ -678,63 +676,63 @@ namespace DORVOLIO.Services
             return Convert.ToChar(AsciiCode).ToString();
         }
 
-        public static string SocketPrn(string commands, string ipadress1, int port = 9100, byte[] buffer = null)
+        public static string SocketPrn(string commands, string address, int port = 9100, byte[] buffer = null)
         {
             string Message;
             try
             {
-                if (ipadress1.IndexOf(":", StringComparison.Ordinal) > 0)
+                if (address.IndexOf(":", StringComparison.Ordinal) > 0)
                 {
-                    port = Convert.ToInt16(ipadress1.Split(':')[1]);
-                    ipadress1 = ipadress1.Split(':')[0];
+                    port = Convert.ToInt16(address.Split(':')[1]);
+                    address = address.Split(':')[0];
                 }
 
-                IPEndPoint pEndPoint;
-                if (!IsCorrenctIP(ipadress1))
+                IPEndPoint endPoint;
+                if (!IsCorrenctIP(address))
                 {
-                    pEndPoint = new IPEndPoint(Dns.GetHostEntry(ipadress1).AddressList[0], port);
+                    endPoint = new IPEndPoint(Dns.GetHostEntry(address).AddressList[0], port);
                 }
                 else
                 {
-                    var ping = PingIP(ipadress1);
+                    var ping = PingIP(address);
                     if (ping == IPStatus.Success)
-                        pEndPoint = new IPEndPoint(IPAddress.Parse(ipadress1), port);
+                        endPoint = new IPEndPoint(IPAddress.Parse(address), port);
                     else
                     {
-                        string Why;
+                        string reason;
                         if (ping == IPStatus.DestinationHostUnreachable)
                         {
-                            Why = @"IP地址无法连通";
+                            reason = @"IP地址无法连通";
                         }
                         else
                         {
-                            Why = ping.ToString();
+                            reason = ping.ToString();
                         }
 
-                        Message = @"ERR:" + ipadress1 + @"," + Why;
+                        Message = @"ERR:" + address + @"," + reason;
                         return Message;
                     }
                 }
 
-                var sEndPoint = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                sEndPoint.Connect(pEndPoint);
+                var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                socket.Connect(endPoint);
 
                 if (buffer != null)
                 {
-                    sEndPoint.Send(buffer);
+                    socket.Send(buffer);
                 }
 
                 if (!string.IsNullOrWhiteSpace(commands))
                 {
-                    sEndPoint.Send(Encoding.GetEncoding("GB2312").GetBytes(commands));
+                    socket.Send(Encoding.GetEncoding("GB2312").GetBytes(commands));
                 }
 
-                sEndPoint.Close();
+                socket.Close();
                 Message = "OK";
             }
             catch (Exception e)
             {
-                Message = @"ERR:" + ipadress1 + @"," + e.Message;
+                Message = @"ERR:" + address + @"," + e.Message;
             }
 
             return Message;
@@ -777,8 +775,8 @@ namespace DORVOLIO.Services
             }
         }
 
-        public static string Prn_txt(string titleBig1, string title1, string txt1, string total1,
-            string foot1, string CFG_Printer1, string port1 = "9100", bool footOption = false,
+        public static string Prn_txt(string titleBig, string title, string txt, string total,
+            string foot, string printer, string port = "9100", bool footOption = false,
             bool totalOption = false, bool PrintCookFontSize = false, bool beep = false)
         {
             try
@@ -787,33 +785,33 @@ namespace DORVOLIO.Services
                 Initialize();
                 if (beep)
                     OutputData += Beep(3, 1);
-                if (titleBig1.Length > 0)
-                    Titlebig(titleBig1);
-                if (title1.Length > 0)
-                    Title(title1);
-                if (txt1.Length > 0)
-                    Txt(txt1);
-                if (total1.Length > 0)
+                if (titleBig.Length > 0)
+                    Titlebig(titleBig);
+                if (title.Length > 0)
+                    Title(title);
+                if (txt.Length > 0)
+                    Txt(txt);
+                if (total.Length > 0)
                 {
                     if (totalOption)
-                        TotalMin(total1);
+                        TotalMin(total);
                     else
-                        Total(total1);
+                        Total(total);
                 }
 
-                if (foot1.Length > 0)
+                if (foot.Length > 0)
                 {
                     if (footOption)
-                        FootCenter(foot1);
+                        FootCenter(foot);
                     else if (PrintCookFontSize)
-                        FootBig(foot1);
+                        FootBig(foot);
                     else
-                        Foot(foot1);
+                        Foot(foot);
                 }
 
                 Feed(4);
                 Cut(CUT_FULL, 3);
-                ESC_POS_Write(OutputData, CFG_Printer1);
+                ESC_POS_Write(OutputData, printer);
                 return ("Print sucess!");
             }
             catch (Exception e)
@@ -867,7 +865,7 @@ namespace DORVOLIO.Services
 
         public static string SetFontSize(string CompanyName, int prn_LPTFont)
         {
-            return GS + Chr(0x21) + Chr(Convert.ToInt32(prn_LPTFont)) + CompanyName + CRLF + Chr(0x1D) + Chr(0x21) +
+            return GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyName + CRLF + Chr(0x1D) + Chr(0x21) +
                    Chr(0x0);
         }
 
@@ -892,9 +890,9 @@ namespace DORVOLIO.Services
             OutputData += SetJustificationD(justification);
         }
 
-        public static void Text(string text1)
+        public static void Text(string text)
         {
-            OutputData += text1;
+            OutputData += text;
         }
 
         /// <summary>
@@ -933,64 +931,64 @@ namespace DORVOLIO.Services
             OutputData += FeedD(lines);
         }
 
-        public static void Titlebig(string text1)
+        public static void Titlebig(string text)
         {
             SelectPrintMode(MODE_EMPHASIZED);
             SetTextSize(1, 2);
             SetJustification(JUSTIFY_CENTER);
-            Text(Trans(text1));
+            Text(Trans(text));
             SetJustification(JUSTIFY_LEFT);
         }
 
-        public static void Title(string text1)
+        public static void Title(string text)
         {
             SelectPrintMode(MODE_EMPHASIZED);
             SetTextSize(1, 1);
             SetJustification(JUSTIFY_CENTER);
-            Text(Trans(text1));
+            Text(Trans(text));
             SelectPrintMode(MODE_FONT_A);
             SetJustification(JUSTIFY_LEFT);
         }
 
-        public static void Txt(string text1)
+        public static void Txt(string text)
         {
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
             SelectPrintMode(MODE_FONT_A);
         }
 
-        public static void Total(string text1)
+        public static void Total(string text)
         {
             SetTextSize(2, 2);
             SetJustification(JUSTIFY_RIGHT);
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
             SetJustification(JUSTIFY_LEFT);
         }
 
-        public static void Foot(string text1)
+        public static void Foot(string text)
         {
             SetTextSize(1, 2);
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
         }
 
-        public static void FootBig(string text1)
+        public static void FootBig(string text)
         {
             SetTextSize(2, 3);
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
         }
 
-        public static void TotalMin(string text1)
+        public static void TotalMin(string text)
         {
             SetTextSize(1, 2);
             SetJustification(JUSTIFY_RIGHT);
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
             SetJustification(JUSTIFY_LEFT);
         }
 
-        public static void FootCenter(string text1)
+        public static void FootCenter(string text)
         {
             SetJustification(JUSTIFY_CENTER);
             SetTextSize(1, 1);
-            Text(Trans("\\n" + text1));
+            Text(Trans("\\n" + text));
         }
 
         /// <summary>
@@ -1014,12 +1012,12 @@ namespace DORVOLIO.Services
             return ESC + "B" + Chr(numberOfBeeps1to9) + Chr(lengthOfSound1to9);
         }
 
-        public static string Prn_Beep(string CFG_Printer1)
+        public static string Prn_Beep(string printer)
         {
             try
             {
                 Initialize();
-                ESC_POS_Write(Beep(3, 1), CFG_Printer1);
+                ESC_POS_Write(Beep(3, 1), printer);
                 return ("Beep sucess!");
             }
             catch (Exception e)
@@ -1084,8 +1082,8 @@ namespace DORVOLIO.Services
             try
             {
                 string head = "";
-                string dxian2 = "";
-                dxian2 = dxian2.PadRight(PrnOneLineWords, '=');
+                string doubleLine = "";
+                doubleLine = doubleLine.PadRight(PrnOneLineWords, '=');
                 try
                 {
                     if (!TicketPrintHead1)
@@ -1098,7 +1096,7 @@ namespace DORVOLIO.Services
                         case 0:
                             if (PrnHead1)
                             {
-                                head = head + GS + Chr(0x21) + Chr(Convert.ToInt32(prn_LPTFont)) + CompanyNameW + CRLF +
+                                head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
                                        Chr(0x1D) + Chr(0x21) + Chr(0x0);
                             }
 
@@ -1142,7 +1140,7 @@ namespace DORVOLIO.Services
                             }
 
                             head += CRLF;
-                            head = head + dxian2 + CRLF;
+                            head = head + doubleLine + CRLF;
                             head = head + "date_txt: " + dateNow1;
                             if (dateNow1 != dateNow2)
                                 head = head.Replace(nowTime, "") + "  -  " + dateNow2;
@@ -1151,7 +1149,7 @@ namespace DORVOLIO.Services
                         case 1:
                             if (PrnHead1)
                             {
-                                head = head + GS + Chr(0x21) + Chr(Convert.ToInt32(prn_LPTFont)) + CompanyNameW + CRLF +
+                                head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
                                        Chr(0x1D) + Chr(0x21) + Chr(0x0);
                             }
 
@@ -1173,7 +1171,7 @@ namespace DORVOLIO.Services
                         case 2:
                             if (PrnHead1)
                             {
-                                head = head + GS + Chr(0x21) + Chr(Convert.ToInt32(prn_LPTFont)) + CompanyNameW + CRLF +
+                                head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
                                        Chr(0x1D) + Chr(0x21) + Chr(0x0);
                             }
 
@@ -1245,12 +1243,12 @@ namespace DORVOLIO.Services
 
                 head += Details + CRLF;
                 var init = ESC + "@";
-                string add1 = "";
+                string feedLines = "";
                 try
                 {
                     for (int ii = 0; ii <= NumericUpDownEndTicket; ii++)
                     {
-                        add1 = add1 + CRLF;
+                        feedLines = feedLines + CRLF;
                     }
                 }
                 catch (Exception)
@@ -1262,7 +1260,7 @@ namespace DORVOLIO.Services
                     head = PrnNVlogo(head);
                 }
 
-                head = init + head + add1 + CRLF + CRLF + GS + "V" + Chr(1);
+                head = init + head + feedLines + CRLF + CRLF + GS + "V" + Chr(1);
                 return ESC_POS_Write(head, printer);
             }
             catch (Exception e)
@@ -1271,8 +1269,8 @@ namespace DORVOLIO.Services
             }
         }
 
-        public static string[] PrnTicket(Rservice service = null, string titleBig1 = null, string title1 = null, string txt1 = null, string total1 = null,
-            string foot1 = null, string printerName = null, string port1 = "9100", bool footOption = false, bool totalOption = false, bool printCookFontSize = false, int numberOfBeeps1to9 = 0, string foot2 = null)
+        public static string[] PrnTicket(Rservice service = null, string titleBig = null, string title = null, string txt = null, string total = null,
+            string foot = null, string printerName = null, string port = "9100", bool footOption = false, bool totalOption = false, bool printCookFontSize = false, int numberOfBeeps1to9 = 0, string foot2 = null)
         {
             try
             {
@@ -1280,28 +1278,28 @@ namespace DORVOLIO.Services
                 Initialize();
                 if (numberOfBeeps1to9 > 0)
                     OutputData += Beep(numberOfBeeps1to9);
-                if (!string.IsNullOrWhiteSpace(titleBig1))
-                    Titlebig(titleBig1);
-                if (!string.IsNullOrWhiteSpace(title1))
-                    Title(title1);
-                if (!string.IsNullOrWhiteSpace(txt1))
-                    Txt(txt1);
-                if (!string.IsNullOrWhiteSpace(total1))
+                if (!string.IsNullOrWhiteSpace(titleBig))
+                    Titlebig(titleBig);
+                if (!string.IsNullOrWhiteSpace(title))
+                    Title(title);
+                if (!string.IsNullOrWhiteSpace(txt))
+                    Txt(txt);
+                if (!string.IsNullOrWhiteSpace(total))
                 {
                     if (totalOption)
-                        TotalMin(total1);
+                        TotalMin(total);
                     else
-                        Total(total1);
+                        Total(total);
                 }
 
-                if (!string.IsNullOrWhiteSpace(foot1))
+                if (!string.IsNullOrWhiteSpace(foot))
                 {
                     if (footOption)
-                        FootCenter(foot1);
+                        FootCenter(foot);
                     else if (printCookFontSize)
-                        FootBig(foot1);
+                        FootBig(foot);
                     else
-                        Foot(foot1);
+                        Foot(foot);
                 }
                 if (!string.IsNullOrWhiteSpace(foot2))
                 {
