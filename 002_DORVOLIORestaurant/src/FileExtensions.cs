@@ -11,10 +11,10 @@ namespace DORVOLIO.Restaurant
 
         }
 
-        public static FileInfo Locatefile(this FileInfo t)
+        public static FileInfo Locatefile(this FileInfo file)
         {
-            System.Diagnostics.Process.Start("Explorer", "/select," + t.FullName)?.Dispose();
-            return t;
+            System.Diagnostics.Process.Start("Explorer", "/select," + file.FullName)?.Dispose();
+            return file;
 
         }
         public static void 浏览(string FilePath, string FileName)

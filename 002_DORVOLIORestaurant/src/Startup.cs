@@ -32,9 +32,9 @@ namespace DORVOLIO.Restaurant
                     db = "res_data";
                 }
                 connstr = Configuration["ConnectionString"].Replace("demo", db);
-                GlobalValues v = GlobalValues.Create("LazyInit");
+                GlobalValues globals = GlobalValues.Create("LazyInit");
                 GlobalSettings.Create(null, "LazyInit");
-                v.ConnectionString = connstr;
+                globals.ConnectionString = connstr;
 
                 if (updatedb)
                 {

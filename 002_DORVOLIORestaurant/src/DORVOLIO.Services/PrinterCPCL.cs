@@ -9,8 +9,7 @@ namespace DORVOLIO.Services
         /// </summary>
         public static string QrCode_cpcl(string title, string title2, string foot, string qrcode)
         {
-            string plantilla = $"! 10 200 200 400 1\r\nBEEP 1\r\nPW 380\r\nCENTER\r\nTEXT 10 2 10 40 {title ?? "Demo Bar"}\r\nTEXT 12 3 10 75 {title2 ?? "TapMenu" }\r\nTEXT 10 2 10 350 {foot ?? "eMenu"}\r\nB QR 30 150 M 2 U 5\r\nMA,{qrcode ?? "https://menu.example/1121"}\r\nENDQR\r\nFORM\r\nPRINT\r\n";
-            return plantilla;
+            return $"! 10 200 200 400 1\r\nBEEP 1\r\nPW 380\r\nCENTER\r\nTEXT 10 2 10 40 {title ?? "Demo Bar"}\r\nTEXT 12 3 10 75 {title2 ?? "TapMenu" }\r\nTEXT 10 2 10 350 {foot ?? "eMenu"}\r\nB QR 30 150 M 2 U 5\r\nMA,{qrcode ?? "https://menu.example/1121"}\r\nENDQR\r\nFORM\r\nPRINT\r\n";
         }
 
 

@@ -18,7 +18,7 @@ namespace DORVOLIO.Restaurant.Service
               .Build();
             mySqlFsql.Ado.ExecuteNonQuery("set names utf8");
 
-            var SyncData = mySqlFsql.Select<DalsaVex.ProductsDalsaVex>()
+            var products = mySqlFsql.Select<DalsaVex.ProductsDalsaVex>()
              .IncludeByPropertyNameIf(IncludeByPropertyName != null, IncludeByPropertyName)
              .OrderBy(a => a.Categories.NombreES)
              .ToList(a => new ProductsImportRes()
@@ -26,7 +26,7 @@ namespace DORVOLIO.Restaurant.Service
                  CategoryName = a.Categories.NombreES,
                  Tax = 0.1f,
              });
-            SyncData.ForEach(a =>
+            products.ForEach(a =>
             {
                 a.ProductName2 = a.ProductName2.Latin1ToGB2312();
                 a.CategoryName = a.CategoryName.Latin1ToGB2312();
@@ -34,7 +34,7 @@ namespace DORVOLIO.Restaurant.Service
             });
 
 
-            return SyncData;
+            return products;
 
         }
     }

@@ -43,14 +43,14 @@ namespace DORVOLIO.Models.Restaurant
         /// <param name="after">       The after.</param>
         public virtual void OnPropertyChanged(string propertyName,  object before, object after)
         {
-            if (before == null) SaveAI();
+            if (before == null) AutoSave();
             else if (!before.Equals(after))
             {
-                SaveAI();
+                AutoSave();
             }
         }
         /// <param name="propertyName">(Optional) The property name.</param>
-        public void SaveAI([CallerMemberName] string propertyName = "")
+        public void AutoSave([CallerMemberName] string propertyName = "")
         {
             if (instance != null)
             {
