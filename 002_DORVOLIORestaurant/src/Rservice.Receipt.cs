@@ -81,8 +81,8 @@ public partial class Rservice
         string printer = G.CFG_Printer;
         int maxWidth = 48;
         选择打印机(prntype, invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0, ref printTypeStr, ref printer, ref maxWidth);
-        string newline = ("".PadRight(maxWidth, '=') + Environment.NewLine);
-        string newline2 = ("".PadRight(maxWidth, '-') + Environment.NewLine);
+        string borderLine = ("".PadRight(maxWidth, '=') + Environment.NewLine);
+        string separatorLine = ("".PadRight(maxWidth, '-') + Environment.NewLine);
         
         string logo = "";
         // 初始化各个区块变量
@@ -112,7 +112,7 @@ public partial class Rservice
         // 客户资料部分
         if (!forceEInvoice || string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
-            抬头客户资料(options, newline2, ref top, false);
+            抬头客户资料(options, separatorLine, ref top, false);
         }
 
         // 日期信息
@@ -154,13 +154,13 @@ public partial class Rservice
         }
 
         // 组合票头部分
-        string head = newline;
+        string head = borderLine;
         head += top;
         head += dateLine;
         head += customerInfo;
         if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
-            head += newline2 + options.InvoiceInfo + newline2 + Environment.NewLine;
+            head += separatorLine + options.InvoiceInfo + separatorLine + Environment.NewLine;
         }
 
         // 产品列表部分
@@ -172,7 +172,7 @@ public partial class Rservice
         body += (GetConfig(EnumsRes.ConfigKey.Unit_Price)).PadRight(5, c); //单价
         body += (GetConfig(EnumsRes.ConfigKey.SubTotal)).PadLeft(6, c);  //小计
         body += Environment.NewLine;
-        body += newline2;
+        body += separatorLine;
 
         int iSum = 0;
         var details = GetTicketDetails(options.OrderID);
@@ -245,7 +245,7 @@ public partial class Rservice
             }
         }
 
-        body = body + newline2;
+        body = body + separatorLine;
 
         // 处理配送类型和支付方式
         string shipType = "";

@@ -250,19 +250,19 @@ namespace DORVOLIO.Restaurant
             {
                 return "";
             }
-            var _res = fsql.Select<E_Invoice>().Where(a => ListEInvoiceUUID.Contains(a.UUID) && a.CustomerName != "Retorno").ToList(a => a.ResponseTbai);
-            if (!_res.Any())
+            var responses = fsql.Select<E_Invoice>().Where(a => ListEInvoiceUUID.Contains(a.UUID) && a.CustomerName != "Retorno").ToList(a => a.ResponseTbai);
+            if (!responses.Any())
             {
                 return "";
             }
             //合併查出所有發票的稅率
             List<FacturasRespone.Iva> listIvas = new List<FacturasRespone.Iva>();
-            _res.Where(a => a?.ErrorCode == 0).Select(a => a.ivas)
+            responses.Where(a => a?.ErrorCode == 0).Select(a => a.ivas)
                 .ToList().ForEach(a =>
                 {
                     a.ForEach(b => { listIvas.Add(b); });
                 });
-            var res1 = listIvas.GroupBy(a => a.tipo_iva).
+            var totalsByRate = listIvas.GroupBy(a => a.tipo_iva).
                 Select(a => new FacturasRespone.Iva()
                 {
                     tipo_iva = a.Key,
@@ -272,7 +272,7 @@ namespace DORVOLIO.Restaurant
                     cuota_re = a.Sum(b => b.cuota_re),
                     total = a.Sum(b => b.total)
                 });
-            bool req = res1.Sum(a => a.cuota_re) == 0;
+            bool req = totalsByRate.Sum(a => a.cuota_re) == 0;
             if (req)
             {
                 ObjectUtils.AddNewLine(ref strivadetalles, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), false);
@@ -281,7 +281,7 @@ namespace DORVOLIO.Restaurant
             {
                 ObjectUtils.AddNewLine(ref strivadetalles, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), false);
             }
-            res1.OrderBy(a => a.tipo_iva).ToList().ForEach(a =>
+            totalsByRate.OrderBy(a => a.tipo_iva).ToList().ForEach(a =>
             {
                 if (req)
                 {

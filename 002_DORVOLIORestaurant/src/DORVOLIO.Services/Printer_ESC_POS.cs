@@ -264,10 +264,10 @@ namespace DORVOLIO.Services
                         {
                             var y = (((offset / 8) + k) * 8) + b;
                             var i = (y * bmpData.Width) + x;
-                            var v = false;
+                            var dot = false;
                             if (i < dots.Length)
-                                v = dots[i];
-                            slice |= (byte)((v ? 1 : 0) << (7 - b));
+                                dot = dots[i];
+                            slice |= (byte)((dot ? 1 : 0) << (7 - b));
                         }
                         writer.Write(slice);
                     }
