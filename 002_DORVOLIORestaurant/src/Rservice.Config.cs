@@ -161,7 +161,7 @@ namespace DORVOLIO.Restaurant
         public void UpdateConfigInt(EnumsRes.ConfigKey key)
         {
             var query = $"update configWeb set KeyType={(int)EnumsRes.KeyType.Int} where keyname= '{key}';";
-            SQL_quiry1(query);
+            QueryScalar(query);
         }
 
         private int ConfigStringToInt(string keyname, int defaultValue, EnumsRes.ConfigKey? key, JToken tmpValue)
@@ -180,7 +180,7 @@ namespace DORVOLIO.Restaurant
         public void DelSetting(string keyname)
         {
             var query = $"delete from configWeb where keyname= '{keyname?.Replace("'", "''")}';";
-            SQL_quiry1(query);
+            QueryScalar(query);
         }
 
         public string GetConfig(EnumsRes.ConfigKey key)

@@ -355,8 +355,8 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                         break;
                     case 89:
                         {
-                            SQL_quiry1(添加默认值("Products", "Tax", GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 + ""));
-                            SQL_quiryParams("update Products set Tax = @tax where  Tax = 0 or Tax IS NULL", new { tax = GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 });
+                            QueryScalar(添加默认值("Products", "Tax", GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 + ""));
+                            QueryScalarWithParams("update Products set Tax = @tax where  Tax = 0 or Tax IS NULL", new { tax = GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 });
                             verini = 90;
                         }
                         break;
@@ -370,10 +370,10 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                     case 87:
                         {
                             fsql.CodeFirst.SyncStructure<ConfigWeb>();
-                            SQL_quiry1("alter table configWeb add KeyType int Not NULL DEFAULT 0");
-                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Text)} where KeyType IS NULL");
-                            SQL_quiry1($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Bool)} where kevalue='0' Or kevalue='1' Or kevalue='True' Or kevalue='False'");
-                            SQL_quiry1("alter table configWeb add keyGroup nvarchar(128) NULL Default ''");
+                            QueryScalar("alter table configWeb add KeyType int Not NULL DEFAULT 0");
+                            QueryScalar($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Text)} where KeyType IS NULL");
+                            QueryScalar($"update configWeb set KeyType = {Convert.ToInt32(EnumsRes.KeyType.Bool)} where kevalue='0' Or kevalue='1' Or kevalue='True' Or kevalue='False'");
+                            QueryScalar("alter table configWeb add keyGroup nvarchar(128) NULL Default ''");
 
                             verini = 88;
                         }
@@ -382,7 +382,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                         {
 
                             fsql.Update<ResProducts>().Set(a => a.Tax, GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0).Where(a => a.Tax == 0).ExecuteAffrows();
-                            SQL_quiry1(添加默认值("Products", "Tax", GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 + ""));
+                            QueryScalar(添加默认值("Products", "Tax", GetConfigInt(EnumsRes.ConfigKey.Tax, 10) / 100.0 + ""));
                             verini = 87;
                         }
                         break;
@@ -395,7 +395,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
                         break;
                     case 84:
                         {
-                            SQL_quiry1(TableAddColumn("Products", "Option2", "int", "0"));
+                            QueryScalar(TableAddColumn("Products", "Option2", "int", "0"));
                             verini = 85;
                         }
                         break;
@@ -513,7 +513,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     public void Add(string keyname, string kevalue, string Descr )
     {
 
-        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Text} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
+        QueryScalarWithParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Text} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ?? "", descr = Descr ?? "" });
     }
   public void AddInt(EnumsRes.ConfigKey keyname, int kevalue, string? Description = null)
     {
@@ -523,7 +523,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     public void AddInt(string keyname, int kevalue, string Description )
     {
         
-        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Int} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue.ToString(), descr = Description ?? "" });
+        QueryScalarWithParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Int} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue.ToString(), descr = Description ?? "" });
     }
    public void AddBool(EnumsRes.ConfigKey keyname, string? Descr = null, bool kevalue = false)
     {
@@ -537,18 +537,18 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
     }
     public void AddBool(string keyname, bool kevalue, string Description )
     {
-        SQL_quiryParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Bool} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ? "true" : "false", descr = Description ?? "" });
+        QueryScalarWithParams($"INSERT INTO configWeb (keyname,kevalue,Descr,KeyType) SELECT @keyname,@kevalue,@descr,{(int)EnumsRes.KeyType.Bool} WHERE not exists(select * from configWeb where keyname= @keyname);", new { keyname = keyname ?? "", kevalue = kevalue ? "true" : "false", descr = Description ?? "" });
     }
     public void 添加一个设置(string 字段, string 默认值, string 描述, bool 仅数字 = false, bool 仅文本 = false, string 表 = "configWeb", string? connectionString = null)
     {
-        SQL_quiryParams($"INSERT INTO {表} (keyname, kevalue, Descr,bitOnly) SELECT @field,@value,@descr,{(仅文本 ? "null" : (object)(仅数字 ? 0 : 1))} WHERE not exists(select * from {表} where keyname= @field);", new { field = 字段 ?? "", value = 默认值 ?? "", descr = 描述 ?? "" });
+        QueryScalarWithParams($"INSERT INTO {表} (keyname, kevalue, Descr,bitOnly) SELECT @field,@value,@descr,{(仅文本 ? "null" : (object)(仅数字 ? 0 : 1))} WHERE not exists(select * from {表} where keyname= @field);", new { field = 字段 ?? "", value = 默认值 ?? "", descr = 描述 ?? "" });
     }
     public void UpVer(int ver )
     {
         fsql.Update<ConfigWeb>().Set(a => a.kevalue, ver.ToString()).Where(a => a.keyname == "Ver").ExecuteAffrows();
     }
     
-    public string SQL_quiry1(string Sql_str)
+    public string QueryScalar(string Sql_str)
     {
         try
         {
@@ -561,7 +561,7 @@ namespace DORVOLIO.Restaurant;public partial class Rservice
             return null;
         }
     }
-    string SQL_quiryParams(string Sql_str, object parms)
+    string QueryScalarWithParams(string Sql_str, object parms)
     {
         try
         {

@@ -250,7 +250,7 @@ case when CusGroupName.UsePrice2 is null or CusGroupName.UsePrice2=0
 FROM Customers INNER JOIN
     CusGroupName ON Customers.CusGroup = CusGroupName.CusGroupID 
 where Customers.CustomerID = (select CustomerID from Orders where OrderID =" + orderID + ")";
-            var unitPrice = SQL_quiry1(priceColumnSql);
+            var unitPrice = QueryScalar(priceColumnSql);
             if (unitPrice == null || unitPrice.Length == 0)
             {
                 unitPrice = "UnitPrice";

@@ -366,7 +366,7 @@ namespace DORVOLIO.Restaurant
                 string total = options.Remark;
 
 
-                string people = SQL_quiry1(($"SELECT [Body]  FROM [Orders] where [OrderID]={options.OrderID}"));
+                string people = QueryScalar(($"SELECT [Body]  FROM [Orders] where [OrderID]={options.OrderID}"));
                 if (IsNumeric(people))
                 {
                     total += "人数：" + people;

@@ -34,7 +34,7 @@ namespace DORVOLIO.Restaurant
             {
                 invoiceIINumber =
                     $"SELECT FacturaID  FROM Orders_hitory where FacturaID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
-                invoiceIINumber = SQL_quiry1(invoiceIINumber);
+                invoiceIINumber = QueryScalar(invoiceIINumber);
             }
 
             if (!string.IsNullOrEmpty(S.TicketBAICode))
@@ -297,7 +297,7 @@ namespace DORVOLIO.Restaurant
                     var OrdersNumField = fromHistory == true ? "Orders_hitory" : "Orders";
                     string soShipCustomerID =
                         $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={options.OrderID}";
-                    soShipCustomerID = SQL_quiry1(soShipCustomerID);
+                    soShipCustomerID = QueryScalar(soShipCustomerID);
                     bool isShipTel =
                         GetConfigBool(ConfigKey.IsShipTelCheck) &&
                         options.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
@@ -669,7 +669,7 @@ namespace DORVOLIO.Restaurant
                             fsql.Select<ResOrders>()
                                 .Where(a => a.OrderID == OrderID && a.FacturaID > 0 && (a.InvoiceLabel!.Length > 0))
                                 .First(a => a.FacturaID);
-                        addSQL = SQL_quiry1("SELECT kevalue FROM configWeb where keyname = 'InvoiceIILabel'");
+                        addSQL = QueryScalar("SELECT kevalue FROM configWeb where keyname = 'InvoiceIILabel'");
                         addSQL = PrintTxtInvoice ? ",InvoiceLabel='" + (addSQL ?? "").Replace("'", "''") + "'" : "";
                     }
                 }
@@ -695,7 +695,7 @@ namespace DORVOLIO.Restaurant
                             "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders";
                     }
 
-                    SQL_quiry1($"Update Orders set FacturaID=({nextFacturaIDSql}) {addSQL} where OrderID={OrderID}");
+                    QueryScalar($"Update Orders set FacturaID=({nextFacturaIDSql}) {addSQL} where OrderID={OrderID}");
 
                     return true;
                 }
@@ -708,10 +708,10 @@ namespace DORVOLIO.Restaurant
                 {
                     //当日开票面额
                     decimal dayTotal = Convert.ToDecimal(
-                        SQL_quiry1(
+                        QueryScalar(
                             "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and date(RequiredDate) =date('now','localtime')"));
                     if (Convert.ToDecimal(
-                            SQL_quiry1(
+                            QueryScalar(
                                 "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and date(RequiredDate) =date('now','localtime')")) /
                         dayTotal * 100 < miniFace)
                     {
@@ -729,13 +729,13 @@ namespace DORVOLIO.Restaurant
                             .Set(a => a.FacturaID == newFID)
                             .Where(a => a.OrderID == OrderID)
                             .ExecuteAffrows();
-                        SQL_quiry1($"Update Orders set FacturaID=({newFID}) {addSQL} where OrderID={OrderID}");
+                        QueryScalar($"Update Orders set FacturaID=({newFID}) {addSQL} where OrderID={OrderID}");
                         return true;
                     }
                     else
                     {
                         albaran = fsql.Select<ResOrders>().Max(a => a.AlbaranID ?? 0) + 1;
-                        SQL_quiry1($"Update Orders set AlbaranID=({albaran}) where OrderID={OrderID}");
+                        QueryScalar($"Update Orders set AlbaranID=({albaran}) where OrderID={OrderID}");
                     }
                 }
             }

@@ -35,7 +35,7 @@ public partial class Rservice
             // 自动打印相关发票信息
             PrintAuto(orderID, false, false, options.MiniFace);
 
-            var orderIDLog = orderID.ToString() + "-" + SQL_quiry1($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' || InvoiceLabel ||']'  else '' end || case when FacturaID is not null then cast(FacturaID as text)  else '' end as FacturaID  FROM Orders where OrderID={options.OrderID}");
+            var orderIDLog = orderID.ToString() + "-" + QueryScalar($"SELECT CASE WHEN InvoiceLabel IS NOT NULL THEN ' [' || InvoiceLabel ||']'  else '' end || case when FacturaID is not null then cast(FacturaID as text)  else '' end as FacturaID  FROM Orders where OrderID={options.OrderID}");
         }
 
         // 查询不含退单的发票信息
@@ -50,7 +50,7 @@ public partial class Rservice
         if (GetConfigBool(EnumsRes.ConfigKey.Repeated_Warranty))
         {
             var sql_vouching = $"SELECT FacturaID  FROM Orders where OrderID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
-            vouching = SQL_quiry1(sql_vouching);
+            vouching = QueryScalar(sql_vouching);
         }
 
         // TicketBAi激活状态下
@@ -103,7 +103,7 @@ public partial class Rservice
         if (prntype != EnumsRes.PrintType.prn_invoice)
         {
             string sql = $"Update  Orders set  HisTotal=SubTotal where (HisTotal<SubTotal or HisTotal is null) and OrderID={options.OrderID}";
-            SQL_quiry1(sql);
+            QueryScalar(sql);
         }
 
         // 生成小票抬头
