@@ -150,13 +150,13 @@ namespace DORVOLIO.Restaurant
 
             //输出顾客订单
             string body = "";
-            char Adds = ' ';
+            char space = ' ';
             //输出 定单明细行1-Titles
             int netLineWords = PrinterLineWords - 4 - 6 - 6;
-            body += GetConfig(ConfigKey.PrnQTY).PadRight(4, Adds);
-            body += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, Adds);
-            body += GetConfig(ConfigKey.PrnUnit).PadRight(5, Adds);
-            body += GetConfig(ConfigKey.PrnAmount).PadLeft(6, Adds);
+            body += GetConfig(ConfigKey.PrnQTY).PadRight(4, space);
+            body += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, space);
+            body += GetConfig(ConfigKey.PrnUnit).PadRight(5, space);
+            body += GetConfig(ConfigKey.PrnAmount).PadLeft(6, space);
             body += Environment.NewLine;
             // 输出行分隔符 '------
             body += borderLet2;
@@ -169,7 +169,7 @@ namespace DORVOLIO.Restaurant
             {
                 prnLino++;
                 //显示输出 行资料
-                body += details.Quantity.ToString("F0").PadRight(4, Adds);
+                body += details.Quantity.ToString("F0").PadRight(4, space);
                 //去除产品名称中 * 编号
                 if (details.ProductName.Contains("*"))
                 {
@@ -197,13 +197,13 @@ namespace DORVOLIO.Restaurant
                     string padding = " ";
                     try
                     {
-                        padding = padding.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, space);
                     }
                     catch
                     {
                         try
                         {
-                            padding = padding.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, space);
                         }
                         catch
                         {
@@ -214,8 +214,8 @@ namespace DORVOLIO.Restaurant
                 }
 
                 body += details.ProductName;
-                body += details.UnitPrice.ToString("N2").PadLeft(6, Adds);
-                body += details.Total.ToString("N2").PadLeft(6, Adds);
+                body += details.UnitPrice.ToString("N2").PadLeft(6, space);
+                body += details.Total.ToString("N2").PadLeft(6, space);
                 body += Environment.NewLine;
             }
 
@@ -486,16 +486,16 @@ namespace DORVOLIO.Restaurant
             }
 
             string body = "";
-            char Adds = ' ';
+            char space = ' ';
             int netLineWords = PrinterLineWords - 23 - 10;
-            body += "Fecha ".PadRight(23, Adds);
-            body += "Factura ".PadRight(netLineWords, Adds);
-            body += "Subtotal".PadLeft(10, Adds);
+            body += "Fecha ".PadRight(23, space);
+            body += "Factura ".PadRight(netLineWords, space);
+            body += "Subtotal".PadLeft(10, space);
             body += Environment.NewLine;
             body += borderLet2;
             foreach (var res in ResReportFull.ResReport)
             {
-                body += res.OrderDateStrES.PadRight(23, Adds);
+                body += res.OrderDateStrES.PadRight(23, space);
                 //* 发票或单号
                 string? head2 = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
                     ? res.EInvoiceNumber
@@ -513,13 +513,13 @@ namespace DORVOLIO.Restaurant
                     string padding = " ";
                     try
                     {
-                        padding = padding.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, space);
                     }
                     catch
                     {
                         try
                         {
-                            padding = padding.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, space);
                         }
                         catch
                         {
@@ -531,7 +531,7 @@ namespace DORVOLIO.Restaurant
 
                 body += head2;
 
-                body += res.SubTotal.ToString("N2").PadLeft(10, Adds);
+                body += res.SubTotal.ToString("N2").PadLeft(10, space);
                 body += Environment.NewLine;
             }
 

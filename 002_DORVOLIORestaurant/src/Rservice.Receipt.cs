@@ -165,12 +165,12 @@ public partial class Rservice
 
         // 产品列表部分
         string body = "";
-        char c = ' ';
+        char space = ' ';
         int detailsWidth = (maxWidth - 4) - (6 + 6); //除去数量，价格，小计后的名称列的宽度
-        body += (GetConfig(EnumsRes.ConfigKey.Amount)).PadRight(4, c); //数量
-        body += (GetConfig(EnumsRes.ConfigKey.Name_Item)).PadRight(detailsWidth, c); //品名
-        body += (GetConfig(EnumsRes.ConfigKey.Unit_Price)).PadRight(5, c); //单价
-        body += (GetConfig(EnumsRes.ConfigKey.SubTotal)).PadLeft(6, c);  //小计
+        body += (GetConfig(EnumsRes.ConfigKey.Amount)).PadRight(4, space); //数量
+        body += (GetConfig(EnumsRes.ConfigKey.Name_Item)).PadRight(detailsWidth, space); //品名
+        body += (GetConfig(EnumsRes.ConfigKey.Unit_Price)).PadRight(5, space); //单价
+        body += (GetConfig(EnumsRes.ConfigKey.SubTotal)).PadLeft(6, space);  //小计
         body += Environment.NewLine;
         body += separatorLine;
 
@@ -182,11 +182,11 @@ public partial class Rservice
             iSum = iSum + 1;
             if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice && prntype != EnumsRes.PrintType.Printone)
             {
-                body = body + (detail.PrnQty ?? 0).ToString("F0").PadRight(4, c);
+                body = body + (detail.PrnQty ?? 0).ToString("F0").PadRight(4, space);
             }
             else
             {
-                body = body + (detail.Quantity ?? 0).ToString("F0").PadRight(4, c);
+                body = body + (detail.Quantity ?? 0).ToString("F0").PadRight(4, space);
             }
             if (detail.ProductName.Contains("*"))
             {
@@ -210,13 +210,13 @@ public partial class Rservice
                 String padding = " ";
                 try
                 {
-                    padding = padding.PadRight(detailsWidth - len, c);
+                    padding = padding.PadRight(detailsWidth - len, space);
                 }
                 catch
                 {
                     try
                     {
-                        padding = padding.PadRight(detailsWidth - len, c);
+                        padding = padding.PadRight(detailsWidth - len, space);
                     }
                     catch
                     {
@@ -225,8 +225,8 @@ public partial class Rservice
                 detail.ProductName = detail.ProductName + padding;
             }
             body = body + detail.ProductName;
-            body = body + detail.UnitPrice.ToString("N2").PadLeft(6, c); //单价
-            body = body + detail.Total.ToString("N2").PadLeft(6, c); //小计
+            body = body + detail.UnitPrice.ToString("N2").PadLeft(6, space); //单价
+            body = body + detail.Total.ToString("N2").PadLeft(6, space); //小计
             body = body + Environment.NewLine;
 
             if (prntype != EnumsRes.PrintType.prn_invoice)
