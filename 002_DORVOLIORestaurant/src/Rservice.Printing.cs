@@ -165,32 +165,32 @@ namespace DORVOLIO.Restaurant
             int prnLino = 0;
             //查询结果资料集处理
             List<Orders_hitory_Details> items = GetTicketDetailsHitory(options.OrderID);
-            foreach (Orders_hitory_Details details in items)
+            foreach (Orders_hitory_Details detail in items)
             {
                 prnLino++;
                 //显示输出 行资料
-                body += details.Quantity.ToString("F0").PadRight(4, space);
+                body += detail.Quantity.ToString("F0").PadRight(4, space);
                 //去除产品名称中 * 编号
-                if (details.ProductName.Contains("*"))
+                if (detail.ProductName.Contains("*"))
                 {
                     if (GetConfigBool(ConfigKey.ReceiptEs))
                     {
-                        details.ProductName = GetNamePart(details.ProductName, 0);
+                        detail.ProductName = GetNamePart(detail.ProductName, 0);
                     }
                     else if (GetConfigBool(ConfigKey.ReceiptCh))
                     {
-                        details.ProductName = GetNamePart(details.ProductName, 1);
+                        detail.ProductName = GetNamePart(detail.ProductName, 1);
                     }
                 }
 
                 //中文处理
-                int chnLength = Encoding.Default.GetByteCount(details.ProductName);
+                int chnLength = Encoding.Default.GetByteCount(detail.ProductName);
                 if (chnLength > netLineWords)
                 {
-                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(details.ProductName), 0,
+                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(detail.ProductName), 0,
                         netLineWords);
-                    details.ProductName = new string(CharText);
-                    details.ProductName = details.ProductName.Replace("?", " ");
+                    detail.ProductName = new string(CharText);
+                    detail.ProductName = detail.ProductName.Replace("?", " ");
                 }
                 else
                 {
@@ -210,12 +210,12 @@ namespace DORVOLIO.Restaurant
                         }
                     }
 
-                    details.ProductName = details.ProductName + padding;
+                    detail.ProductName = detail.ProductName + padding;
                 }
 
-                body += details.ProductName;
-                body += details.UnitPrice.ToString("N2").PadLeft(6, space);
-                body += details.Total.ToString("N2").PadLeft(6, space);
+                body += detail.ProductName;
+                body += detail.UnitPrice.ToString("N2").PadLeft(6, space);
+                body += detail.Total.ToString("N2").PadLeft(6, space);
                 body += Environment.NewLine;
             }
 
