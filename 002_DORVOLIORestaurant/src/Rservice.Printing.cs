@@ -162,12 +162,10 @@ namespace DORVOLIO.Restaurant
             body += borderLet2;
 
 
-            int prnLino = 0;
             //查询结果资料集处理
             List<Orders_hitory_Details> items = GetTicketDetailsHitory(options.OrderID);
             foreach (Orders_hitory_Details detail in items)
             {
-                prnLino++;
                 //显示输出 行资料
                 body += detail.Quantity.ToString("F0").PadRight(4, space);
                 //去除产品名称中 * 编号

@@ -174,12 +174,10 @@ public partial class Rservice
         body += Environment.NewLine;
         body += separatorLine;
 
-        int iSum = 0;
         var details = GetTicketDetails(options.OrderID);
 
         foreach (ResOrderDetails detail in details)
         {
-            iSum = iSum + 1;
             if (prntype != EnumsRes.PrintType.prn_all && prntype != EnumsRes.PrintType.prn_invoice && prntype != EnumsRes.PrintType.Printone)
             {
                 body = body + (detail.PrnQty ?? 0).ToString("F0").PadRight(4, space);
