@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DORVOLIO.Services;
 
 namespace DORVOLIO.Restaurant
 {

@@ -14,8 +14,6 @@ using DORVOLIO.Restaurant;
 using System.Net.Http;
 
 namespace DORVOLIO.Services;
-using System;
-using System.Collections.Generic;
 
 
 // 数据 导入 导出
