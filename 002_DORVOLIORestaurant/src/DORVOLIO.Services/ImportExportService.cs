@@ -45,26 +45,26 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         {
             try
             {
-                var l = line;
-                if (l.IndexOf('.') > -1 && l.IndexOf('\t') == -1)
+                var text = line;
+                if (text.IndexOf('.') > -1 && text.IndexOf('\t') == -1)
                 {
-                    if (l.IndexOf('.') < 4)
+                    if (text.IndexOf('.') < 4)
                     {
-                        l = l.Substring(0, l.IndexOf('.')) + "\t" + l.Substring(l.IndexOf('.') + 1);
+                        text = text.Substring(0, text.IndexOf('.')) + "\t" + text.Substring(text.IndexOf('.') + 1);
                     }
-                    if (l.LastIndexOf('.') > -1 && l.LastIndexOf('.') < l.Length - 2)
+                    if (text.LastIndexOf('.') > -1 && text.LastIndexOf('.') < text.Length - 2)
                     {
                         for (int i = 4; i > 0; i--)
                         {
-                            if (l.Substring(l.LastIndexOf('.') - i).IsNum( ))
+                            if (text.Substring(text.LastIndexOf('.') - i).IsNum( ))
                             {
-                                l = l.Substring(0, l.LastIndexOf('.') - i) + "\t" + l.Substring(l.LastIndexOf('.') - i);
+                                text = text.Substring(0, text.LastIndexOf('.') - i) + "\t" + text.Substring(text.LastIndexOf('.') - i);
                                 break;
                             }
                         }
                     }
                 }
-                var fields = l.Split('\t');
+                var fields = text.Split('\t');
 
                 if (fields.Length > 2)
                 {
@@ -79,7 +79,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
                 }
                 else if (fields.Length == 1) // 如果是长度1，那么type 0 是 类别
                 {
-                    lastCategory = l.TrimEnd('.').TrimEnd(':');
+                    lastCategory = text.TrimEnd('.').TrimEnd(':');
                 }
             }
             catch (Exception ex)
@@ -159,22 +159,22 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
             oldcounts = existProducts.Count;
 
             // 搜索现存类别和新类别
-            var cates = items.Where(a => !string.IsNullOrWhiteSpace(a.CategoryName)).GroupBy(a => a.CategoryName).Select(a => new ResCategoriesDto { CategoryName = a.Key }).ToList( );
-            处理类别(cates);
+            var importCategories = items.Where(a => !string.IsNullOrWhiteSpace(a.CategoryName)).GroupBy(a => a.CategoryName).Select(a => new ResCategoriesDto { CategoryName = a.Key }).ToList( );
+            处理类别(importCategories);
 
             ImportProductsMessage = "已处理类别";
-            var cates_db = Startup.fsql.Select<ResCategoriesDto>( ).ToList( );
+            var categories = Startup.fsql.Select<ResCategoriesDto>( ).ToList( );
 
             if (覆盖旧资料)
             {
-                if (BulkCopy) { await 更新商品_BulkCopy(items, Startup.fsql, existProducts, cates_db, 覆盖颜色); }
-                else { 更新商品(items, Startup.fsql, existProducts, cates_db, 覆盖颜色); };
+                if (BulkCopy) { await 更新商品_BulkCopy(items, Startup.fsql, existProducts, categories, 覆盖颜色); }
+                else { 更新商品(items, Startup.fsql, existProducts, categories, 覆盖颜色); };
 
                 ImportProductsMessage = "已处更新存在商品";
             }
 
-            if (BulkCopy) { 添加新商品_BulkCopy(items, Startup.fsql, existProducts, cates_db); }
-            else { 添加新商品(items, Startup.fsql, existProducts.Select(a => a.BarCode).ToList( ), cates_db); };
+            if (BulkCopy) { 添加新商品_BulkCopy(items, Startup.fsql, existProducts, categories); }
+            else { 添加新商品(items, Startup.fsql, existProducts.Select(a => a.BarCode).ToList( ), categories); };
 
             ImportProductsMessage = "已添加新商品";
 
@@ -195,7 +195,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         return result;
     }
 
-    private void 添加新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<string> existDatas, List<ResCategoriesDto> cates)
+    private void 添加新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<string> existDatas, List<ResCategoriesDto> categories)
     {
         if (items == null || !items.Any( ))
         {
@@ -206,7 +206,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         {
             try
             {
-                var newone = new ResProducts
+                var product = new ResProducts
                 {
                     BarCode = item.BarCode,
                     UserCode = item.UserCode,
@@ -218,12 +218,12 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
                 };
                 if (!string.IsNullOrWhiteSpace(item.CategoryName))
                 {
-                    newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                    product.CategoryID = categories.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
                 }
 
                 try
                 {
-                    counts += fsql.Insert<ResProducts>( ).AppendData(newone).ExecuteAffrows( );
+                    counts += fsql.Insert<ResProducts>( ).AppendData(product).ExecuteAffrows( );
                 }
                 catch (Exception e)
                 {
@@ -239,43 +239,43 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         }
     }
 
-    private void 添加新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existProducts, List<ResCategoriesDto> cates)
+    private void 添加新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existProducts, List<ResCategoriesDto> categories)
     {
         if (items == null || !items.Any( ))
         {
             return;
         }
 
-        var newdatas = new List<ResProducts>( );
+        var newProducts = new List<ResProducts>( );
         var existBarCodes = existProducts.Select(a => a.BarCode).ToList( );
         var existUserCodes = existProducts.Select(a => a.UserCode).ToList( );
 
         ImportProductsMessage = "添加新商品预处理";
         foreach (var item in items.Where(a => !existBarCodes.Contains(a.BarCode) && !existBarCodes.Contains(a.UserCode) && !existUserCodes.Contains(a.BarCode) && !existUserCodes.Contains(a.UserCode)))
         {
-            添加到集合(ref newdatas, cates, item);
+            添加到集合(ref newProducts, categories, item);
         }
 
         ImportProductsMessage = "添加新商品处理中";
         try
         {
-            fsql.Insert<ResProducts>( ).AppendData(newdatas).ExecuteSqlBulkCopy( );
+            fsql.Insert<ResProducts>( ).AppendData(newProducts).ExecuteSqlBulkCopy( );
 
-            counts += newdatas.Count;
+            counts += newProducts.Count;
             ImportProductsMessage = "添加完成";
         }
         catch (Exception e)
         {
             ImportProductsErrorMessage = "添加出错" + e.Message;
-            faildcounts += newdatas.Count;
+            faildcounts += newProducts.Count;
         }
     }
 
-    private void 添加到集合(ref List<ResProducts> newdatas, List<ResCategoriesDto> cates, ProductsImportRes item)
+    private void 添加到集合(ref List<ResProducts> newProducts, List<ResCategoriesDto> categories, ProductsImportRes item)
     {
         try
         {
-            var newone = new ResProducts
+            var product = new ResProducts
             {
                 BarCode = item.BarCode,
                 UserCode = item.UserCode,
@@ -287,9 +287,9 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
             };
             if (!string.IsNullOrWhiteSpace(item.CategoryName))
             {
-                newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                product.CategoryID = categories.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
             }
-            newdatas.Add(newone);
+            newProducts.Add(product);
         }
         catch (Exception e)
         {
@@ -298,7 +298,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         }
     }
 
-    private void 更新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> cates, bool 覆盖颜色)
+    private void 更新商品(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> categories, bool 覆盖颜色)
     {
         if (items == null || !items.Any( ) || existDatas == null || !existDatas.Any( ))
         {
@@ -308,24 +308,24 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         {
             try
             {
-                var newone = existDatas.Where(a => a.BarCode.Equals(item.BarCode)).FirstOrDefault( );
-                newone.UserCode = item.UserCode;
-                newone.ProductName = item.ProductName;
-                newone.PricePurchase = item.PricePurchase;
-                newone.UnitPrice = item.UnitPrice;
-                newone.UnitPrice2 = item.UnitPrice2;
-                newone.Discount = item.Discount;
-                newone.Tax = item.Tax;
+                var product = existDatas.Where(a => a.BarCode.Equals(item.BarCode)).FirstOrDefault( );
+                product.UserCode = item.UserCode;
+                product.ProductName = item.ProductName;
+                product.PricePurchase = item.PricePurchase;
+                product.UnitPrice = item.UnitPrice;
+                product.UnitPrice2 = item.UnitPrice2;
+                product.Discount = item.Discount;
+                product.Tax = item.Tax;
 
                 if (!string.IsNullOrWhiteSpace(item.CategoryName))
                 {
-                    newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                    product.CategoryID = categories.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
                 }
 
                 try
                 {
                     // 没开启事务
-                    fsql.Update<ProductsBaseImport>( ).SetSource(newone).ExecuteAffrows( );
+                    fsql.Update<ProductsBaseImport>( ).SetSource(product).ExecuteAffrows( );
                     modifycounts += 1;
                 }
                 catch (Exception e)
@@ -337,7 +337,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
                 if (覆盖颜色)
                 {
                     // 颜色分类也需要更新...
-                    fsql.Delete<SpecList>( ).Where(a => a.ProductID == newone.ProductID).ExecuteAffrows( );
+                    fsql.Delete<SpecList>( ).Where(a => a.ProductID == product.ProductID).ExecuteAffrows( );
                 }
             }
             catch (Exception e)
@@ -348,7 +348,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         }
     }
 
-    private async Task 更新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> cates, bool 覆盖颜色)
+    private async Task 更新商品_BulkCopy(IEnumerable<ProductsImportRes> items, IFreeSql fsql, List<ProductsBaseImport> existDatas, List<ResCategoriesDto> categories, bool 覆盖颜色)
     {
         if (items == null || !items.Any( ) || existDatas == null || !existDatas.Any( ))
         {
@@ -359,7 +359,7 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         var myTaskList = new List<Task>( );
         items.ToList( ).ForEach(item =>
         {
-            myTaskList.Add(更新商品集合(updateDatas, existDatas, item, cates, fsql, 覆盖颜色));
+            myTaskList.Add(更新商品集合(updateDatas, existDatas, item, categories, fsql, 覆盖颜色));
         });
         await Task.WhenAll(myTaskList);
 
@@ -377,30 +377,30 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         }
     }
 
-    private async Task 更新商品集合(List<ProductsBaseImport> updateDatas, List<ProductsBaseImport> existDatas, ProductsImportRes item, List<ResCategoriesDto> cates, IFreeSql fsql, bool 覆盖颜色)
+    private async Task 更新商品集合(List<ProductsBaseImport> updateDatas, List<ProductsBaseImport> existDatas, ProductsImportRes item, List<ResCategoriesDto> categories, IFreeSql fsql, bool 覆盖颜色)
     {
         try
         {
-            var newone = existDatas.Where(a => a.BarCode == item.BarCode).FirstOrDefault( );
-            if (newone == null)
+            var product = existDatas.Where(a => a.BarCode == item.BarCode).FirstOrDefault( );
+            if (product == null)
             {
                 return;
             }
-            newone.UserCode = item.UserCode;
-            newone.ProductName = item.ProductName;
-            newone.PricePurchase = item.PricePurchase;
-            newone.UnitPrice = item.UnitPrice;
-            newone.UnitPrice2 = item.UnitPrice2;
-            newone.Discount = item.Discount;
-            newone.Tax = item.Tax;
-            newone.ProductName3 = DateTime.Now.ToString("yyyy-MM-dd");
+            product.UserCode = item.UserCode;
+            product.ProductName = item.ProductName;
+            product.PricePurchase = item.PricePurchase;
+            product.UnitPrice = item.UnitPrice;
+            product.UnitPrice2 = item.UnitPrice2;
+            product.Discount = item.Discount;
+            product.Tax = item.Tax;
+            product.ProductName3 = DateTime.Now.ToString("yyyy-MM-dd");
             if (!string.IsNullOrWhiteSpace(item.CategoryName))
             {
-                newone.CategoryID = cates.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
+                product.CategoryID = categories.Where(a => a.CategoryName.Equals(item.CategoryName)).Select(a => a.CategoryID).FirstOrDefault( );
             }
 
-            updateDatas.Add(newone);
-            if (覆盖颜色) { await fsql.Delete<SpecList>( ).Where(a => a.ProductID == newone.ProductID).ExecuteAffrowsAsync( ); }
+            updateDatas.Add(product);
+            if (覆盖颜色) { await fsql.Delete<SpecList>( ).Where(a => a.ProductID == product.ProductID).ExecuteAffrowsAsync( ); }
         }
         catch (Exception e)
         {
@@ -412,30 +412,29 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
     /// <summary>
     /// 先检测是否存在
     /// </summary>
-    /// <param name="_items"></param>
-    public void 处理类别(List<ResCategoriesDto> _items)
+    /// <param name="categories"></param>
+    public void 处理类别(List<ResCategoriesDto> categories)
     {
-        if (_items == null || !_items.Any( ))
+        if (categories == null || !categories.Any( ))
         {
             return;
         }
-        var items = _items.GroupBy(a => a.CategoryName).Select(a=>a.Key).ToList();
+        var names = categories.GroupBy(a => a.CategoryName).Select(a=>a.Key).ToList();
 
         var repo = Startup.fsql.GetRepository<ResCategoriesDto>( );
 
-        var exist = repo.Where(a => items.Contains(a.CategoryName)).ToList();
-        var @do = items.Where(p => !exist.Any(x => x.CategoryName.Equals(p)));
-        var datas = new List<ResCategoriesDto>();
+        var exist = repo.Where(a => names.Contains(a.CategoryName)).ToList();
+        var @do = names.Where(p => !exist.Any(x => x.CategoryName.Equals(p)));
+        var newCategories = new List<ResCategoriesDto>();
         foreach (var item in @do)
         {
-            datas.Add(new ResCategoriesDto { CategoryName = item });
+            newCategories.Add(new ResCategoriesDto { CategoryName = item });
         }
-        repo.Insert(datas);
+        repo.Insert(newCategories);
     }
 
     public List<ProductsImportRes> ExportProducts( )
     {
-        var tempTable = $"{Guid.NewGuid( ):N}";
         return Startup.fsql.Select<ResProducts>( ).CommandTimeout(120).ToList(a => new ProductsImportRes
         {
             UserCode = a.UserCode,
