@@ -424,9 +424,9 @@ public class ImportExportServiceT<TModel> where TModel : class,new()
         var repo = Startup.fsql.GetRepository<ResCategoriesDto>( );
 
         var exist = repo.Where(a => names.Contains(a.CategoryName)).ToList();
-        var @do = names.Where(p => !exist.Any(x => x.CategoryName.Equals(p)));
+        var missing = names.Where(p => !exist.Any(x => x.CategoryName.Equals(p)));
         var newCategories = new List<ResCategoriesDto>();
-        foreach (var item in @do)
+        foreach (var item in missing)
         {
             newCategories.Add(new ResCategoriesDto { CategoryName = item });
         }
