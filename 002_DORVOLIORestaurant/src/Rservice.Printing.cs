@@ -23,8 +23,8 @@ namespace DORVOLIO.Restaurant
         public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions options, bool forceEInvoice,
             Func<string, string, string, bool> 打印预览)
         {
-            Orders_hitory OrdersModel = GetTicketHitory(options.OrderID);
-            string head = OrdersModel.FacturaID?.ToString() ?? "";
+            Orders_hitory order = GetTicketHitory(options.OrderID);
+            string invoice = order.FacturaID?.ToString() ?? "";
             string invoiceIINumber = "";
             string eInvoiceUrl = "";
             string eInvoiceUUID = "";
@@ -39,7 +39,7 @@ namespace DORVOLIO.Restaurant
 
             if (!string.IsNullOrEmpty(S.TicketBAICode))
             {
-                处理票号(ref eInvoiceText, OrdersModel.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
+                处理票号(ref eInvoiceText, order.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
             }
 
             //=== 18316防止从数据库服务端读取打印机名有问题 =================
@@ -51,7 +51,7 @@ namespace DORVOLIO.Restaurant
 
             //*=== 18316防止从数据库服务端读取打印机名有问题 =================
             // 选择打印机:变量 ==============================================
-            选择打印机(prntype, (head.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref Printer,
+            选择打印机(prntype, (invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref Printer,
                 ref PrinterLineWords);
 
 
@@ -75,7 +75,7 @@ namespace DORVOLIO.Restaurant
 
             try
             {
-                string InvoiceInfo = OrdersModel.txtInvoice;
+                string InvoiceInfo = order.txtInvoice;
                 if (!string.IsNullOrWhiteSpace(InvoiceInfo) && InvoiceInfo.Contains(":"))
                 {
                     string[] arrInvoice = InvoiceInfo.Split(':');
@@ -101,7 +101,7 @@ namespace DORVOLIO.Restaurant
 
             companyOUT = companyOUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
 
-            string head2_OUT = GetConfig(ConfigKey.PrnDate) + OrdersModel.OrderDate.Value.ToString("dd/MM/yyyy");
+            string head2_OUT = GetConfig(ConfigKey.PrnDate) + order.OrderDate.Value.ToString("dd/MM/yyyy");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
             if (options.Head != null)
             {
@@ -114,11 +114,11 @@ namespace DORVOLIO.Restaurant
             }
             else if (invoiceIINumber?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
+                head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + invoice;
             }
-            else if (head.Length > 0)
+            else if (invoice.Length > 0)
             {
-                head_OUT = GetConfig(ConfigKey.PrnInvoice) + head;
+                head_OUT = GetConfig(ConfigKey.PrnInvoice) + invoice;
             }
             else
             {
@@ -240,7 +240,7 @@ namespace DORVOLIO.Restaurant
                     outFooter = eInvoiceText;
                 }
                 else if (GetConfigBool(ConfigKey.isPrintDetailstaxType) ||
-                         head.Length > 0)
+                         invoice.Length > 0)
                 {
                     outFooter = 单据税率(items);
                 }
@@ -251,13 +251,13 @@ namespace DORVOLIO.Restaurant
 
             outFooter = 票脚(options, outFooter);
 
-            decimal outTotal = OrdersModel.SubTotal ?? 0;
+            decimal outTotal = order.SubTotal ?? 0;
 
             string PaidInfo =
                 $"{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
             if (GetConfigBool(ConfigKey.isprnOrderDoneNo))
             {
-                var OrderID_Str = OrdersModel.OrderID.ToString();
+                var OrderID_Str = order.OrderID.ToString();
                 try
                 {
 
