@@ -20,30 +20,30 @@ namespace DORVOLIO.Restaurant
         /// <summary>
         /// orderID:在取消结账时，orderID为请求原始单号
         /// </summary>
-        public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions somethins, bool forceEInvoice,
+        public string PrintoneHistory(int orderID, PrintType prntype, PrintOptions options, bool forceEInvoice,
             Func<string, string, string, bool> 打印预览)
         {
-            Orders_hitory OrdersModel = GetTicketHitory(somethins.OrderID);
-            string head = OrdersModel.FacturaID?.ToString() ?? "";
-            string head2 = "";
-            string sFacturation = "";
-            string TicketBAIsEPSON = "";
-            string TicketBAIsleft = "";
+            Orders_hitory order = GetTicketHitory(options.OrderID);
+            string invoice = order.FacturaID?.ToString() ?? "";
+            string invoiceIINumber = "";
+            string eInvoiceUrl = "";
+            string eInvoiceUUID = "";
+            string eInvoiceText = "";
 
             if (GetConfigBool(ConfigKey.IsInvoiceII))
             {
-                head2 =
-                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={somethins.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
-                head2 = SQL_quiry1(head2);
+                invoiceIINumber =
+                    $"SELECT FacturaID  FROM Orders_hitory where FacturaID={options.OrderID} and FacturaID>0 and LENGTH(InvoiceLabel)>0";
+                invoiceIINumber = QueryScalar(invoiceIINumber);
             }
 
             if (!string.IsNullOrEmpty(S.TicketBAICode))
             {
-                处理票号(ref TicketBAIsleft, OrdersModel.OrderID, ref sFacturation, ref TicketBAIsEPSON);
+                处理票号(ref eInvoiceText, order.OrderID, ref eInvoiceUrl, ref eInvoiceUUID);
             }
 
             //=== 18316防止从数据库服务端读取打印机名有问题 =================
-            string isEPSONinvoice = G.CFG_Printer;
+            string Printer = G.CFG_Printer;
             string PrintTypeStr = "";
             int
                 PrinterLineWords =
@@ -51,7 +51,7 @@ namespace DORVOLIO.Restaurant
 
             //*=== 18316防止从数据库服务端读取打印机名有问题 =================
             // 选择打印机:变量 ==============================================
-            选择打印机(prntype, (head.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref isEPSONinvoice,
+            选择打印机(prntype, (invoice.Length > 0 && G.CFG_PrinterInvoice.Length > 0), ref PrintTypeStr, ref Printer,
                 ref PrinterLineWords);
 
 
@@ -64,22 +64,22 @@ namespace DORVOLIO.Restaurant
             string? TaxOut = null;
             string? TelOut = null;
             // 小票抬头
-            if (somethins.PrnTicketFootNvLogo)
+            if (options.PrnTicketFootNvLogo)
             {
                 NVlogoOUT = DORVOLIO.Services.Printer_ESC_POS.PrnNVlogo(NVlogoOUT) + Environment.NewLine;
             }
 
-            小票抬头(somethins, ref NVlogoOUT, ref companyOUT, TaxOut, TelOut);
-            抬头客户资料(somethins, borderLet2, ref companyOUT, true);
+            小票抬头(options, ref NVlogoOUT, ref companyOUT, TaxOut, TelOut);
+            抬头客户资料(options, borderLet2, ref companyOUT, true);
 
 
             try
             {
-                string InvoiceInfo = OrdersModel.txtInvoice;
+                string InvoiceInfo = order.txtInvoice;
                 if (!string.IsNullOrWhiteSpace(InvoiceInfo) && InvoiceInfo.Contains(":"))
                 {
                     string[] arrInvoice = InvoiceInfo.Split(':');
-                    somethins.InvoiceInfo = "Cliente: " + "\r\n" + "  "
+                    options.InvoiceInfo = "Cliente: " + "\r\n" + "  "
                                                        + arrInvoice[0]
                                                        + "\r\n" + "  CIF: " + arrInvoice[1]
                                                        + "\r\n" + "  " + arrInvoice[2] + "   " +
@@ -101,28 +101,28 @@ namespace DORVOLIO.Restaurant
 
             companyOUT = companyOUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
 
-            string head2_OUT = GetConfig(ConfigKey.PrnDate) + OrdersModel.OrderDate.Value.ToString("dd/MM/yyyy");
+            string head2_OUT = GetConfig(ConfigKey.PrnDate) + order.OrderDate.Value.ToString("dd/MM/yyyy");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
-            if (somethins.Head != null)
+            if (options.Head != null)
             {
-                head_OUT = somethins.Head;
+                head_OUT = options.Head;
             }
-            else if (sFacturation != null && sFacturation.Length > 0)
+            else if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
             {
                 head2_OUT = "";
                 head_OUT = "";
             }
-            else if (head2?.Length > 0 || !string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            else if (invoiceIINumber?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + head;
+                head_OUT = GetConfig(ConfigKey.PrnInvoiceII) + invoice;
             }
-            else if (head.Length > 0)
+            else if (invoice.Length > 0)
             {
-                head_OUT = GetConfig(ConfigKey.PrnInvoice) + head;
+                head_OUT = GetConfig(ConfigKey.PrnInvoice) + invoice;
             }
             else
             {
-                head_OUT = GetConfig(ConfigKey.PrnOrder) + somethins.OrderID;
+                head_OUT = GetConfig(ConfigKey.PrnOrder) + options.OrderID;
             }
 
             head_OUT = head_OUT?.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
@@ -143,125 +143,121 @@ namespace DORVOLIO.Restaurant
             ECPOSHEAD += head2_OUT;
             ECPOSHEAD += head_OUT;
             //FacturaID、AlbaranID、OrderID
-            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                ECPOSHEAD = ECPOSHEAD + borderLet2 + somethins.InvoiceInfo + borderLet2 + Environment.NewLine;
+                ECPOSHEAD = ECPOSHEAD + borderLet2 + options.InvoiceInfo + borderLet2 + Environment.NewLine;
             }
 
             //输出顾客订单
-            string inpt = "";
-            char Adds = ' ';
+            string body = "";
+            char space = ' ';
             //输出 定单明细行1-Titles
             int netLineWords = PrinterLineWords - 4 - 6 - 6;
-            inpt += GetConfig(ConfigKey.PrnQTY).PadRight(4, Adds);
-            inpt += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, Adds);
-            inpt += GetConfig(ConfigKey.PrnUnit).PadRight(5, Adds);
-            inpt += GetConfig(ConfigKey.PrnAmount).PadLeft(6, Adds);
-            inpt += Environment.NewLine;
+            body += GetConfig(ConfigKey.PrnQTY).PadRight(4, space);
+            body += GetConfig(ConfigKey.PrnProduct).PadRight(netLineWords, space);
+            body += GetConfig(ConfigKey.PrnUnit).PadRight(5, space);
+            body += GetConfig(ConfigKey.PrnAmount).PadLeft(6, space);
+            body += Environment.NewLine;
             // 输出行分隔符 '------
-            inpt += borderLet2;
+            body += borderLet2;
 
 
-            int prnLino = 0;
             //查询结果资料集处理
-            List<Orders_hitory_Details> zt = GetTicketDetailsHitory(somethins.OrderID);
-            foreach (Orders_hitory_Details details in zt)
+            List<Orders_hitory_Details> items = GetTicketDetailsHitory(options.OrderID);
+            foreach (Orders_hitory_Details detail in items)
             {
-                prnLino++;
                 //显示输出 行资料
-                inpt += details.Quantity.ToString("F0").PadRight(4, Adds);
+                body += detail.Quantity.ToString("F0").PadRight(4, space);
                 //去除产品名称中 * 编号
-                if (details.ProductName.Contains("*"))
+                if (detail.ProductName.Contains("*"))
                 {
                     if (GetConfigBool(ConfigKey.ReceiptEs))
                     {
-                        details.ProductName = GetNamePart(details.ProductName, 0);
+                        detail.ProductName = GetNamePart(detail.ProductName, 0);
                     }
                     else if (GetConfigBool(ConfigKey.ReceiptCh))
                     {
-                        details.ProductName = GetNamePart(details.ProductName, 1);
+                        detail.ProductName = GetNamePart(detail.ProductName, 1);
                     }
                 }
 
                 //中文处理
-                int chnLength = Encoding.Default.GetByteCount(details.ProductName);
+                int chnLength = Encoding.Default.GetByteCount(detail.ProductName);
                 if (chnLength > netLineWords)
                 {
-                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(details.ProductName), 0,
+                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(detail.ProductName), 0,
                         netLineWords);
-                    details.ProductName = new string(CharText);
-                    details.ProductName = details.ProductName.Replace("?", " ");
+                    detail.ProductName = new string(CharText);
+                    detail.ProductName = detail.ProductName.Replace("?", " ");
                 }
                 else
                 {
-                    string ps = " ";
+                    string padding = " ";
                     try
                     {
-                        ps = ps.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, space);
                     }
                     catch
                     {
                         try
                         {
-                            ps = ps.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, space);
                         }
                         catch
                         {
                         }
                     }
 
-                    details.ProductName = details.ProductName + ps;
+                    detail.ProductName = detail.ProductName + padding;
                 }
 
-                inpt += details.ProductName;
-                inpt += details.UnitPrice.ToString("N2").PadLeft(6, Adds);
-                inpt += details.Total.ToString("N2").PadLeft(6, Adds);
-                inpt += Environment.NewLine;
+                body += detail.ProductName;
+                body += detail.UnitPrice.ToString("N2").PadLeft(6, space);
+                body += detail.Total.ToString("N2").PadLeft(6, space);
+                body += Environment.NewLine;
             }
 
 
             // 输出 明细合计
-            inpt += borderLet2;
+            body += borderLet2;
 
 
             //foot
             string outFooter = string.IsNullOrWhiteSpace(PrintTypeStr)
                 ? ""
                 : "Impresion：" + PrintTypeStr + Environment.NewLine
-                  + somethins.Remark;
+                  + options.Remark;
 
 
             try
             {
-                if (sFacturation != null && sFacturation.Length > 0)
+                if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
                 {
-                    TicketBAIsleft = TicketBAIsleft + TicketBAIsEPSON + "\r\n";
-                    TicketBAIsleft = TicketBAIsleft + Printer_ESC_POS.QrCode(sFacturation, 7, 0, 2) + "\r\n\r\n";
+                    eInvoiceText = eInvoiceText + eInvoiceUUID + "\r\n";
+                    eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, 0, 2) + "\r\n\r\n";
 
 
-                    outFooter = TicketBAIsleft;
+                    outFooter = eInvoiceText;
                 }
                 else if (GetConfigBool(ConfigKey.isPrintDetailstaxType) ||
-                         head.Length > 0)
+                         invoice.Length > 0)
                 {
-                    outFooter = 单据税率(zt);
+                    outFooter = 单据税率(items);
                 }
             }
             catch
             {
             }
 
-            outFooter = 票脚(somethins, outFooter);
+            outFooter = 票脚(options, outFooter);
 
-            string inpt2 = "";
-
-            decimal outTotal = OrdersModel.SubTotal ?? 0;
+            decimal outTotal = order.SubTotal ?? 0;
 
             string PaidInfo =
-                $"{inpt2}{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
+                $"{GetConfig(ConfigKey.PrnTotal)}{outTotal:N2}{Environment.NewLine}";
             if (GetConfigBool(ConfigKey.isprnOrderDoneNo))
             {
-                var OrderID_Str = OrdersModel.OrderID.ToString();
+                var OrderID_Str = order.OrderID.ToString();
                 try
                 {
 
@@ -276,83 +272,83 @@ namespace DORVOLIO.Restaurant
                 }
             }
 
-            var Output = $"{ECPOSHEAD2}{ECPOSHEAD}{inpt}{PaidInfo + Environment.NewLine}{outFooter}";
+            var Output = $"{ECPOSHEAD2}{ECPOSHEAD}{body}{PaidInfo + Environment.NewLine}{outFooter}";
 
             if (打印预览(Output, PrintTypeStr, null))
             {
                 return Output;
             }
 
-            Printer_ESC_POS.PrnTicket(this, ECPOSHEAD2, ECPOSHEAD, inpt, PaidInfo, outFooter, isEPSONinvoice,
+            Printer_ESC_POS.PrnTicket(this, ECPOSHEAD2, ECPOSHEAD, body, PaidInfo, outFooter, Printer,
                 "9100", true, true, false);
             return Output;
         }
 
 
-        private string 抬头客户资料(PrintOptions somethins, string input2, ref string head2, bool Orders_hitory = false)
+        private string 抬头客户资料(PrintOptions options, string separator, ref string head2, bool fromHistory = false)
         {
             //客户资料（老行 18178）==============================
-            if (somethins.CustomerInfo?.CompanyName != null)
+            if (options.CustomerInfo?.CompanyName != null)
             {
-                if (somethins.CustomerInfo?.CompanyName.Length > 0)
+                if (options.CustomerInfo?.CompanyName.Length > 0)
                 {
-                    var OrdersNumField = Orders_hitory == true ? "Orders_hitory" : "Orders";
+                    var OrdersNumField = fromHistory == true ? "Orders_hitory" : "Orders";
                     string soShipCustomerID =
-                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={somethins.OrderID}";
-                    soShipCustomerID = SQL_quiry1(soShipCustomerID);
-                    bool EntrycashorCard =
+                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={options.OrderID}";
+                    soShipCustomerID = QueryScalar(soShipCustomerID);
+                    bool isShipTel =
                         GetConfigBool(ConfigKey.IsShipTelCheck) &&
-                        somethins.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
+                        options.CustomerInfo?.Phone?.Length == GetConfigInt(ConfigKey.MiniFaceShipTel);
                     //检查是否堂食
-                    bool ExternalDelivery = somethins.Remark.Contains("Forma: 外 卖") ||
-                                            somethins.Remark.Contains("Forma: TakeAway") ||
-                                            somethins.Remark.Contains("Forma: Para llevar");
+                    bool ExternalDelivery = options.Remark.Contains("Forma: 外 卖") ||
+                                            options.Remark.Contains("Forma: TakeAway") ||
+                                            options.Remark.Contains("Forma: Para llevar");
                     if (
                         soShipCustomerID != "0"
                         &&
-                        (EntrycashorCard
+                        (isShipTel
                          ||
                          ExternalDelivery))
                     {
                         head2 = head2 + Environment.NewLine +
-                                         input2 + GetConfig(ConfigKey.PrnDelivery) + somethins.CustomerInfo.CompanyName +
+                                         separator + GetConfig(ConfigKey.PrnDelivery) + options.CustomerInfo.CompanyName +
                                          Environment.NewLine;
-                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        if (string.IsNullOrWhiteSpace(options.ShipType))
                         {
-                            somethins.ShipType = "takeaway";
+                            options.ShipType = "takeaway";
                         }
                     }
                     else
                     {
                         head2 = head2 + Environment.NewLine +
-                                         GetConfig(ConfigKey.PrnCustomer) + somethins.CustomerInfo.CompanyName +
+                                         GetConfig(ConfigKey.PrnCustomer) + options.CustomerInfo.CompanyName +
                                          Environment.NewLine;
-                        if (string.IsNullOrWhiteSpace(somethins.ShipType))
+                        if (string.IsNullOrWhiteSpace(options.ShipType))
                         {
-                            somethins.ShipType = "inside";
+                            options.ShipType = "inside";
                         }
                     }
 
-                    head2 = 读取抬头信息(somethins.CustomerInfo.Address, head2);
-                    head2 = 读取抬头信息(somethins.CustomerInfo.City, head2, false, ",");
-                    head2 = 读取抬头信息(somethins.CustomerInfo.PostalCode, head2, true, ",");
-                    head2 = 读取抬头信息(somethins.CustomerInfo.Phone, head2, false, GetConfig(ConfigKey.PrnSep));
+                    head2 = 读取抬头信息(options.CustomerInfo.Address, head2);
+                    head2 = 读取抬头信息(options.CustomerInfo.City, head2, false, ",");
+                    head2 = 读取抬头信息(options.CustomerInfo.PostalCode, head2, true, ",");
+                    head2 = 读取抬头信息(options.CustomerInfo.Phone, head2, false, GetConfig(ConfigKey.PrnSep));
                 }
             }
 
             return head2;
         }
 
-        public string ReplaceSimplo(string commands)
+        public string RemovePrinterCommands(string commands)
         {
-            var species = "\x001b" + "@"; //打印机重置 
-            var building = (char)29;
+            var reset = "\x001b" + "@"; //打印机重置 
+            var gs = (char)29;
             ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-            commands = commands.Replace(species, "")
+            commands = commands.Replace(reset, "")
                 .Replace(asciiEncoding.GetString(new byte[] { 28, 112, 1, 0 }), "")
-                .Replace(building + "\x0021" + (char)3, "")
+                .Replace(gs + "\x0021" + (char)3, "")
                 .Replace(Printer_ESC_POS.SetFontSize("", 0), "")
-                .Replace(building + "H2" + building + "k" + "\x0049" + "{" + "B", "")
+                .Replace(gs + "H2" + gs + "k" + "\x0049" + "{" + "B", "")
                 .Replace(((char)0).ToString(), "").Replace(((char)27).ToString(), "").Replace(((char)16).ToString(), "")
                 .Replace(((char)29).ToString(), "")
                 .Replace(((char)1).ToString(), "")
@@ -361,9 +357,9 @@ namespace DORVOLIO.Restaurant
         }
 
 
-        private string 票脚(PrintOptions somethins, string foot)
+        private string 票脚(PrintOptions options, string foot)
         {
-            foot += somethins.Remark;
+            foot += options.Remark;
 
 
             if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnAdvert)))
@@ -384,13 +380,13 @@ namespace DORVOLIO.Restaurant
             return foot;
         }
 
-        private void 小票抬头(PrintOptions somethins, ref string LogoOUT, ref string head2, string companyOUT,
+        private void 小票抬头(PrintOptions options, ref string LogoOUT, ref string head2, string companyOUT,
             string TelOUT)
         {
             if (!string.IsNullOrWhiteSpace(GetConfig(ConfigKey.PrnHeader)))
             {
                 LogoOUT = LogoOUT + GetConfig(ConfigKey.PrnHeader) + Environment.NewLine;
-                LogoOUT = 读取抬头信息(somethins.CompanyName2, LogoOUT, true);
+                LogoOUT = 读取抬头信息(options.CompanyName2, LogoOUT, true);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTitle), head2);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnDir), head2, true);
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnTax), head2);
@@ -401,9 +397,9 @@ namespace DORVOLIO.Restaurant
                 head2 = 读取抬头信息(GetConfig(ConfigKey.PrnWeb), head2, false,
                     "  Wechat: ");
             }
-            else if (somethins.Head2 != null)
+            else if (options.Head2 != null)
             {
-                head2 = somethins.Head2;
+                head2 = options.Head2;
             }
             else if (companyOUT != null && TelOUT == null)
             {
@@ -431,7 +427,7 @@ namespace DORVOLIO.Restaurant
         #endregion
 
 
-        public string PrintDayReport(PrintType prntype, PrintOptions somethins, DateTime orderDate1,
+        public string PrintDayReport(PrintType prntype, PrintOptions options, DateTime orderDate1,
             Func<string, string, string, bool> 打印预览)
         {
             ReportOptions _ReportOptions = new ReportOptions()
@@ -463,41 +459,41 @@ namespace DORVOLIO.Restaurant
             string head = "";
             string TaxOUT = "";
             string TelOUT = "";
-            小票抬头(somethins, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
+            小票抬头(options, ref head_OUT, ref head2_OUT, TaxOUT, TelOUT);
 
 
-            string head_OUT1 = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+            string dateLine = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
             head2_OUT = head2_OUT.PadRight(PrinterLineWords, ' ') + Environment.NewLine + Environment.NewLine;
-            head_OUT1 = "Fecha: " + head_OUT1;
-            head_OUT1 = head_OUT1.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
-            if (somethins.Head != null)
+            dateLine = "Fecha: " + dateLine;
+            dateLine = dateLine.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
+            if (options.Head != null)
             {
-                head = somethins.Head;
+                head = options.Head;
             }
 
             head = head.PadRight(PrinterLineWords, ' ') + Environment.NewLine;
             string PrinterHead1 = head_OUT;
-            string inpt = borderLet;
-            inpt += head2_OUT;
-            inpt += head_OUT1;
-            inpt += head;
-            if (!string.IsNullOrWhiteSpace(somethins.InvoiceInfo))
+            string headLines = borderLet;
+            headLines += head2_OUT;
+            headLines += dateLine;
+            headLines += head;
+            if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
             {
-                inpt = inpt + borderLet2 + somethins.InvoiceInfo +
+                headLines = headLines + borderLet2 + options.InvoiceInfo +
                        borderLet2 + Environment.NewLine;
             }
 
-            string inpt2 = "";
-            char Adds = ' ';
+            string body = "";
+            char space = ' ';
             int netLineWords = PrinterLineWords - 23 - 10;
-            inpt2 += "Fecha ".PadRight(23, Adds);
-            inpt2 += "Factura ".PadRight(netLineWords, Adds);
-            inpt2 += "Subtotal".PadLeft(10, Adds);
-            inpt2 += Environment.NewLine;
-            inpt2 += borderLet2;
+            body += "Fecha ".PadRight(23, space);
+            body += "Factura ".PadRight(netLineWords, space);
+            body += "Subtotal".PadLeft(10, space);
+            body += Environment.NewLine;
+            body += borderLet2;
             foreach (var res in ResReportFull.ResReport)
             {
-                inpt2 += res.OrderDateStrES.PadRight(23, Adds);
+                body += res.OrderDateStrES.PadRight(23, space);
                 //* 发票或单号
                 string? head2 = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
                     ? res.EInvoiceNumber
@@ -512,36 +508,36 @@ namespace DORVOLIO.Restaurant
                 }
                 else
                 {
-                    string ad = " ";
+                    string padding = " ";
                     try
                     {
-                        ad = ad.PadRight(netLineWords - chnLength, Adds);
+                        padding = padding.PadRight(netLineWords - chnLength, space);
                     }
                     catch
                     {
                         try
                         {
-                            ad = ad.PadRight(netLineWords - chnLength, Adds);
+                            padding = padding.PadRight(netLineWords - chnLength, space);
                         }
                         catch
                         {
                         }
                     }
 
-                    head2 += ad;
+                    head2 += padding;
                 }
 
-                inpt2 += head2;
+                body += head2;
 
-                inpt2 += res.SubTotal.ToString("N2").PadLeft(10, Adds);
-                inpt2 += Environment.NewLine;
+                body += res.SubTotal.ToString("N2").PadLeft(10, space);
+                body += Environment.NewLine;
             }
 
-            inpt2 += borderLet2;
+            body += borderLet2;
 
             //Foot ###########################################
 
-            string foot = 票脚(somethins, "");
+            string foot = 票脚(options, "");
 
 
             //Totals
@@ -562,13 +558,13 @@ namespace DORVOLIO.Restaurant
             footTotals += "Base      " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal * 100 / (100 + iva)) +
                           Environment.NewLine;
             footTotals += "TOTAL     " + 格式化金额(ResReportFull.ResReportTotal.First().SubTotal) + Environment.NewLine;
-            Output = $"{PrinterHead1}{inpt}{inpt2}{footTotals + Environment.NewLine}{foot}";
+            Output = $"{PrinterHead1}{headLines}{body}{footTotals + Environment.NewLine}{foot}";
             if (打印预览(Output, null, null))
             {
                 return Output;
             }
 
-            Printer_ESC_POS.PrnTicket(this, PrinterHead1, inpt, inpt2, footTotals, foot, Printer, "9100", true, true, false);
+            Printer_ESC_POS.PrnTicket(this, PrinterHead1, headLines, body, footTotals, foot, Printer, "9100", true, true, false);
             return Output;
         }
 
@@ -576,7 +572,7 @@ namespace DORVOLIO.Restaurant
         private void 选择打印机(PrintType prntype, bool 专用发票打印机, ref string PrintTypeStr, ref string Printer,
             ref int PrinterLineWords)
         {
-            Printer = ConventPrinterName(prntype);
+            Printer = ConvertPrinterName(prntype);
             try
             {
                 PrintTypeStr = (EnumsTools.DescriptionAttr(prntype))!;
@@ -598,9 +594,9 @@ namespace DORVOLIO.Restaurant
         }
 
 
-        private string ConventPrinterName(PrintType prntype)
+        private string ConvertPrinterName(PrintType prntype)
         {
-            string rtv = prntype switch
+            string printer = prntype switch
             {
                 PrintType.PrintC1 => G.CFG_PrinterCook,
                 PrintType.PrintC2 => G.CFG_PrinterCook,
@@ -608,7 +604,7 @@ namespace DORVOLIO.Restaurant
                 PrintType.PrintBar => G.CFG_PrinterBar,
                 _ => G.CFG_Printer
             };
-            return EncryptTools.Decrypt(rtv, true);
+            return EncryptTools.Decrypt(printer, true);
         }
 
         private int 打印机每行字数(string Printer, int PrinterLineWords, PrintType prntype)
@@ -656,7 +652,7 @@ namespace DORVOLIO.Restaurant
                     visa = true; //开发票或票据
                 }
 
-                int? ftid = null;
+                int? facturaID = null;
 
                 //Mini pesount Face  强制发票面额
                 bool PrintTxtInvoice =
@@ -667,37 +663,37 @@ namespace DORVOLIO.Restaurant
                     {
                         //记录txt発票
                         PrintTxtInvoice = true;
-                        ftid =
+                        facturaID =
                             fsql.Select<ResOrders>()
                                 .Where(a => a.OrderID == OrderID && a.FacturaID > 0 && (a.InvoiceLabel!.Length > 0))
                                 .First(a => a.FacturaID);
-                        addSQL = SQL_quiry1("SELECT kevalue FROM configWeb where keyname = 'InvoiceIILabel'");
+                        addSQL = QueryScalar("SELECT kevalue FROM configWeb where keyname = 'InvoiceIILabel'");
                         addSQL = PrintTxtInvoice ? ",InvoiceLabel='" + (addSQL ?? "").Replace("'", "''") + "'" : "";
                     }
                 }
                 else
                 {
-                    ftid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.FacturaID > 0).First(a => a.FacturaID);
+                    facturaID = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.FacturaID > 0).First(a => a.FacturaID);
                 }
 
-                if (visa && ftid == null)
+                if (visa && facturaID == null)
                 {
                     //开发票模式直接开发票
-                    string FacturaID;
+                    string nextFacturaIDSql;
                     //txt发票
                     if (PrintTxtInvoice)
                     {
-                        FacturaID =
+                        nextFacturaIDSql =
                             "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders where LENGTH(InvoiceLabel)>0";
                     }
                     //订单发票
                     else
                     {
-                        FacturaID =
+                        nextFacturaIDSql =
                             "SELECT case when max(FacturaID) is null then 0 else max(FacturaID) end +1 FROM Orders";
                     }
 
-                    SQL_quiry1($"Update Orders set FacturaID=({FacturaID}) {addSQL} where OrderID={OrderID}");
+                    QueryScalar($"Update Orders set FacturaID=({nextFacturaIDSql}) {addSQL} where OrderID={OrderID}");
 
                     return true;
                 }
@@ -706,16 +702,16 @@ namespace DORVOLIO.Restaurant
                 int? albaranid = fsql.Select<ResOrders>().Where(a => a.OrderID == OrderID && a.AlbaranID > 0)
                     .First(a => a.AlbaranID);
 
-                if (albaranid == null && ftid == null)
+                if (albaranid == null && facturaID == null)
                 {
                     //当日开票面额
-                    decimal ldFAcStockPrice = Convert.ToDecimal(
-                        SQL_quiry1(
+                    decimal dayTotal = Convert.ToDecimal(
+                        QueryScalar(
                             "SELECT   case when sum( SubTotal)is null then 0 else sum( SubTotal) end FROM Orders where ([Status]='结账中' or [Status]='已结账') and date(RequiredDate) =date('now','localtime')"));
                     if (Convert.ToDecimal(
-                            SQL_quiry1(
+                            QueryScalar(
                                 "SELECT  case when sum( SubTotal)is null then 0 else sum( SubTotal) end   FROM Orders where ([Status]='结账中' or [Status]='已结账') and FacturaID<>0 and date(RequiredDate) =date('now','localtime')")) /
-                        ldFAcStockPrice * 100 < miniFace)
+                        dayTotal * 100 < miniFace)
                     {
                         int newFID = fsql.Select<ResOrders>().Max(a => a.FacturaID ?? 0) + 1;
                         if (PrintTxtInvoice)
@@ -731,13 +727,13 @@ namespace DORVOLIO.Restaurant
                             .Set(a => a.FacturaID == newFID)
                             .Where(a => a.OrderID == OrderID)
                             .ExecuteAffrows();
-                        SQL_quiry1($"Update Orders set FacturaID=({newFID}) {addSQL} where OrderID={OrderID}");
+                        QueryScalar($"Update Orders set FacturaID=({newFID}) {addSQL} where OrderID={OrderID}");
                         return true;
                     }
                     else
                     {
                         albaran = fsql.Select<ResOrders>().Max(a => a.AlbaranID ?? 0) + 1;
-                        SQL_quiry1($"Update Orders set AlbaranID=({albaran}) where OrderID={OrderID}");
+                        QueryScalar($"Update Orders set AlbaranID=({albaran}) where OrderID={OrderID}");
                     }
                 }
             }
@@ -766,7 +762,7 @@ namespace DORVOLIO.Restaurant
             }
 
             string Output = "";
-            var somethins = new PrintOptions()
+            var options = new PrintOptions()
             {
                 OrderID = orderID ?? 0,
                 ShipType = "",
@@ -781,7 +777,7 @@ namespace DORVOLIO.Restaurant
             {
                 try
                 {
-                    int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == somethins.OrderID).Count();
+                    int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).Count();
                     if (count == 0)
                     {
                         {
@@ -795,8 +791,8 @@ namespace DORVOLIO.Restaurant
 
                 try
                 {
-                    somethins.Remark = fsql.Select<ResOrders>()
-                        .Where(a => a.OrderID == somethins.OrderID)
+                    options.Remark = fsql.Select<ResOrders>()
+                        .Where(a => a.OrderID == options.OrderID)
                         .First(a => a.Remark ?? "");
                 }
                 catch
@@ -809,7 +805,7 @@ namespace DORVOLIO.Restaurant
             // 打印队列
             if (GetConfigBool(ConfigKey.UsePrnTaskList))
             {
-                var DbType = prntype switch
+                var taskFormat = prntype switch
                 {
 #pragma warning disable CS0618 // Type or member is obsolete
                     PrintType.Printone => EnumsRes.打印队列格式.账单,
@@ -829,35 +825,35 @@ namespace DORVOLIO.Restaurant
                     _ => EnumsRes.打印队列格式.发票
                 };
 
-                long rt = AddTaskList(somethins.OrderID.ToString(), DbType, null);
-                打印预览?.Invoke("使用打印队列 " + (rt == 1 ? "" : "[出错]"), null, null);
-                return $"使用打印队列:{rt}";
+                long added = AddTaskList(options.OrderID.ToString(), taskFormat, null);
+                打印预览?.Invoke("使用打印队列 " + (added == 1 ? "" : "[出错]"), null, null);
+                return $"使用打印队列:{added}";
             }
 
             switch (prntype)
             {
                 case PrintType.Printone:
-                    Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                    Output = await Printone(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     break;
                 case PrintType.PrintAuto:
-                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    Output = await PrintAuto(options.OrderID, Output, options, 打印预览, onRefresh);
                     break;
                 case PrintType.PrintdaySale:
-                    Output = PrintDayReport(prntype, somethins, orderDate1 ?? DateTime.Now.Date, 打印预览);
+                    Output = PrintDayReport(prntype, options, orderDate1 ?? DateTime.Now.Date, 打印预览);
                     break;
                 case PrintType.打印历史账单:
                     if (G.isReportHistory)
                     {
-                        Output = PrintoneHistory(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                        Output = PrintoneHistory(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     }
                     else
                     {
-                        Output = await Printone(somethins.OrderID, prntype, somethins, forceEInvoice, 打印预览);
+                        Output = await Printone(options.OrderID, prntype, options, forceEInvoice, 打印预览);
                     }
 
                     break;
                 default:
-                    Output = await PrintAuto(somethins.OrderID, Output, somethins, 打印预览, onRefresh);
+                    Output = await PrintAuto(options.OrderID, Output, options, 打印预览, onRefresh);
                     break;
             }
 

@@ -31,7 +31,7 @@ namespace DORVOLIO.Restaurant
 
         public async Task<bool> 处理电子发票(int OrderID)
         {
-            string sessionid = GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup);
+            string taxNumber = GetConfig(EnumsRes.ConfigKey.HashAlgorithmGroup);
             if (appSetting.EInvoiceCode == null || appSetting.EInvoiceCode.Length < 8)
             {
                 return false;
@@ -42,7 +42,7 @@ namespace DORVOLIO.Restaurant
                 return false;
             }
 
-            var res = await 导出TicketBAI(OrderID, sessionid, 0.21f);
+            var res = await 导出TicketBAI(OrderID, taxNumber, 0.21f);
             if (res.ErrorCode == 0)
             {
                 var urlstr = res.factura.qr;
@@ -189,9 +189,9 @@ namespace DORVOLIO.Restaurant
         /// <summary>
         /// 处理票号
         /// </summary>
-        /// <param name="strOutputData"></param>
-        /// <param name="guidsn2"></param>
-        public void 处理票号(ref string strOutputData, int OrderID, ref string guidsn2, ref string UUID, string? EInvoiceCertificationMark = null)
+        /// <param name="invoiceText"></param>
+        /// <param name="url"></param>
+        public void 处理票号(ref string invoiceText, int OrderID, ref string url, ref string uuid, string? EInvoiceCertificationMark = null)
         {
             //处理电子发票单号
             E_Invoice? res = 查询TicketBAI_不含退单(OrderID);
@@ -199,18 +199,18 @@ namespace DORVOLIO.Restaurant
             {
                 if (res.ResponseTbai?.ErrorCode == 0)
                 {
-                    UUID = res.UUID;
-                    guidsn2 = res.Url;
-                    ObjectUtils.AddNewLine(ref strOutputData, res.IsTicket ? " - Factura Simplificada - " : " - Factura - ", addempty: true);
-                    ObjectUtils.AddNewLine(ref strOutputData, "Numero de factura : " + res.serie + "/" + res.numero, addempty: true);
-                    ObjectUtils.AddNewLine(ref strOutputData, "Fecha de factura : " + res.ResponseTbai.factura.fecha + " " + res.ResponseTbai.factura.hora, addempty: true);
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
+                    uuid = res.UUID;
+                    url = res.Url;
+                    ObjectUtils.AddNewLine(ref invoiceText, res.IsTicket ? " - Factura Simplificada - " : " - Factura - ", addempty: true);
+                    ObjectUtils.AddNewLine(ref invoiceText, "Numero de factura : " + res.serie + "/" + res.numero, addempty: true);
+                    ObjectUtils.AddNewLine(ref invoiceText, "Fecha de factura : " + res.ResponseTbai.factura.fecha + " " + res.ResponseTbai.factura.hora, addempty: true);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
                     if (res.ResponseTbai.ivas.Sum(a => a.cuota_re) == 0)
                     {
-                        ObjectUtils.AddNewLine(ref strOutputData, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), addempty: true);
+                        ObjectUtils.AddNewLine(ref invoiceText, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), addempty: true);
                         foreach (var item in res.ResponseTbai.ivas.OrderBy(a => a.tipo_iva).ToList())
                         {
-                            ObjectUtils.AddNewLine(ref strOutputData, $"{item.tipo_iva.Format2Num(3, 0)}%" +
+                            ObjectUtils.AddNewLine(ref invoiceText, $"{item.tipo_iva.Format2Num(3, 0)}%" +
                                 $"{item._base.Format2Num(8)}" +
                                 $"{item.cuota_iva.Format2Num(8)}" +
                                 $"{item.total.Format2Num(10)}", addempty: true
@@ -219,10 +219,10 @@ namespace DORVOLIO.Restaurant
                     }
                     else
                     {
-                        ObjectUtils.AddNewLine(ref strOutputData, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), addempty: true);
+                        ObjectUtils.AddNewLine(ref invoiceText, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), addempty: true);
                         foreach (var item in res.ResponseTbai.ivas.OrderBy(a => a.tipo_iva).ToList())
                         {
-                            ObjectUtils.AddNewLine(ref strOutputData, $"{item.tipo_iva.Format2Num(3, 0)}%" +
+                            ObjectUtils.AddNewLine(ref invoiceText, $"{item.tipo_iva.Format2Num(3, 0)}%" +
                                $"{item._base.Format2Num(8)}" +
                                $"{item.cuota_iva.Format2Num(7)}" +
                                $"{item.tipo_re.Format2Num(7)}" +
@@ -231,9 +231,9 @@ namespace DORVOLIO.Restaurant
                                );
                         }
                     }
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
-                    ObjectUtils.AddNewLine(ref strOutputData, EInvoiceCertificationMark, addempty: true);
-                    ObjectUtils.AddNewBlankLine(ref strOutputData);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
+                    ObjectUtils.AddNewLine(ref invoiceText, EInvoiceCertificationMark, addempty: true);
+                    ObjectUtils.AddNewBlankLine(ref invoiceText);
                 }
             }
         }
@@ -250,19 +250,19 @@ namespace DORVOLIO.Restaurant
             {
                 return "";
             }
-            var _res = fsql.Select<E_Invoice>().Where(a => ListEInvoiceUUID.Contains(a.UUID) && a.CustomerName != "Retorno").ToList(a => a.ResponseTbai);
-            if (!_res.Any())
+            var responses = fsql.Select<E_Invoice>().Where(a => ListEInvoiceUUID.Contains(a.UUID) && a.CustomerName != "Retorno").ToList(a => a.ResponseTbai);
+            if (!responses.Any())
             {
                 return "";
             }
             //合併查出所有發票的稅率
             List<FacturasRespone.Iva> listIvas = new List<FacturasRespone.Iva>();
-            _res.Where(a => a?.ErrorCode == 0).Select(a => a.ivas)
+            responses.Where(a => a?.ErrorCode == 0).Select(a => a.ivas)
                 .ToList().ForEach(a =>
                 {
                     a.ForEach(b => { listIvas.Add(b); });
                 });
-            var res1 = listIvas.GroupBy(a => a.tipo_iva).
+            var totalsByRate = listIvas.GroupBy(a => a.tipo_iva).
                 Select(a => new FacturasRespone.Iva()
                 {
                     tipo_iva = a.Key,
@@ -272,7 +272,7 @@ namespace DORVOLIO.Restaurant
                     cuota_re = a.Sum(b => b.cuota_re),
                     total = a.Sum(b => b.total)
                 });
-            bool req = res1.Sum(a => a.cuota_re) == 0;
+            bool req = totalsByRate.Sum(a => a.cuota_re) == 0;
             if (req)
             {
                 ObjectUtils.AddNewLine(ref strivadetalles, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), false);
@@ -281,7 +281,7 @@ namespace DORVOLIO.Restaurant
             {
                 ObjectUtils.AddNewLine(ref strivadetalles, "Tipo" + "  Base ".PadLeft(8) + " IVA ".PadLeft(7) + " REQ ".PadLeft(7) + " C.REQ".PadLeft(7) + " Total ".PadLeft(9), false);
             }
-            res1.OrderBy(a => a.tipo_iva).ToList().ForEach(a =>
+            totalsByRate.OrderBy(a => a.tipo_iva).ToList().ForEach(a =>
             {
                 if (req)
                 {
@@ -315,19 +315,19 @@ namespace DORVOLIO.Restaurant
         }
 
         public List<ResCustomersLite>
-        DeskLoad(MesasOptions _reportOptions)
+        DeskLoad(MesasOptions options)
         {
-            var _sql = fsql.Select<ResCustomersLite>().Include(a => a.groupName)
-                .WhereIf(_reportOptions.CusGroupID.HasValue, a => a.CusGroup == _reportOptions.CusGroupID)
-                .WhereIf(!String.IsNullOrWhiteSpace(_reportOptions.Search), a => a.CustomerID.Contains(_reportOptions.Search) ||
-                                    a.Address.StartsWith(_reportOptions.Search) || a.CompanyName.Contains(_reportOptions.Search) ||
-                                     a.Phone.Contains(_reportOptions.Search))
+            var query = fsql.Select<ResCustomersLite>().Include(a => a.groupName)
+                .WhereIf(options.CusGroupID.HasValue, a => a.CusGroup == options.CusGroupID)
+                .WhereIf(!String.IsNullOrWhiteSpace(options.Search), a => a.CustomerID.Contains(options.Search) ||
+                                    a.Address.StartsWith(options.Search) || a.CompanyName.Contains(options.Search) ||
+                                     a.Phone.Contains(options.Search))
                 .OrderBy(a => a.CustomerID.Length).OrderBy(a => a.CustomerID);
-            if (_reportOptions.PageLimit.HasValue)
+            if (options.PageLimit.HasValue)
             {
-                _sql = _sql.Limit(_reportOptions.PageLimit.Value);
+                query = query.Limit(options.PageLimit.Value);
             }
-            return _sql.ToList();
+            return query.ToList();
         }
     }
 }
