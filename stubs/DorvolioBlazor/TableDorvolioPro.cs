@@ -1,4 +1,4 @@
-// Stand-in for the author's CRUD grid TableDorvolioPro / RaldeVio (not to be had here): BootstrapBlazor's Table<TItem>
+// Stand-in for the author's CRUD grid TableDorvolioPro (not to be had here): BootstrapBlazor's Table<TItem>
 // with its columns generated from [AutoGenerateColumn] plus the page's TableColumns, querying, searching, filtering,
 // sorting and paging through FreeSql, and adding, editing and deleting by primary key. Only the parameters the pages pass.
 using System.Linq.Expressions;
@@ -256,19 +256,5 @@ namespace DorvolioBlazor.Components
             }));
             b.CloseComponent();
         }
-    }
-}
-
-namespace CytaTro.Components
-{
-    public class NullClass : DorvolioBlazor.Components.NullClass { }
-
-    /// <summary>The same grid under a second name.</summary>
-    public class RaldeVio<TItem, ItemDetails, ItemDetailsII, ItemDetailsIII> : DorvolioBlazor.Components.TableDorvolioPro<TItem, ItemDetails, ItemDetailsII, ItemDetailsIII>
-        where TItem : class, new()
-        where ItemDetails : class, new()
-        where ItemDetailsII : class, new()
-        where ItemDetailsIII : class, new()
-    {
     }
 }

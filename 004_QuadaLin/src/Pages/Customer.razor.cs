@@ -1,7 +1,7 @@
 using static DORVOLIO.Restaurant.Rservice;
 using DORVOLIO.Service;
 using DORVOLIO.Models.Restaurant;
-using CytaTro.Components;
+using DorvolioBlazor.Components;
 using BootstrapBlazor.Components;
 using AlleRia.Shared.Component;
 using System.Text.Json.Serialization;
@@ -44,7 +44,7 @@ public class Customers : AppComponentBase
                 {
                     item.OpenElement ( 9, "div" );
                     item.AddAttribute ( 10, "Id", "menu-9527-01" );
-                    item.OpenComponent<RaldeVio<ResCustomersLite, NullClass, NullClass, NullClass>> ( 11 );
+                    item.OpenComponent<TableDorvolioPro<ResCustomersLite, NullClass, NullClass, NullClass>> ( 11 );
                     item.AddComponentParameter ( 12, "IncludeByPropertyNames", new List<string> { "groupName" } );
                     item.AddComponentParameter ( 13, "IsPagination", true );
                     item.AddComponentParameter ( 14, "AllowDragColumn", true );
@@ -62,7 +62,7 @@ public class Customers : AppComponentBase
                 tab.AddComponentParameter ( 22, "Text", (string) Localizer ["分组"] );
                 tab.AddAttribute ( 23, "ChildContent", (RenderFragment) ( item =>
                 {
-                    item.OpenComponent<RaldeVio<CusGroupName, NullClass, NullClass, NullClass>> ( 24 );
+                    item.OpenComponent<TableDorvolioPro<CusGroupName, NullClass, NullClass, NullClass>> ( 24 );
                     item.AddComponentParameter ( 25, "IsPagination", false );
                     item.AddComponentParameter ( 26, "IsFixedHeader", true );
                     item.AddComponentParameter ( 27, "AllowDragColumn", true );
