@@ -1,5 +1,5 @@
-namespace __Blazor.AlleRia.Shared.Component.ConfigEditTemplate;
-static class TypeInference
+namespace AlleRia.Shared.Component;
+static class ConfigEditTemplateTypeInference
 {
     public static void CreateBootstrapInputNumber_0<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder, int seq, int __seq0, TValue __arg0, int __seq1, global::System.Func<TValue, global::System.Threading.Tasks.Task> __arg1)
     {
