@@ -28,8 +28,8 @@ public class Menus : AppComponentBase
         await base.OnAfterRenderAsync ( firstRender );
         if ( firstRender )
         {
-            List<DORVOLIO.Models.Restaurant.ResCategories > res = DataService.LoadCategories ();
-            CatelogItems = res.Select ( a => new SegmentedOption<DORVOLIO.Models.Restaurant.ResCategories> ()
+            List<DORVOLIO.Models.Restaurant.ResCategories > categories = DataService.LoadCategories ();
+            CatelogItems = categories.Select ( a => new SegmentedOption<DORVOLIO.Models.Restaurant.ResCategories> ()
             {
                 Text = a.CategoryName,
                 Value = a

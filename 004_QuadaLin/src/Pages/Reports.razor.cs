@@ -50,12 +50,12 @@ public partial class Reports : AppComponentBase
 
                 try
                 {
-                    var dwhere = new MesasOptions()
+                    var options = new MesasOptions()
                     {
                         WhereSQL = G.selectCusGroup.Replace("where", ""),
                         OrderbyBusyDesk = true
                     };
-                    deskRes = DataService.DeskInit(dwhere);
+                    deskRes = DataService.DeskInit(options);
 
                     await InvokeAsync(StateHasChanged);
 

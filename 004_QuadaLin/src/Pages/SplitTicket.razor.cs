@@ -44,13 +44,13 @@ public class SplitTicket : AppComponentBase
             {
                 while (CtsReload?.IsCancellationRequested is false)
                 {
-                    var op = new DORVOLIO.Restaurant.Rservice.MesasOptions()
+                    var options = new DORVOLIO.Restaurant.Rservice.MesasOptions()
                     {
                         WhereSQL = G.selectCusGroup.Replace("where", "")
                         ,
                         OrderbyBusyDesk = true
                     };
-                    deskRes = DataService.DeskInit(op);
+                    deskRes = DataService.DeskInit(options);
 
                     await InvokeAsync(StateHasChanged);
                     await Task.Delay(TimeSpan.FromMinutes(5), CtsReload?.Token ?? new CancellationToken(true));

@@ -293,10 +293,10 @@ public sealed class MainLayout : AppLayoutComponentBase
 
     private Task OnChanged(BreakPoint size)
     {
-        var nochanged = WindowSize == 0 ? (bool?)null : isPC;
+        var oldIsPC = WindowSize == 0 ? (bool?)null : isPC;
         WindowSize = size;
 
-        if (nochanged != null && isPC != nochanged)
+        if (oldIsPC != null && isPC != oldIsPC)
         {
             StateHasChanged();
         }

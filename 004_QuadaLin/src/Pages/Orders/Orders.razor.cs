@@ -259,14 +259,14 @@ public partial class Orders : AppComponentBase
     /// <summary>
     /// 支付
     /// </summary>
-    private async Task Pay(PayMode Pay_mode = PayMode.现金)
+    private async Task Pay(PayMode payMode = PayMode.现金)
     {
 
-        PayChange.PayMode = Pay_mode;
-        PayChange.Cash = Pay_mode == PayMode.现金 ? Total : 0;
-        PayChange.VISA = Pay_mode == PayMode.刷卡 ? Total : 0;
-        PayChange.PayOthers = Pay_mode == PayMode.其他 ? Total : 0;
-        PayChange.Vouchers = Pay_mode == PayMode.饭票 ? Total : 0;
+        PayChange.PayMode = payMode;
+        PayChange.Cash = payMode == PayMode.现金 ? Total : 0;
+        PayChange.VISA = payMode == PayMode.刷卡 ? Total : 0;
+        PayChange.PayOthers = payMode == PayMode.其他 ? Total : 0;
+        PayChange.Vouchers = payMode == PayMode.饭票 ? Total : 0;
 
         await OnPayClick();
     }
@@ -407,8 +407,8 @@ public partial class Orders : AppComponentBase
 
         if (usercode != null && OrdersDto != null)
         {
-            var Duration = DateTime.Now - LastRefresh;
-            if (!refreshOrdersMenuList && Duration.TotalSeconds > 3)
+            var duration = DateTime.Now - LastRefresh;
+            if (!refreshOrdersMenuList && duration.TotalSeconds > 3)
             {
                 var itemOrdersMenu = OrdersMenu.Where(a => a.UserCode == usercode).FirstOrDefault();
                 var itemOrdersDto = OrdersDto.Where(a => a.UserCode == usercode).FirstOrDefault();

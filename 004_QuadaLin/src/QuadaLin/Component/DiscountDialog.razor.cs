@@ -57,13 +57,13 @@ public class DiscountDialog : AppComponentBase, IResultDialog
         }
         else if (v == "+" && NumPadvalue.IsNumeric())
         {
-            var num = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
-            NumPadvalue = (num + Step).ToString(StringFormat);
+            var current = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
+            NumPadvalue = (current + Step).ToString(StringFormat);
         }
         else if (v == "-" && NumPadvalue.IsNumeric())
         {
-            var num = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
-            NumPadvalue = (num - Step).ToString(StringFormat);
+            var current = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
+            NumPadvalue = (current - Step).ToString(StringFormat);
         }
         else if (v != "Enter" && v != "+" && v != "-")
         {

@@ -142,14 +142,14 @@ namespace QuadaLin.Component
             {
                 return Task.CompletedTask;
             }
-            var MenuQuantity = (int)item.Quantity.GetValueOrDefault();
+            var quantityOrg = (int)item.Quantity.GetValueOrDefault();
             item.Quantity = item.Quantity.GetValueOrDefault() + 1;
             AddOrderQty newAddOrderQty = new AddOrderQty()
             {
                 UserCode = item.UserCode,
                 OrderID = OrderID.GetValueOrDefault(),
                 Quantity = (int)item.Quantity.GetValueOrDefault(),
-                QuantityOrg = MenuQuantity,
+                QuantityOrg = quantityOrg,
             };
             _ = Task.Run(() =>
             {

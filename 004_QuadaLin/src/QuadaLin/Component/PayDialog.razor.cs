@@ -157,14 +157,14 @@ public partial class PayDialog : AppComponentBase, IResultDialog
             }
             NumPadvalue += v;
         }
-        decimal num2 = 0;
+        decimal amount = 0;
         if (NumPadvalue.IsNumeric())
         {
-            num2 = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
+            amount = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
         }
         else if (NumPadvalue.Length == 0)
         {
-            num2 = 0;
+            amount = 0;
         }
         else
         {
@@ -174,19 +174,19 @@ public partial class PayDialog : AppComponentBase, IResultDialog
         switch (Value.PayMode)
         {
             case PayMode.Cash:
-                Value.Cash = num2;
+                Value.Cash = amount;
                 break;
             case PayMode.Visa:
-                Value.VISA = num2;
+                Value.VISA = amount;
                 break;
             case PayMode.OtherPay:
-                Value.PayOthers = num2;
+                Value.PayOthers = amount;
                 break;
             case PayMode.Vouchers:
-                Value.Vouchers = num2;
+                Value.Vouchers = amount;
                 break; ;
             default:
-                Value.Cash = num2;
+                Value.Cash = amount;
                 break;
         }
         var total = Value.Cash + Value.VISA + Value.PayOthers + Value.Vouchers;

@@ -133,8 +133,8 @@ namespace QuadaLin.Component
             }
             else if (v == "+" && StringExt.IsNumeric(targetValue))
             {
-                decimal t = Convert.ToDecimal(targetValue.FormatNum2(2));
-                targetValue = (t + 0.1m).ToString();
+                decimal current = Convert.ToDecimal(targetValue.FormatNum2(2));
+                targetValue = (current + 0.1m).ToString();
             }
             else if (v == "Enter")
             {

@@ -258,16 +258,16 @@ namespace AlleRia.Shared.Component
                     if (bytes != null)
                     {
                         string fileName = item.UserCode;
-                        string filename = Path.Combine(avatarPath, $"{fileName}{file.GetExtension()}");
+                        string avatarFile = Path.Combine(avatarPath, $"{fileName}{file.GetExtension()}");
                         if (!Directory.Exists(avatarPath))
                         {
                             Directory.CreateDirectory(avatarPath);
                         }
-                        if (File.Exists(filename))
+                        if (File.Exists(avatarFile))
                         {
-                            File.Delete(filename);
+                            File.Delete(avatarFile);
                         }
-                        await File.WriteAllBytesAsync(filename, bytes);
+                        await File.WriteAllBytesAsync(avatarFile, bytes);
                         file.Code = 0;
                         file.PrevUrl = checkAvatarUrl(item);
                     }
@@ -294,10 +294,10 @@ namespace AlleRia.Shared.Component
                 try
                 {
                     string netFileExtension = file?.GetExtension()?.TrimStart('.') ?? "jpg";
-                    string file1 = Path.Combine(avatarPath, $"{item.UserCode}.{netFileExtension}");
-                    if (File.Exists(file1))
+                    string avatarFile = Path.Combine(avatarPath, $"{item.UserCode}.{netFileExtension}");
+                    if (File.Exists(avatarFile))
                     {
-                        File.Delete(file1);
+                        File.Delete(avatarFile);
                     }
                     return Task.FromResult(true);
                 }
