@@ -21,13 +21,13 @@ class AppLookupService : ILookupService
         this.cacheItemPolicy = new CacheItemPolicy();
         this.cacheItemPolicy.AbsoluteExpiration = DateTimeOffset.Now.AddSeconds(60);
 
-        this.ibstring = DataService.fsql.Ado.ConnectionString;
+        this.ConnectionString = DataService.fsql.Ado.ConnectionString;
         fsql = DataService.fsql;
     }
     Rservice DataService { get; set; }
     IServiceProvider Provider { get; }
     string LookupKey { get; set; }
-    public string ibstring { get; set; }
+    public string ConnectionString { get; set; }
 
     protected IFreeSql fsql { get; set; }
 
@@ -39,7 +39,7 @@ class AppLookupService : ILookupService
         if (Enum.TryParse<LookupServiceType_WMS>(key, out LookupServiceType_WMS type))
         {
 
-            var cacheKey = $"{key}_{LookupKey}_{ibstring}";
+            var cacheKey = $"{key}_{LookupKey}_{ConnectionString}";
             if (key is not null && cache.Get(cacheKey) is not null)
             {
                 return cache.Get(cacheKey) as IEnumerable<SelectedItem>;

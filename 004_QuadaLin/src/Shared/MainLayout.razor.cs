@@ -77,7 +77,7 @@ public sealed class MainLayout : AppLayoutComponentBase
 
     bool IsBusy = true;
 
-    IEnumerable<MenuItem> collection => new[] {
+    IEnumerable<MenuItem> GeneralMenus => new[] {
                        new MenuItem
                         {
                             Text = Localizer!["常规"],
@@ -91,7 +91,7 @@ public sealed class MainLayout : AppLayoutComponentBase
                         }
                    };
 
-    IEnumerable<MenuItem> collection1 => new[] {
+    IEnumerable<MenuItem> ReportMenus => new[] {
                        new MenuItem
                         {
                             Text = Localizer!["报表"],
@@ -165,8 +165,8 @@ public sealed class MainLayout : AppLayoutComponentBase
 
                 if (RoleExtensions.IsInRoleAny(user, "Administrators,Office超级用户,Superuser"))
                 {
-                    Menus.AddRange(collection);
-                    Menus.AddRange(collection1);
+                    Menus.AddRange(GeneralMenus);
+                    Menus.AddRange(ReportMenus);
                 }
                 else
                 {
@@ -183,7 +183,7 @@ public sealed class MainLayout : AppLayoutComponentBase
                     }
                     else
                     {
-                        Menus.AddRange(collection);
+                        Menus.AddRange(GeneralMenus);
                         Menus.Add(
                                     new MenuItem
                                     {

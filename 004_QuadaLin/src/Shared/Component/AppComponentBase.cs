@@ -132,11 +132,11 @@ namespace AlleRia.Shared.Component
                 this.Description = Description;
                 this.ConfirmationPrompt = ConfirmationPrompt;
             }
-            public BtnFun(string CustomerID, Action ClickAction, Func<Task<string>>? ClickFunc, Color color = Color.None)
+            public BtnFun(string Name, Action ClickAction, Func<Task<string>>? ClickFunc, Color color = Color.None)
             {
                 this.ClickAction = ClickAction;
                 this.ClickFunc = ClickFunc;
-                this.Name = CustomerID;
+                this.Name = Name;
                 this.Color = color;
             }
             public string Name { get; set; }
@@ -168,12 +168,12 @@ namespace AlleRia.Shared.Component
             {
                 title += "?";
             }
-            var op = new SwalOption()
+            var option = new SwalOption()
             {
                 Category = SwalCategory.Warning,
                 Title = title,
             };
-            return await SwalService.ShowModal(op);
+            return await SwalService.ShowModal(option);
 
         }
 
