@@ -32,9 +32,9 @@ public partial class Config : AppComponentBase
     private string 消息;
 
     [DisplayName("打印机列表")]
-    private List<SelectedItem> Foos { get; set; }
+    private List<SelectedItem> PrinterPorts { get; set; }
 
-    private string Printer12 { get; set; }
+    private string DefaultPrinter { get; set; }
     private List<SegmentedOption<ResCategories>> CatelogItems { get; set; } = new List<SegmentedOption<ResCategories>>();
 
     private Dropdown<string>? PrinterSelect;
@@ -62,16 +62,16 @@ public partial class Config : AppComponentBase
     #endregion
 
     /// <summary>
-    /// 获得所有记录在 foos 对象中
+    /// 获得所有记录在 PrinterPorts 对象中
     /// </summary>
     public void GetSerialPortNames()
     {
-        Foos=new List<SelectedItem>();
+        PrinterPorts=new List<SelectedItem>();
 
         try
         {
             DORVOLIO.Services.Printer_ESC_POS.ListAllPorts();
-            DORVOLIO.Services.Printer_ESC_POS.LocalPorts.ForEach(a => Foos.Add(new SelectedItem(a, a)));
+            DORVOLIO.Services.Printer_ESC_POS.LocalPorts.ForEach(a => PrinterPorts.Add(new SelectedItem(a, a)));
             消息 = "";
         }
         catch
@@ -81,7 +81,7 @@ public partial class Config : AppComponentBase
         Printers[0] = DataService.GetConfig(ConfigKey.共享1默认打印机);
         Printers[1] = DataService.GetConfig(ConfigKey.共享2厨单打印机);
 
-        Printer12 = Printers[0];
+        DefaultPrinter = Printers[0];
     }
 
     private Task OnPrinterSelectClick(SelectedItem item)
@@ -240,10 +240,10 @@ public partial class Config : AppComponentBase
                         group.AddAttribute(63, "OnClickWithoutRender", (Func<Task>)吧单测试);
                         group.CloseComponent();
 
-                        if (Foos != null && Foos.Any())
+                        if (PrinterPorts != null && PrinterPorts.Any())
                         {
                             group.OpenComponent<Dropdown<string>>(64);
-                            group.AddAttribute(65, "Items", (IEnumerable<SelectedItem>)Foos);
+                            group.AddAttribute(65, "Items", (IEnumerable<SelectedItem>)PrinterPorts);
                             group.AddAttribute(66, "Value", DataService.GetConfig(ConfigKey.共享1默认打印机));
                             group.AddAttribute(67, "ShowLabel", (bool?)true);
                             group.AddAttribute(68, "OnSelectedItemChanged", (Func<SelectedItem, Task>)OnPrinterSelectClick);

@@ -19,27 +19,27 @@ public class DebugPage : AppComponentBase
 {
 
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenComponent<PageTitle>(0);
-        __builder.AddAttribute(1, "ChildContent", (RenderFragment)(__builder2 =>
+        builder.OpenComponent<PageTitle>(0);
+        builder.AddAttribute(1, "ChildContent", (RenderFragment)(title =>
         {
-            __builder2.AddContent(2, "DebugPage2");
+            title.AddContent(2, "DebugPage2");
         }));
-        __builder.CloseComponent();
+        builder.CloseComponent();
 
         if (!IsFirstRender)
         {
-            __builder.OpenComponent<TableDorvolioPro<ProductsBaseRes, NullClass, NullClass, NullClass>>(3);
-            __builder.AddComponentParameter(4, "IsPagination", true);
-            __builder.AddComponentParameter(5, "IsFixedHeader", true);
-            __builder.AddComponentParameter(6, "AllowDragColumn", true);
-            __builder.AddComponentParameter(7, "AllowResizing", true);
-            __builder.AddComponentParameter(8, "PageItems", 20);
-            __builder.AddComponentParameter(9, "ShowColumnList", true);
-            __builder.AddComponentParameter(10, "IsReadonly", !User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
-            __builder.AddComponentParameter(11, "ConnectionString", ConnectionString);
-            __builder.CloseComponent();
+            builder.OpenComponent<TableDorvolioPro<ProductsBaseRes, NullClass, NullClass, NullClass>>(3);
+            builder.AddComponentParameter(4, "IsPagination", true);
+            builder.AddComponentParameter(5, "IsFixedHeader", true);
+            builder.AddComponentParameter(6, "AllowDragColumn", true);
+            builder.AddComponentParameter(7, "AllowResizing", true);
+            builder.AddComponentParameter(8, "PageItems", 20);
+            builder.AddComponentParameter(9, "ShowColumnList", true);
+            builder.AddComponentParameter(10, "IsReadonly", !User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
+            builder.AddComponentParameter(11, "ConnectionString", ConnectionString);
+            builder.CloseComponent();
         }
 
     }

@@ -67,9 +67,9 @@ public class Desks : AppComponentBase, IResultDialog
     {
         TpvService.Logs ( $"{CTSTitle} 页面数据定时器启动" );
         CtsReload = new ();
-        Task.Run ( lw );
+        Task.Run ( RefreshLoop );
     }
-    async Task lw ()
+    async Task RefreshLoop ()
     {
         try
         {

@@ -62,13 +62,13 @@ public class SplitTicket : AppComponentBase
         });
     }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         if (!IsFirstRender && (IsLegalUser || IsDemoUser))
         {
-            __builder.OpenComponent<Row>(0);
-            __builder.AddComponentParameter(1, "ItemsPerRow", ItemsPerRow.Four);
-            __builder.AddAttribute(2, "ChildContent", (RenderFragment)(__builder2 =>
+            builder.OpenComponent<Row>(0);
+            builder.AddComponentParameter(1, "ItemsPerRow", ItemsPerRow.Four);
+            builder.AddAttribute(2, "ChildContent", (RenderFragment)(row =>
             {
                 if (deskRes?.DeskList == null)
                 {
@@ -77,29 +77,29 @@ public class SplitTicket : AppComponentBase
 
                 foreach (var item in deskRes.DeskList)
                 {
-                    __builder2.OpenComponent<Card>(3);
-                    __builder2.AddAttribute(4, "BodyTemplate", (RenderFragment)(__builder3 =>
+                    row.OpenComponent<Card>(3);
+                    row.AddAttribute(4, "BodyTemplate", (RenderFragment)(body =>
                     {
-                        __builder3.OpenElement(5, "h5");
-                        __builder3.AddAttribute(6, "class", "card-title");
-                        __builder3.AddContent(7, item.CompanyName);
-                        __builder3.CloseElement();
-                        __builder3.AddMarkupContent(8, "\r\n                    ");
-                        __builder3.OpenElement(9, "p");
-                        __builder3.AddAttribute(10, "class", "card-text");
-                        __builder3.AddContent(11, item.Status);
-                        __builder3.CloseElement();
-                        __builder3.AddMarkupContent(12, "\r\n                    ");
-                        __builder3.OpenElement(13, "a");
-                        __builder3.AddAttribute(14, "href", "#");
-                        __builder3.AddAttribute(15, "class", "btn btn-primary");
-                        __builder3.AddContent(16, item.SubTotal.ToString("N2"));
-                        __builder3.CloseElement();
+                        body.OpenElement(5, "h5");
+                        body.AddAttribute(6, "class", "card-title");
+                        body.AddContent(7, item.CompanyName);
+                        body.CloseElement();
+                        body.AddMarkupContent(8, "\r\n                    ");
+                        body.OpenElement(9, "p");
+                        body.AddAttribute(10, "class", "card-text");
+                        body.AddContent(11, item.Status);
+                        body.CloseElement();
+                        body.AddMarkupContent(12, "\r\n                    ");
+                        body.OpenElement(13, "a");
+                        body.AddAttribute(14, "href", "#");
+                        body.AddAttribute(15, "class", "btn btn-primary");
+                        body.AddContent(16, item.SubTotal.ToString("N2"));
+                        body.CloseElement();
                     }));
-                    __builder2.CloseComponent();
+                    row.CloseComponent();
                 }
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
         }
     }
 }

@@ -45,29 +45,29 @@ public class Users : AppComponentBase
         return Task.FromResult(item);
     }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenComponent<PageTitle>(0);
-        __builder.AddAttribute(1, "ChildContent", (RenderFragment)(__builder2 =>
+        builder.OpenComponent<PageTitle>(0);
+        builder.AddAttribute(1, "ChildContent", (RenderFragment)(title =>
         {
-            __builder2.AddMarkupContent(2, "用户");
+            title.AddMarkupContent(2, "用户");
         }));
-        __builder.CloseComponent();
+        builder.CloseComponent();
 
         if (!IsFirstRender && (IsLegalUser || IsDemoUser))
         {
-            __builder.OpenComponent<TableDorvolioPro<ConfigNameRes, NullClass, NullClass, NullClass>>(3);
-            __builder.AddComponentParameter(4, "IsPagination", true);
-            __builder.AddComponentParameter(5, "IsFixedHeader", true);
-            __builder.AddComponentParameter(6, "AllowDragColumn", true);
-            __builder.AddComponentParameter(7, "AllowResizing", true);
-            __builder.AddComponentParameter(8, "PageItems", 20);
-            __builder.AddComponentParameter(9, "ShowColumnList", true);
-            __builder.AddComponentParameter(10, "IsMultipleSelect", User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
-            __builder.AddComponentParameter(11, "IsReadonly", !User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
-            __builder.AddComponentParameter(12, "ConnectionString", ConnectionString);
-            __builder.AddComponentParameter(13, "SaveAsync", new Func<ConfigNameRes, ItemChangedType, Task<ConfigNameRes>>(OnSave));
-            __builder.CloseComponent();
+            builder.OpenComponent<TableDorvolioPro<ConfigNameRes, NullClass, NullClass, NullClass>>(3);
+            builder.AddComponentParameter(4, "IsPagination", true);
+            builder.AddComponentParameter(5, "IsFixedHeader", true);
+            builder.AddComponentParameter(6, "AllowDragColumn", true);
+            builder.AddComponentParameter(7, "AllowResizing", true);
+            builder.AddComponentParameter(8, "PageItems", 20);
+            builder.AddComponentParameter(9, "ShowColumnList", true);
+            builder.AddComponentParameter(10, "IsMultipleSelect", User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
+            builder.AddComponentParameter(11, "IsReadonly", !User.IsInRoleAny("Administrators,Office超级用户,Superuser"));
+            builder.AddComponentParameter(12, "ConnectionString", ConnectionString);
+            builder.AddComponentParameter(13, "SaveAsync", new Func<ConfigNameRes, ItemChangedType, Task<ConfigNameRes>>(OnSave));
+            builder.CloseComponent();
         }
 
     }

@@ -7,10 +7,10 @@ namespace QuadaLin.Component
     {
         private int RendenTimes { get; set; } = 0;
 
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             RendenTimes++;
-            __builder.AddContent(0, RendenTimes);
+            builder.AddContent(0, RendenTimes);
         }
     }
 }
