@@ -126,7 +126,6 @@ class AppLookupService : ILookupService
                 case LookupServiceType_WMS.付款天数:
                     //付款天数
                     items = new List<SelectedItem>();
-                    var days = DORVOLIO.EnumExtensions.GetEnumValueAndDescriptions(typeof(付款天数WMS));
                     DORVOLIO.EnumExtensions.GetEnumValueAndDescriptions(typeof(付款天数WMS))
                     .ToList().ForEach(a => list.Add(new SelectedItem() { Value = a[0].TrimStart('D'), Text = a[0].TrimStart('D') }));
                     items = list;

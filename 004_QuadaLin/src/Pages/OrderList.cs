@@ -33,21 +33,21 @@ public class OrderList : AlleRia.Shared.Component.AppComponentBase
         {
 
             builder.OpenComponent<DorvolioBlazor.Components.TableDorvolioPro<ResOrdersLite, ResOrderDetails, DorvolioBlazor.Components.NullClass, DorvolioBlazor.Components.NullClass>>(3);
-            builder.AddComponentParameter(4, "IncludeByPropertyNames", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.List<string>>(new System.Collections.Generic.List<string> { "Customers", "orderDetailss" })));
-            builder.AddComponentParameter(5, "Field", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("OrderID")));
-            builder.AddComponentParameter(6, "FieldD", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("OrderID")));
-            builder.AddComponentParameter(7, "IsPagination", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true)));
-            builder.AddComponentParameter(8, "OrderByPropertyName", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Collections.Generic.List<string>>(new List<string> { "OrderID desc" })));
-            builder.AddComponentParameter(9, "ShowDetailRowS", (true));
-            builder.AddComponentParameter(10, "IsFixedHeader", (true));
-            builder.AddComponentParameter(11, "AllowDragColumn", (true));
-            builder.AddComponentParameter(12, "AllowResizing", (true));
-            builder.AddComponentParameter(13, "IsReadonly", (true));
-            builder.AddComponentParameter(14, "SubIsReadonly", (true));
-            builder.AddComponentParameter(15, "PageItems", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(20)));
-            builder.AddComponentParameter(16, "ShowColumnList", (true));
-            builder.AddComponentParameter(17, "IsMultipleSelect", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false)));
-            builder.AddComponentParameter(18, "ConnectionString", (Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(ConnectionString)));
+            builder.AddComponentParameter(4, "IncludeByPropertyNames", new System.Collections.Generic.List<string> { "Customers", "orderDetailss" });
+            builder.AddComponentParameter(5, "Field", "OrderID");
+            builder.AddComponentParameter(6, "FieldD", "OrderID");
+            builder.AddComponentParameter(7, "IsPagination", true);
+            builder.AddComponentParameter(8, "OrderByPropertyName", new List<string> { "OrderID desc" });
+            builder.AddComponentParameter(9, "ShowDetailRowS", true);
+            builder.AddComponentParameter(10, "IsFixedHeader", true);
+            builder.AddComponentParameter(11, "AllowDragColumn", true);
+            builder.AddComponentParameter(12, "AllowResizing", true);
+            builder.AddComponentParameter(13, "IsReadonly", true);
+            builder.AddComponentParameter(14, "SubIsReadonly", true);
+            builder.AddComponentParameter(15, "PageItems", 20);
+            builder.AddComponentParameter(16, "ShowColumnList", true);
+            builder.AddComponentParameter(17, "IsMultipleSelect", false);
+            builder.AddComponentParameter(18, "ConnectionString", ConnectionString);
             builder.CloseComponent();
         };
     }

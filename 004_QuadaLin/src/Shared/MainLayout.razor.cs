@@ -293,7 +293,7 @@ public sealed class MainLayout : AppLayoutComponentBase
 
     private Task OnChanged(BreakPoint size)
     {
-        var oldIsPC = WindowSize == 0 ? (bool?)null : isPC;
+        var oldIsPC = WindowSize == BreakPoint.None ? (bool?)null : isPC;
         WindowSize = size;
 
         if (oldIsPC != null && isPC != oldIsPC)

@@ -464,8 +464,7 @@ public partial class Orders : AppComponentBase
     private string JsonFormattingNone(string json)
     {
         var obj = JsonConvert.DeserializeObject(json);
-        var str = JsonConvert.SerializeObject(obj, Formatting.None);
-        return str;
+        return JsonConvert.SerializeObject(obj, Formatting.None);
     }
 
     private async Task OnChangeItem(ResOrdersDto item, int quantityOrg)
@@ -529,7 +528,7 @@ public partial class Orders : AppComponentBase
             {
                 item.Quantity = res.ForceQuantity!.Value;
                 if (itemOrdersMenu != null)
-                    itemOrdersMenu.Quantity = res.ForceQuantity == null ? null : res.ForceQuantity.Value;
+                    itemOrdersMenu.Quantity = res.ForceQuantity;
                 RefreshQuantity = true;
                 await InvokeAsync(StateHasChanged);
             }

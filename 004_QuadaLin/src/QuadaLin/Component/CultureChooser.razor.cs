@@ -102,14 +102,13 @@ namespace QuadaLin.Component
 
         private static string GetDisplayName(CultureInfo culture)
         {
-            var displayName = culture switch
+            return culture switch
             {
                 var _ when culture.Name == "zh-CN" && OperatingSystem.IsBrowser() => "中文（中国）",
                 var _ when culture.Name == "es-ES" && OperatingSystem.IsBrowser() => "Español (España)",
                 var _ when culture.Name == "en-US" && OperatingSystem.IsBrowser() => "English (United States)",
                 _ => culture.NativeName
             };
-            return displayName;
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)

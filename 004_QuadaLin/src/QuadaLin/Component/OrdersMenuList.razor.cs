@@ -159,7 +159,7 @@ namespace QuadaLin.Component
 
                 if (order.ForceQuantity != null && order.ForceQuantity != item.Quantity)
                 {
-                    item.Quantity = (decimal?)order.ForceQuantity;
+                    item.Quantity = order.ForceQuantity;
                     InvokeAsync(StateHasChanged);
                 }
             });
