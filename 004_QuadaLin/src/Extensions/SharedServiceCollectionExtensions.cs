@@ -25,9 +25,9 @@ public static class SharedServiceCollectionExtensions
     /// <returns></returns>
     public static IServiceCollection AddSharedExtensions(this IServiceCollection services, IConfiguration Configuration)
     {
-        var dateFormat = new CultureInfo("zh-CN");
-        CultureInfo.DefaultThreadCurrentCulture = dateFormat;
-        CultureInfo.DefaultThreadCurrentUICulture = dateFormat;
+        var culture = new CultureInfo("zh-CN");
+        CultureInfo.DefaultThreadCurrentCulture = culture;
+        CultureInfo.DefaultThreadCurrentUICulture = culture;
 
         Startup.Configuration = Configuration;
         services.AddSingleton(sp => Startup.fsql);

@@ -53,7 +53,7 @@ public class Dashboard : AppComponentBase
         foreach (var p in Top)
         {
             builder.OpenElement(13, "tr");
-            builder.AddMarkupContent(14, $"<td>{E(p.UserCode)}</td><td>{E(p.ProductName)}</td><td>{E(p.resCategories?.CategoryName)}</td><td class=\"text-end\">{p.UnitsOnOrder:N0}</td>");
+            builder.AddMarkupContent(14, $"<td>{Encode(p.UserCode)}</td><td>{Encode(p.ProductName)}</td><td>{Encode(p.resCategories?.CategoryName)}</td><td class=\"text-end\">{p.UnitsOnOrder:N0}</td>");
             builder.CloseElement();
         }
         builder.CloseElement();
@@ -61,7 +61,7 @@ public class Dashboard : AppComponentBase
         builder.CloseElement();
     }
 
-    private static string E(string? text) => System.Net.WebUtility.HtmlEncode(text);
+    private static string Encode(string? text) => System.Net.WebUtility.HtmlEncode(text);
 
     private static void Summary(RenderTreeBuilder builder, int sequence, string title, ResReportFull report)
     {

@@ -463,8 +463,8 @@ public partial class Orders : AppComponentBase
 
     private string JsonFormattingNone(string json)
     {
-        var obj = JsonConvert.DeserializeObject(json);
-        return JsonConvert.SerializeObject(obj, Formatting.None);
+        var parsed = JsonConvert.DeserializeObject(json);
+        return JsonConvert.SerializeObject(parsed, Formatting.None);
     }
 
     private async Task OnChangeItem(ResOrdersDto item, int quantityOrg)

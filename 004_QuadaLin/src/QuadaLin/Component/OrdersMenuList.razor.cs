@@ -196,9 +196,9 @@ namespace QuadaLin.Component
         /// <param name="size"></param>
         public override Task OnChanged(BreakPoint size)
         {
-            bool? isPCold = WindowSize == BreakPoint.None ? null : isPC;
+            bool? oldIsPC = WindowSize == BreakPoint.None ? null : isPC;
             WindowSize = size;
-            if (isPC != isPCold)
+            if (isPC != oldIsPC)
             {
                 RefreshQuantity = true;
                 StateHasChanged();

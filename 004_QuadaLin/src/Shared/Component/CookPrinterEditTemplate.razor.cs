@@ -45,12 +45,12 @@ namespace AlleRia.Shared.Component
                 SelectedCookPrinter = CookPrinter.无;
         }
 
-        private Task OnValueChanged( IEnumerable<SelectedItem> values, CookPrinter val )
+        private Task OnValueChanged( IEnumerable<SelectedItem> values, CookPrinter cookPrinter )
         {
             Model.PrintCookTicket = false ;
             Model.PrintCookTicket2 = false;
             Model.PrintCookTicketII = false;
-            switch( val )
+            switch( cookPrinter )
             {
                 case CookPrinter.厨单:
                     Model.PrintCookTicket = true;
