@@ -49,6 +49,6 @@ public class OrderList : AlleRia.Shared.Component.AppComponentBase
             builder.AddComponentParameter(17, "IsMultipleSelect", false);
             builder.AddComponentParameter(18, "ConnectionString", ConnectionString);
             builder.CloseComponent();
-        };
+        }
     }
 }

@@ -114,7 +114,7 @@ public partial class PayDialog : AppComponentBase, IResultDialog
                 break;
             case PayMode.Vouchers:
                 NumPadvalue = Value.Vouchers.ToString("n2");
-                break; ;
+                break;
             default:
                 NumPadvalue = Value.Cash.ToString("n2");
                 break;
@@ -184,7 +184,7 @@ public partial class PayDialog : AppComponentBase, IResultDialog
                 break;
             case PayMode.Vouchers:
                 Value.Vouchers = amount;
-                break; ;
+                break;
             default:
                 Value.Cash = amount;
                 break;
