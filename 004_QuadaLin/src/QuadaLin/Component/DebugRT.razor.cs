@@ -5,12 +5,12 @@ namespace QuadaLin.Component
 {
     public class DebugRT : ComponentBase
     {
-        private int RendenTimes { get; set; } = 0;
+        private int RenderTimes { get; set; } = 0;
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            RendenTimes++;
-            builder.AddContent(0, RendenTimes);
+            RenderTimes++;
+            builder.AddContent(0, RenderTimes);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace QuadaLin.Component
 {
     public partial class OrderDetailsList
     {
-        private int RendenTimes { get; set; }
+        private int RenderTimes { get; set; }
 
         [DisplayName("搜索")]
         [Parameter]

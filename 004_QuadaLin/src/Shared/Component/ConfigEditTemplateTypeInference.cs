@@ -1,26 +1,26 @@
 namespace AlleRia.Shared.Component;
 static class ConfigEditTemplateTypeInference
 {
-    public static void CreateBootstrapInputNumber_0<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder, int seq, int __seq0, TValue __arg0, int __seq1, global::System.Func<TValue, global::System.Threading.Tasks.Task> __arg1)
+    public static void CreateBootstrapInputNumber_0<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder, int seq, int valueSeq, TValue value, int onValueChangedSeq, global::System.Func<TValue, global::System.Threading.Tasks.Task> onValueChanged)
     {
-        __builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInputNumber<TValue>>(seq);
-        __builder.AddComponentParameter(__seq0, "Value", __arg0);
-        __builder.AddComponentParameter(__seq1, "OnValueChanged", __arg1);
-        __builder.CloseComponent();
+        builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInputNumber<TValue>>(seq);
+        builder.AddComponentParameter(valueSeq, "Value", value);
+        builder.AddComponentParameter(onValueChangedSeq, "OnValueChanged", onValueChanged);
+        builder.CloseComponent();
     }
-    public static void CreateBootstrapInput_1<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder, int seq, int __seq0, TValue __arg0, int __seq1, global::Microsoft.AspNetCore.Components.EventCallback<TValue> __arg1, int __seq2, global::System.Linq.Expressions.Expression<global::System.Func<TValue>> __arg2)
+    public static void CreateBootstrapInput_1<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder, int seq, int valueSeq, TValue value, int valueChangedSeq, global::Microsoft.AspNetCore.Components.EventCallback<TValue> valueChanged, int valueExpressionSeq, global::System.Linq.Expressions.Expression<global::System.Func<TValue>> valueExpression)
     {
-        __builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInput<TValue>>(seq);
-        __builder.AddComponentParameter(__seq0, "Value", __arg0);
-        __builder.AddComponentParameter(__seq1, "ValueChanged", __arg1);
-        __builder.AddComponentParameter(__seq2, "ValueExpression", __arg2);
-        __builder.CloseComponent();
+        builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInput<TValue>>(seq);
+        builder.AddComponentParameter(valueSeq, "Value", value);
+        builder.AddComponentParameter(valueChangedSeq, "ValueChanged", valueChanged);
+        builder.AddComponentParameter(valueExpressionSeq, "ValueExpression", valueExpression);
+        builder.CloseComponent();
     }
-    public static void CreateBootstrapInputNumber_2<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder, int seq, int __seq0, TValue __arg0, int __seq1, global::System.Func<TValue, global::System.Threading.Tasks.Task> __arg1)
+    public static void CreateBootstrapInputNumber_2<TValue>(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder, int seq, int valueSeq, TValue value, int onValueChangedSeq, global::System.Func<TValue, global::System.Threading.Tasks.Task> onValueChanged)
     {
-        __builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInputNumber<TValue>>(seq);
-        __builder.AddComponentParameter(__seq0, "Value", __arg0);
-        __builder.AddComponentParameter(__seq1, "OnValueChanged", __arg1);
-        __builder.CloseComponent();
+        builder.OpenComponent<global::BootstrapBlazor.Components.BootstrapInputNumber<TValue>>(seq);
+        builder.AddComponentParameter(valueSeq, "Value", value);
+        builder.AddComponentParameter(onValueChangedSeq, "OnValueChanged", onValueChanged);
+        builder.CloseComponent();
     }
 }
