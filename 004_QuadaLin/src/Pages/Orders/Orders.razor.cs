@@ -278,7 +278,7 @@ public partial class Orders : AppComponentBase
     private async Task OnChangeDeskClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<Desks>(new ResultDialogOption()
+        await DialogService.ShowModal<Desks>(new ResultDialogOption()
         {
             Title = Localizer["换台"],
             IsDraggable = true,
@@ -310,7 +310,7 @@ public partial class Orders : AppComponentBase
     private async Task OnPersonsClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
+        await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
         {
             Title = Localizer["人数"],
             Size = Size.ExtraSmall,
@@ -340,7 +340,7 @@ public partial class Orders : AppComponentBase
     private async Task OnDiscountDialogClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
+        await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
         {
             Title = Localizer["折扣"],
             Size = Size.ExtraSmall,
@@ -552,7 +552,7 @@ public partial class Orders : AppComponentBase
         StateHasChanged();
         _ = Task.Run(() =>
         {
-            var res = DataService.UpdateRemark(OrderID.GetValueOrDefault(), item);
+            DataService.UpdateRemark(OrderID.GetValueOrDefault(), item);
         }
         );
 
