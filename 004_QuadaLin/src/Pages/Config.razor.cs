@@ -166,7 +166,7 @@ public partial class Config : AppComponentBase
                     settings.AddAttribute(14, "ScrollMode", ScrollMode.Virtual);
                     settings.AddAttribute(15, "IsMultipleSelect", false);
                     settings.AddAttribute(16, "IsFixedHeader", true);
-                    settings.AddAttribute(17, "Height", (int?)600);
+                    settings.AddAttribute(17, "Height", 600);
                     settings.AddAttribute(18, "ShowScrollModeButtons", false);
                     settings.AddAttribute(19, "IsPagination", false);
                     settings.AddAttribute(20, "PageItems", 20);
@@ -243,9 +243,9 @@ public partial class Config : AppComponentBase
                         if (PrinterPorts != null && PrinterPorts.Any())
                         {
                             group.OpenComponent<Dropdown<string>>(64);
-                            group.AddAttribute(65, "Items", (IEnumerable<SelectedItem>)PrinterPorts);
+                            group.AddAttribute(65, "Items", PrinterPorts);
                             group.AddAttribute(66, "Value", DataService.GetConfig(ConfigKey.共享1默认打印机));
-                            group.AddAttribute(67, "ShowLabel", (bool?)true);
+                            group.AddAttribute(67, "ShowLabel", true);
                             group.AddAttribute(68, "OnSelectedItemChanged", (Func<SelectedItem, Task>)OnPrinterSelectClick);
                             group.CloseComponent();
                         }

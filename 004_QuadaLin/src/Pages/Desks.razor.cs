@@ -148,7 +148,7 @@ public class Desks : AppComponentBase, IResultDialog
             builder.CloseComponent ();
 
             builder.OpenComponent<ListView<ResCustomersDto>> ( 14 );
-            builder.AddComponentParameter ( 15, "Items", (IEnumerable<ResCustomersDto>) DeskRes.DeskList );
+            builder.AddComponentParameter ( 15, "Items", DeskRes.DeskList );
             builder.AddComponentParameter ( 16, "OnListViewItemClick", new Func<ResCustomersDto, Task> ( OnListViewItemClick ) );
             builder.AddComponentParameter ( 17, "class", "listView-auto listView-desk" );
             builder.AddAttribute ( 18, "BodyTemplate", (RenderFragment<ResCustomersDto>) ( context => card =>

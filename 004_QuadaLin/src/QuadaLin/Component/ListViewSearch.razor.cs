@@ -130,7 +130,7 @@ public class ListViewSearch<TItem, TValueSegmented> : ComponentBase where TItem 
             builder.AddComponentParameter(25, "GroupName", GroupName);
             builder.AddComponentParameter(26, "Collapsible", Collapsible && CollapsibleAuto);
             builder.AddComponentParameter(27, "IsAccordion", Collapsible && CollapsibleAuto);
-            builder.AddComponentParameter(28, "Items", (IEnumerable<TItem>)Items);
+            builder.AddComponentParameter(28, "Items", Items);
             builder.AddComponentParameter(29, "OnListViewItemClick", OnListViewItemClick);
             builder.AddComponentParameter(30, "class", "listView-auto listView-menu");
             builder.AddComponentParameter(31, "BodyTemplate", BodyTemplate);

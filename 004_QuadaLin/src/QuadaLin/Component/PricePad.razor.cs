@@ -210,7 +210,7 @@ namespace QuadaLin.Component
                     priceBuilder.OpenComponent<BootstrapInput<string>>(8);
                     priceBuilder.AddAttribute(9, "class", "m-1 text-center input-value");
                     priceBuilder.AddAttribute(10, "Color", NumPadMode == 0 ? Color.Success : Color.Secondary);
-                    priceBuilder.AddAttribute(11, "ShowLabel", (bool?)true);
+                    priceBuilder.AddAttribute(11, "ShowLabel", true);
                     priceBuilder.AddAttribute(12, "FormatString", "n2");
                     priceBuilder.AddAttribute(13, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, _ => OnFocus(0)));
                     priceBuilder.AddAttribute(14, "inputmode", InputMode());
@@ -227,7 +227,7 @@ namespace QuadaLin.Component
                     qtyBuilder.OpenComponent<BootstrapInput<string>>(20);
                     qtyBuilder.AddAttribute(21, "class", "m-1 text-center input-value");
                     qtyBuilder.AddAttribute(22, "Color", NumPadMode != 0 ? Color.Success : Color.Secondary);
-                    qtyBuilder.AddAttribute(23, "ShowLabel", (bool?)true);
+                    qtyBuilder.AddAttribute(23, "ShowLabel", true);
                     qtyBuilder.AddAttribute(24, "FormatString", "n0");
                     qtyBuilder.AddAttribute(25, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, _ => OnFocus(1)));
                     qtyBuilder.AddAttribute(26, "inputmode", InputMode());
@@ -298,7 +298,7 @@ namespace QuadaLin.Component
             builder.AddAttribute(61, "ChildContent", (RenderFragment)(remarkBuilder =>
             {
                 remarkBuilder.OpenComponent<Textarea>(62);
-                remarkBuilder.AddAttribute(63, "ShowLabel", (bool?)true);
+                remarkBuilder.AddAttribute(63, "ShowLabel", true);
                 remarkBuilder.AddAttribute(64, "Placeholder", Localizer["备注"]);
                 remarkBuilder.AddAttribute(65, "Value", SelectItem.Remark);
                 remarkBuilder.AddAttribute(66, "ValueChanged", EventCallback.Factory.Create<string>(this, (string value) => SelectItem.Remark = value));

@@ -28,7 +28,7 @@ namespace AlleRia.Shared.Component
                 {
                     case KeyType.Bool:
                         builder.OpenComponent<Switch>( 2 );
-                        builder.AddComponentParameter( 3, "ShowLabel", (bool?)true );
+                        builder.AddComponentParameter( 3, "ShowLabel", true );
                         builder.AddComponentParameter( 4, "DisplayText", "值" );
                         builder.AddComponentParameter( 5, "Value", GlobalExtensions.ToBool( Model.kevalue, false ).GetValueOrDefault() );
                         builder.AddComponentParameter( 6, "OnValueChanged", new Func<bool, Task>( OnValueChanged ) );
