@@ -14,14 +14,14 @@ namespace AlleRia.Shared.Component
     {
         [Parameter]
         public int OrderID { get; set; } = 19061160;
-        List<BtnFun> DeskList { get; set; }
+        List<BtnFun> FunList { get; set; }
         private bool ShowScanBarcode { get; set; } = false;
 
         protected override void OnAfterRender(bool firstRender)
         {
             if (firstRender)
             {
-                DeskList = new List<BtnFun>()
+                FunList = new List<BtnFun>()
                 {
                     new BtnFun("扫码", () =>  {ShowScanBarcode=!ShowScanBarcode;StateHasChanged();}),
                     new BtnFun("显示", async () => await PrintIt(PrintType.小票)),
@@ -82,7 +82,7 @@ namespace AlleRia.Shared.Component
                 builder.CloseComponent();
             }
             builder.OpenComponent<ListView<BtnFun>>(5);
-            builder.AddComponentParameter(6, "Items", DeskList);
+            builder.AddComponentParameter(6, "Items", FunList);
             builder.AddComponentParameter(7, "OnListViewItemClick", new Func<BtnFun, Task>(OnBtnFunClick));
             builder.AddAttribute(8, "BodyTemplate", (RenderFragment<BtnFun>)(context => cardBuilder =>
             {
