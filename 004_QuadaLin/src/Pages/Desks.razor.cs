@@ -143,7 +143,7 @@ public class Desks : AppComponentBase, IResultDialog
         {
             builder.OpenComponent<Segmented<CustomerGroupDto>> ( 10 );
             builder.AddComponentParameter ( 11, "IsBlock", true );
-            builder.AddComponentParameter ( 12, "Items", (IEnumerable<SegmentedOption<CustomerGroupDto>>) CatelogItems );
+            builder.AddComponentParameter ( 12, "Items", CatelogItems );
             builder.AddComponentParameter ( 13, "OnValueChanged", new Func<CustomerGroupDto, Task> ( OnGroupChanged ) );
             builder.CloseComponent ();
 

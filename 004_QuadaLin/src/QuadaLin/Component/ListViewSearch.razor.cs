@@ -120,7 +120,7 @@ public class ListViewSearch<TItem, TValueSegmented> : ComponentBase where TItem 
             }));
             builder.CloseComponent();
             builder.OpenComponent<Segmented<TValueSegmented>>(18);
-            builder.AddComponentParameter(19, "Items", (IEnumerable<SegmentedOption<TValueSegmented>>)CatelogItems);
+            builder.AddComponentParameter(19, "Items", CatelogItems);
             builder.AddComponentParameter(20, "Size", Size.Large);
             builder.AddComponentParameter(21, "OnValueChanged", new Func<TValueSegmented, Task>(OnCatelogValueChanged));
             builder.AddComponentParameter(22, "class", "over-x-bar-thin");
