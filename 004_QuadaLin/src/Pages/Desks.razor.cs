@@ -67,9 +67,9 @@ public class Desks : AppComponentBase, IResultDialog
     {
         TpvService.Logs ( $"{CTSTitle} 页面数据定时器启动" );
         CtsReload = new ();
-        Task.Run ( lw );
+        Task.Run ( RefreshLoop );
     }
-    async Task lw ()
+    async Task RefreshLoop ()
     {
         try
         {
@@ -143,12 +143,12 @@ public class Desks : AppComponentBase, IResultDialog
         {
             builder.OpenComponent<Segmented<CustomerGroupDto>> ( 10 );
             builder.AddComponentParameter ( 11, "IsBlock", true );
-            builder.AddComponentParameter ( 12, "Items", (IEnumerable<SegmentedOption<CustomerGroupDto>>) CatelogItems );
+            builder.AddComponentParameter ( 12, "Items", CatelogItems );
             builder.AddComponentParameter ( 13, "OnValueChanged", new Func<CustomerGroupDto, Task> ( OnGroupChanged ) );
             builder.CloseComponent ();
 
             builder.OpenComponent<ListView<ResCustomersDto>> ( 14 );
-            builder.AddComponentParameter ( 15, "Items", (IEnumerable<ResCustomersDto>) DeskRes.DeskList );
+            builder.AddComponentParameter ( 15, "Items", DeskRes.DeskList );
             builder.AddComponentParameter ( 16, "OnListViewItemClick", new Func<ResCustomersDto, Task> ( OnListViewItemClick ) );
             builder.AddComponentParameter ( 17, "class", "listView-auto listView-desk" );
             builder.AddAttribute ( 18, "BodyTemplate", (RenderFragment<ResCustomersDto>) ( context => card =>

@@ -259,14 +259,14 @@ public partial class Orders : AppComponentBase
     /// <summary>
     /// 支付
     /// </summary>
-    private async Task Pay(PayMode Pay_mode = PayMode.现金)
+    private async Task Pay(PayMode payMode = PayMode.现金)
     {
 
-        PayChange.PayMode = Pay_mode;
-        PayChange.Cash = Pay_mode == PayMode.现金 ? Total : 0;
-        PayChange.VISA = Pay_mode == PayMode.刷卡 ? Total : 0;
-        PayChange.PayOthers = Pay_mode == PayMode.其他 ? Total : 0;
-        PayChange.Vouchers = Pay_mode == PayMode.饭票 ? Total : 0;
+        PayChange.PayMode = payMode;
+        PayChange.Cash = payMode == PayMode.现金 ? Total : 0;
+        PayChange.VISA = payMode == PayMode.刷卡 ? Total : 0;
+        PayChange.PayOthers = payMode == PayMode.其他 ? Total : 0;
+        PayChange.Vouchers = payMode == PayMode.饭票 ? Total : 0;
 
         await OnPayClick();
     }
@@ -278,7 +278,7 @@ public partial class Orders : AppComponentBase
     private async Task OnChangeDeskClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<Desks>(new ResultDialogOption()
+        await DialogService.ShowModal<Desks>(new ResultDialogOption()
         {
             Title = Localizer["换台"],
             IsDraggable = true,
@@ -310,7 +310,7 @@ public partial class Orders : AppComponentBase
     private async Task OnPersonsClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
+        await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
         {
             Title = Localizer["人数"],
             Size = Size.ExtraSmall,
@@ -340,7 +340,7 @@ public partial class Orders : AppComponentBase
     private async Task OnDiscountDialogClick()
     {
         var dialogResult = String.Empty;
-        var result = await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
+        await DialogService.ShowModal<DiscountDialog>(new ResultDialogOption()
         {
             Title = Localizer["折扣"],
             Size = Size.ExtraSmall,
@@ -407,8 +407,8 @@ public partial class Orders : AppComponentBase
 
         if (usercode != null && OrdersDto != null)
         {
-            var Duration = DateTime.Now - LastRefresh;
-            if (!refreshOrdersMenuList && Duration.TotalSeconds > 3)
+            var duration = DateTime.Now - LastRefresh;
+            if (!refreshOrdersMenuList && duration.TotalSeconds > 3)
             {
                 var itemOrdersMenu = OrdersMenu.Where(a => a.UserCode == usercode).FirstOrDefault();
                 var itemOrdersDto = OrdersDto.Where(a => a.UserCode == usercode).FirstOrDefault();
@@ -463,9 +463,8 @@ public partial class Orders : AppComponentBase
 
     private string JsonFormattingNone(string json)
     {
-        var obj = JsonConvert.DeserializeObject(json);
-        var str = JsonConvert.SerializeObject(obj, Formatting.None);
-        return str;
+        var parsed = JsonConvert.DeserializeObject(json);
+        return JsonConvert.SerializeObject(parsed, Formatting.None);
     }
 
     private async Task OnChangeItem(ResOrdersDto item, int quantityOrg)
@@ -529,7 +528,7 @@ public partial class Orders : AppComponentBase
             {
                 item.Quantity = res.ForceQuantity!.Value;
                 if (itemOrdersMenu != null)
-                    itemOrdersMenu.Quantity = res.ForceQuantity == null ? null : res.ForceQuantity.Value;
+                    itemOrdersMenu.Quantity = res.ForceQuantity;
                 RefreshQuantity = true;
                 await InvokeAsync(StateHasChanged);
             }
@@ -553,7 +552,7 @@ public partial class Orders : AppComponentBase
         StateHasChanged();
         _ = Task.Run(() =>
         {
-            var res = DataService.UpdateRemark(OrderID.GetValueOrDefault(), item);
+            DataService.UpdateRemark(OrderID.GetValueOrDefault(), item);
         }
         );
 

@@ -142,14 +142,14 @@ namespace QuadaLin.Component
             {
                 return Task.CompletedTask;
             }
-            var MenuQuantity = (int)item.Quantity.GetValueOrDefault();
+            var quantityOrg = (int)item.Quantity.GetValueOrDefault();
             item.Quantity = item.Quantity.GetValueOrDefault() + 1;
             AddOrderQty newAddOrderQty = new AddOrderQty()
             {
                 UserCode = item.UserCode,
                 OrderID = OrderID.GetValueOrDefault(),
                 Quantity = (int)item.Quantity.GetValueOrDefault(),
-                QuantityOrg = MenuQuantity,
+                QuantityOrg = quantityOrg,
             };
             _ = Task.Run(() =>
             {
@@ -159,7 +159,7 @@ namespace QuadaLin.Component
 
                 if (order.ForceQuantity != null && order.ForceQuantity != item.Quantity)
                 {
-                    item.Quantity = (decimal?)order.ForceQuantity;
+                    item.Quantity = order.ForceQuantity;
                     InvokeAsync(StateHasChanged);
                 }
             });
@@ -196,9 +196,9 @@ namespace QuadaLin.Component
         /// <param name="size"></param>
         public override Task OnChanged(BreakPoint size)
         {
-            bool? isPCold = WindowSize == BreakPoint.None ? null : isPC;
+            bool? oldIsPC = WindowSize == BreakPoint.None ? null : isPC;
             WindowSize = size;
-            if (isPC != isPCold)
+            if (isPC != oldIsPC)
             {
                 RefreshQuantity = true;
                 StateHasChanged();

@@ -14,14 +14,14 @@ namespace AlleRia.Shared.Component
     {
         [Parameter]
         public int OrderID { get; set; } = 19061160;
-        List<BtnFun> DeskList { get; set; }
+        List<BtnFun> FunList { get; set; }
         private bool ShowScanBarcode { get; set; } = false;
 
         protected override void OnAfterRender(bool firstRender)
         {
             if (firstRender)
             {
-                DeskList = new List<BtnFun>()
+                FunList = new List<BtnFun>()
                 {
                     new BtnFun("扫码", () =>  {ShowScanBarcode=!ShowScanBarcode;StateHasChanged();}),
                     new BtnFun("显示", async () => await PrintIt(PrintType.小票)),
@@ -65,9 +65,9 @@ namespace AlleRia.Shared.Component
         }
         async Task PrintDemo()
         {
-            var OutputData = "\u001B@\u001B!\u0008\u001D!\u0001\u001Ba\u0001RESTAURANTE DEMO\r\n\u001Ba\0\u001B!\u0008\u001D!\0\u001Ba\u0001================================================\r\nNIE:X12345678Y\r\nCALLE EJEMPLO 1 BAJO,CIUDAD EJEMPLO,00000\r\nTel: 900000000\r\nMesa : 4\r\nTel: 4\r\n\r\nFecha: 27/09/2023                               \r\nFactura : 54                                    \r\n\u001B!\0\u001Ba\0\r\nCan Descripcion                     Pre    Suma\r\n------------------------------------------------\r\n1   Tres arroz frito fresco(p) *三鲜  3.50  3.50\r\n3   鸡肉盖饭                          5.00 15.00\r\n2   炒丝瓜                            0.00  0.00\r\n2   炒蒲瓜                            0.00  0.00\r\n2   炒菜籽头                          5.50 11.00\r\n2   炒大白菜                          5.50 11.00\r\n1   清炒香菇菜                        4.50  4.50\r\n1   红烧茄子                          5.50  5.50\r\n------------------------------------------------\r\n\u001B!\0\u001D!\u0001\u001Ba\u0002\r\nTOTAL     50.50\r\n\u001Ba\0\u001Ba\u0001\u001D!\0\r\nTipo    Base    IVA    Total\r\n10%    45.91    4.59    50.50\r\n\r\nGracias por su visita!\r\nHave a good day!\r\nRecargo de terraza ya salon inferio 10%\u001Bd\u0004\u001DVA\u0003";
+            var outputData = "\u001B@\u001B!\u0008\u001D!\u0001\u001Ba\u0001RESTAURANTE DEMO\r\n\u001Ba\0\u001B!\u0008\u001D!\0\u001Ba\u0001================================================\r\nNIE:X12345678Y\r\nCALLE EJEMPLO 1 BAJO,CIUDAD EJEMPLO,00000\r\nTel: 900000000\r\nMesa : 4\r\nTel: 4\r\n\r\nFecha: 27/09/2023                               \r\nFactura : 54                                    \r\n\u001B!\0\u001Ba\0\r\nCan Descripcion                     Pre    Suma\r\n------------------------------------------------\r\n1   Tres arroz frito fresco(p) *三鲜  3.50  3.50\r\n3   鸡肉盖饭                          5.00 15.00\r\n2   炒丝瓜                            0.00  0.00\r\n2   炒蒲瓜                            0.00  0.00\r\n2   炒菜籽头                          5.50 11.00\r\n2   炒大白菜                          5.50 11.00\r\n1   清炒香菇菜                        4.50  4.50\r\n1   红烧茄子                          5.50  5.50\r\n------------------------------------------------\r\n\u001B!\0\u001D!\u0001\u001Ba\u0002\r\nTOTAL     50.50\r\n\u001Ba\0\u001Ba\u0001\u001D!\0\r\nTipo    Base    IVA    Total\r\n10%    45.91    4.59    50.50\r\n\r\nGracias por su visita!\r\nHave a good day!\r\nRecargo de terraza ya salon inferio 10%\u001Bd\u0004\u001DVA\u0003";
 
-            await DataService.LazyCloudPrint(OutputData);
+            await DataService.LazyCloudPrint(outputData);
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -82,7 +82,7 @@ namespace AlleRia.Shared.Component
                 builder.CloseComponent();
             }
             builder.OpenComponent<ListView<BtnFun>>(5);
-            builder.AddComponentParameter(6, "Items", DeskList);
+            builder.AddComponentParameter(6, "Items", FunList);
             builder.AddComponentParameter(7, "OnListViewItemClick", new Func<BtnFun, Task>(OnBtnFunClick));
             builder.AddAttribute(8, "BodyTemplate", (RenderFragment<BtnFun>)(context => cardBuilder =>
             {
