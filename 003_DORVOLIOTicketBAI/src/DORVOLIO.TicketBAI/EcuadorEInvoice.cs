@@ -61,7 +61,7 @@ namespace DORVOLIO.TicketBAI
                 telefono = "2 000000",
                 correo = "facturacion@empresa.example"
             };
-            var fs = new List<EcuadorInvoiceProduct>
+            var products = new List<EcuadorInvoiceProduct>
             {
                 new EcuadorInvoiceProduct
                 {
@@ -87,7 +87,7 @@ namespace DORVOLIO.TicketBAI
                 },
 
                 Comprador = comprador,
-                Items = fs
+                Items = products
             };
         }
 
@@ -172,12 +172,12 @@ namespace DORVOLIO.TicketBAI
                         }
                         else if (errors.Type == Newtonsoft.Json.Linq.JTokenType.String)
                         {
-                            desc += (string.IsNullOrEmpty(desc) ? "" : ",") + ((string)errors).ToString();
+                            desc += (string.IsNullOrEmpty(desc) ? "" : ",") + (string)errors;
                         }
                         else
                         {
-                            var aa = JsonConvert.DeserializeObject<EcuadorEInvoice.Errors>(errors.ToString());
-                            desc += (string.IsNullOrEmpty(desc) ? "" : ",") + aa?.error;
+                            var errorInfo = JsonConvert.DeserializeObject<EcuadorEInvoice.Errors>(errors.ToString());
+                            desc += (string.IsNullOrEmpty(desc) ? "" : ",") + errorInfo?.error;
                         }
 
 
