@@ -710,7 +710,7 @@ namespace DORVOLIO.TicketBAI
             生产 = 1
         }
 
-        public enum 蔚蓝的国度
+        public enum 凭证状态
         {
             [Description("生成的")]
             Generado = 0,
