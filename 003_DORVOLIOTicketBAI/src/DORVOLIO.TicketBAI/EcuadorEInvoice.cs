@@ -318,18 +318,18 @@ namespace DORVOLIO.TicketBAI
 
         }
 
-        public class Rootobject2
+        public class EcuadorLiquidacion
         {
             public string api_key { get; set; }
             public string codigoDoc { get; set; }
             public Emisor emisor { get; set; }
             public Proveedor proveedor { get; set; }
-            public List<Item2> items { get; set; }
+            public List<EcuadorLiquidacionProduct> items { get; set; }
             public List<Pago> pagos { get; set; }
             public List<Informacion_Add> informacion_adicional { get; set; }
         }
 
-        public class Item2
+        public class EcuadorLiquidacionProduct
         {
             public string codigo_principal { get; set; }
             public object codigoauxiliar { get; set; }
@@ -344,7 +344,7 @@ namespace DORVOLIO.TicketBAI
             public int tarifa_ice { get; set; }
         }
 
-        public class Rootobject3
+        public class EcuadorRetencion
         {
             public string api_key { get; set; }
             public string codigoDoc { get; set; }
@@ -361,7 +361,7 @@ namespace DORVOLIO.TicketBAI
             public string? fecha_documento_sustento { get; set; }
         }
 
-        public class Rootobject4
+        public class EcuadorRetencionATS
         {
             public string api_key { get; set; }
             public string codigoDoc { get; set; }
@@ -376,10 +376,10 @@ namespace DORVOLIO.TicketBAI
         {
             public string codigo_sustento_tributario { get; set; }
             public string fecha_registro_contable { get; set; }
-            public List<Item4> items { get; set; }
+            public List<EcuadorSustentoProduct> items { get; set; }
         }
 
-        public class Item4
+        public class EcuadorSustentoProduct
         {
             public string codigo_principal { get; set; }
             public object codigoauxiliar { get; set; }
@@ -394,7 +394,7 @@ namespace DORVOLIO.TicketBAI
             public int tarifa_ice { get; set; }
         }
 
-        public class Rootobject6
+        public class EcuadorDebito
         {
             public string api_key { get; set; }
             public string codigoDoc { get; set; }
@@ -421,7 +421,7 @@ namespace DORVOLIO.TicketBAI
             public string Anula_comprobante { get; set; } = "SI";
         }
 
-        public class Rootobject7
+        public class EcuadorGuia
         {
             public string api_key { get; set; }
             public string codigoDoc { get; set; }
@@ -430,7 +430,7 @@ namespace DORVOLIO.TicketBAI
             public Destinatario destinatario { get; set; }
             public Traslado traslado { get; set; }
             public Documento_Sustento documento_sustento { get; set; }
-            public List<Item7> items { get; set; }
+            public List<EcuadorGuiaProduct> items { get; set; }
             public List<Informacion_Add> informacion_adicional { get; set; }
 
         }
@@ -474,7 +474,7 @@ namespace DORVOLIO.TicketBAI
             public string documento_aduanero { get; set; }
         }
 
-        public class Item7
+        public class EcuadorGuiaProduct
         {
             public int cantidad { get; set; }
             public string codigo_principal { get; set; }
