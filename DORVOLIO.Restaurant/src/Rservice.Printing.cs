@@ -234,7 +234,7 @@ namespace DORVOLIO.Restaurant
                 if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
                 {
                     eInvoiceText = eInvoiceText + eInvoiceUUID + "\r\n";
-                    eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, 0, 2) + "\r\n\r\n";
+                    eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, Printer_ESC_POS.QR_ECLEVEL_L, Printer_ESC_POS.QR_MODEL_2) + "\r\n\r\n";
 
 
                     outFooter = eInvoiceText;
@@ -341,16 +341,16 @@ namespace DORVOLIO.Restaurant
 
         public string RemovePrinterCommands(string commands)
         {
-            var reset = "\x001b" + "@"; //打印机重置 
-            var gs = (char)29;
+            var reset = Printer_ESC_POS.ESC + "@"; //打印机重置 
+            var gs = Printer_ESC_POS.GS;
             ASCIIEncoding asciiEncoding = new ASCIIEncoding();
             commands = commands.Replace(reset, "")
                 .Replace(asciiEncoding.GetString(new byte[] { 28, 112, 1, 0 }), "")
                 .Replace(gs + "\x0021" + (char)3, "")
                 .Replace(Printer_ESC_POS.SetFontSize("", 0), "")
                 .Replace(gs + "H2" + gs + "k" + "\x0049" + "{" + "B", "")
-                .Replace(((char)0).ToString(), "").Replace(((char)27).ToString(), "").Replace(((char)16).ToString(), "")
-                .Replace(((char)29).ToString(), "")
+                .Replace(Printer_ESC_POS.NUL, "").Replace(Printer_ESC_POS.ESC, "").Replace(Printer_ESC_POS.DLE, "")
+                .Replace(Printer_ESC_POS.GS, "")
                 .Replace(((char)1).ToString(), "")
                 .Replace("!", "");
             return commands;

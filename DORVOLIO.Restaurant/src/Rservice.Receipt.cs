@@ -309,7 +309,7 @@ public partial class Rservice
             if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
             {
                 eInvoiceText = eInvoiceText + eInvoiceUUID + "\r\n";
-                eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, 0, 2, 0) + "\r\n\r\n";
+                eInvoiceText = eInvoiceText + Printer_ESC_POS.QrCode(eInvoiceUrl, 7, Printer_ESC_POS.QR_ECLEVEL_L, Printer_ESC_POS.QR_MODEL_2, 0) + "\r\n\r\n";
                 other = eInvoiceText;
             }
             else if (GetConfigBool(EnumsRes.ConfigKey.show_vat) || invoice.Length > 0)

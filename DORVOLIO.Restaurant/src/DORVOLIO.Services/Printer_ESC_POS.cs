@@ -865,7 +865,7 @@ namespace DORVOLIO.Services
 
         public static string SetFontSize(string CompanyName, int prn_LPTFont)
         {
-            return GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyName + CRLF + Chr(0x1D) + Chr(0x21) +
+            return GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyName + CRLF + GS + Chr(0x21) +
                    Chr(0x0);
         }
 
@@ -1097,7 +1097,7 @@ namespace DORVOLIO.Services
                             if (PrnHead1)
                             {
                                 head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
-                                       Chr(0x1D) + Chr(0x21) + Chr(0x0);
+                                       GS + Chr(0x21) + Chr(0x0);
                             }
 
                             if (PrnHead2)
@@ -1150,7 +1150,7 @@ namespace DORVOLIO.Services
                             if (PrnHead1)
                             {
                                 head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
-                                       Chr(0x1D) + Chr(0x21) + Chr(0x0);
+                                       GS + Chr(0x21) + Chr(0x0);
                             }
 
                             if (PrnHead2)
@@ -1172,7 +1172,7 @@ namespace DORVOLIO.Services
                             if (PrnHead1)
                             {
                                 head = head + GS + Chr(0x21) + Chr(prn_LPTFont) + CompanyNameW + CRLF +
-                                       Chr(0x1D) + Chr(0x21) + Chr(0x0);
+                                       GS + Chr(0x21) + Chr(0x0);
                             }
 
                             if (PrnHead2)
