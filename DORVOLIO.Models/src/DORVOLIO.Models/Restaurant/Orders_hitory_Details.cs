@@ -105,8 +105,8 @@ namespace DORVOLIO.Models.Restaurant
         public decimal TaxTotal
         {
             get {
-                decimal taxs = Convert.ToDecimal(1 * (Tax ?? 0.1) / (1 + (Tax ?? 0.1)));
-                return Quantity * (UnitPrice * taxs) * (100M - Convert.ToDecimal(Discount)) / 100;
+                decimal taxShare = Convert.ToDecimal((Tax ?? 0.1) / (1 + (Tax ?? 0.1)));
+                return Quantity * (UnitPrice * taxShare) * (100M - Convert.ToDecimal(Discount)) / 100;
             }
             set { SetProperty(ref _TaxTotal, value); }
         }
@@ -118,8 +118,8 @@ namespace DORVOLIO.Models.Restaurant
         public decimal BaseTotal
         {
             get {
-                decimal taxs = Convert.ToDecimal(1 *1 / (1 + (Tax??0.1)));
-                return Quantity * (UnitPrice * taxs) * (100M - Convert.ToDecimal(Discount)) / 100;
+                decimal baseShare = Convert.ToDecimal(1 / (1 + (Tax??0.1)));
+                return Quantity * (UnitPrice * baseShare) * (100M - Convert.ToDecimal(Discount)) / 100;
             }
             set { SetProperty(ref _BaseTotal, value); }
         }
