@@ -96,8 +96,8 @@ namespace DORVOLIO.TicketBAI
             MemoryStream memory = new MemoryStream(Encoding.UTF8.GetBytes(responseText));
             var csvConfiguration = new CsvConfiguration() { Seperator = ';', Culture = new CultureInfo("es-ES") };
             var Lines = memory.Query(false, null, ExcelType.CSV, "A1", csvConfiguration).ToList();
-            var all = Lines.Count();
-            if (all < 19)
+            var lineCount = Lines.Count();
+            if (lineCount < 19)
             {
                 return ("Informe de IVA no válido \r\n\r\n" + responseText, report);
             }
@@ -108,12 +108,12 @@ namespace DORVOLIO.TicketBAI
             {
                 Nombre = Lines[1].B,
                 N_facturas = (int)decimal.Parse(Lines[5].B, EuroCultureInfo),
-                Base = decimal.Parse(Lines[all - 10].A, EuroCultureInfo),
-                IVA = decimal.Parse(Lines[all - 10].C, EuroCultureInfo),
-                RE = decimal.Parse(Lines[all - 10].E, EuroCultureInfo),
-                Total = decimal.Parse(Lines[all - 10].F, EuroCultureInfo),
+                Base = decimal.Parse(Lines[lineCount - 10].A, EuroCultureInfo),
+                IVA = decimal.Parse(Lines[lineCount - 10].C, EuroCultureInfo),
+                RE = decimal.Parse(Lines[lineCount - 10].E, EuroCultureInfo),
+                Total = decimal.Parse(Lines[lineCount - 10].F, EuroCultureInfo),
             };
-            for (int x = 8; x < all - 10; x++)
+            for (int x = 8; x < lineCount - 10; x++)
             {
                 report.Detalles.Add(new TicketBai_InformesDeIva.Detalle()
                 {
