@@ -153,7 +153,7 @@ namespace DORVOLIO.Models.Dto
             {
                 if (this.quantityPerUnit == value)
                     return;
-                this.SetProperty(ref this.quantityPerUnit, value, "QuantityPerUnit", null, false);
+                this.SetProperty(ref this.quantityPerUnit, value);
             }
         }
 
