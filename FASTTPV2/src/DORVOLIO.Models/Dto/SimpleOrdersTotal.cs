@@ -65,5 +65,5 @@ public class SimpleOrdersTotal2 : SimpleOrdersTotal {
     [AutoGenerateColumn(FormatString = "N2", Align = Alignment.Right, Visible = false)]
     [JsonProperty]
     [Column(IsIgnore = true)]
-    public decimal NeedPay => SubTotal - (Receivd ?? default(decimal));
+    public decimal NeedPay => SubTotal - (Receivd ?? 0);
 }
