@@ -290,19 +290,19 @@ namespace DORVOLIO.Restaurant
      
             var details = GetTicketCookDetails(options.OrderID, prntype, GetConfigBool(EnumsRes.ConfigKey._一个分组一张厨单分组打印));
 
-            string footCookSplit = "";
+            string lastGroup = "";
             int? lastPrinter = null;
             foreach (var det in details)
             {
                 //分组变化时空一行
-                if (footCookSplit .Length> 0)
+                if (lastGroup .Length> 0)
                 {
-                    if ((det.PrintGroup.HasValue ? det.PrintGroup.Value.ToString() : null) != footCookSplit)
+                    if ((det.PrintGroup.HasValue ? det.PrintGroup.Value.ToString() : null) != lastGroup)
                     {
                         printtxt += "   " + Environment.NewLine;
                     }
                 }
-                footCookSplit = (det.PrintGroup.HasValue ? det.PrintGroup.Value.ToString() : "");
+                lastGroup = (det.PrintGroup.HasValue ? det.PrintGroup.Value.ToString() : "");
 
                 if (GetConfigBool(EnumsRes.ConfigKey._一个分组一张厨单分组打印))
                 {
@@ -311,10 +311,10 @@ namespace DORVOLIO.Restaurant
                     {
                         ticket_all += printtxt + (lastPrinter == 0 ? PrintTypeStr : $"{PrintTypeStr} [A{lastPrinter}]") + Environment.NewLine;
                         printtxt = printtxtSplitTop + printtxt + printtxt_split;
-                        string footCookSplit2 = (options.Remark + Environment.NewLine);
-                        ticket_txt = titleBig + titleCookSplit + printtxt + footCookSplit2;
+                        string foot = (options.Remark + Environment.NewLine);
+                        ticket_txt = titleBig + titleCookSplit + printtxt + foot;
 
-                        printtxtCookSplit = 厨单分组打印II(ticket_txt, PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, footCookSplit2);
+                        printtxtCookSplit = 厨单分组打印II(ticket_txt, PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, foot);
                         printtxt = null;
                     }
 
@@ -351,9 +351,9 @@ namespace DORVOLIO.Restaurant
                     string PrinterA = (lastPrinter ?? 0) == 0 ? Printer : GetConfig("PrinterA" + lastPrinter);
 
                     printtxt = printtxtSplitTop + printtxt + printtxt_split;
-                    string total = (options.Remark + Environment.NewLine);
-                    ticket_txt = titleBig + titleCookSplit + printtxt + total;
-                    printtxtCookSplit = 厨单分开打印(ticket_txt, PrintTypeStr, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, PrinterA, total);
+                    string foot = (options.Remark + Environment.NewLine);
+                    ticket_txt = titleBig + titleCookSplit + printtxt + foot;
+                    printtxtCookSplit = 厨单分开打印(ticket_txt, PrintTypeStr, titleBig, titleCookSplit, printtxt, printtxtCookSplit, lastPrinter, PrinterA, foot);
                     ticket_all += ticket_txt;
                     printtxt = null;
                 }
@@ -363,29 +363,29 @@ namespace DORVOLIO.Restaurant
                 ticket_all += (printtxt)  + $" [A{lastPrinter}]" + Environment.NewLine;
                 printtxt = printtxtSplitTop + printtxt + printtxt_split;
                 string Qty = "";
-                string total = options.Remark;
+                string foot = options.Remark;
 
 
                 string people = QueryScalar(($"SELECT [Body]  FROM [Orders] where [OrderID]={options.OrderID}"));
                 if (IsNumeric(people))
                 {
-                    total += "人数：" + people;
+                    foot += "人数：" + people;
                 }
 
                 //打印预览厨单信息
-                ticket_txt = $"{titleBig}{titleCookSplit}{printtxt}{Qty}{total}";
+                ticket_txt = $"{titleBig}{titleCookSplit}{printtxt}{Qty}{foot}";
 
-                ticket_all = $"{titleBig}{titleCookSplit}{printtxtSplitTop}{ticket_all}{printtxt_split}{Qty}{total}{PrintTypeStr} ";
+                ticket_all = $"{titleBig}{titleCookSplit}{printtxtSplitTop}{ticket_all}{printtxt_split}{Qty}{foot}{PrintTypeStr} ";
 
-                string preview = 厨单分组打印预览(打印预览, ticket_all, ticket_txt, PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, ref printtxtCookSplit, lastPrinter, Qty, total);
+                string preview = 厨单分组打印预览(打印预览, ticket_all, ticket_txt, PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, ref printtxtCookSplit, lastPrinter, Qty, foot);
                 if (preview != null)
                 {
                     return preview;
                 }
 
                 厨单分组打印(PrintTypeStr, Printer, titleBig, titleCookSplit, printtxt, lastPrinter,
-                 total);
-                    复制打印到(prntype, titleBig, titleCookSplit, printtxt, total);
+                 foot);
+                    复制打印到(prntype, titleBig, titleCookSplit, printtxt, foot);
               
             }
             else

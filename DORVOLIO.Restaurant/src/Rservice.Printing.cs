@@ -292,9 +292,9 @@ namespace DORVOLIO.Restaurant
             {
                 if (options.CustomerInfo?.CompanyName.Length > 0)
                 {
-                    var OrdersNumField = fromHistory == true ? "Orders_hitory" : "Orders";
+                    var ordersTable = fromHistory == true ? "Orders_hitory" : "Orders";
                     string soShipCustomerID =
-                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {OrdersNumField} where OrderID={options.OrderID}";
+                        $"SELECT case when ShipCustomerID is null then '0' else ShipCustomerID end  FROM {ordersTable} where OrderID={options.OrderID}";
                     soShipCustomerID = QueryScalar(soShipCustomerID);
                     bool isShipTel =
                         GetConfigBool(ConfigKey.IsShipTelCheck) &&
@@ -495,16 +495,16 @@ namespace DORVOLIO.Restaurant
             {
                 body += res.OrderDateStrES.PadRight(23, space);
                 //* 发票或单号
-                string? head2 = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
+                string? invoiceNumber = !string.IsNullOrWhiteSpace(res.EInvoiceNumber)
                     ? res.EInvoiceNumber
                     : res.FacturaID?.ToString() ?? "";
                 //中文处理
-                int chnLength = Encoding.Default.GetByteCount(head2);
+                int chnLength = Encoding.Default.GetByteCount(invoiceNumber);
                 if (chnLength > netLineWords)
                 {
-                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(head2), 0, netLineWords);
-                    head2 = new string(CharText);
-                    head2 = head2.Replace("?", " ");
+                    char[] CharText = Encoding.Default.GetChars(Encoding.Default.GetBytes(invoiceNumber), 0, netLineWords);
+                    invoiceNumber = new string(CharText);
+                    invoiceNumber = invoiceNumber.Replace("?", " ");
                 }
                 else
                 {
@@ -524,10 +524,10 @@ namespace DORVOLIO.Restaurant
                         }
                     }
 
-                    head2 += padding;
+                    invoiceNumber += padding;
                 }
 
-                body += head2;
+                body += invoiceNumber;
 
                 body += res.SubTotal.ToString("N2").PadLeft(10, space);
                 body += Environment.NewLine;

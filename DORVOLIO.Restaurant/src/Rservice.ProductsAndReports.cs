@@ -282,12 +282,12 @@ namespace DORVOLIO.Restaurant
             return reports;
         }
 
-        void GetFacturaInfo(ResReport a)
+        void GetFacturaInfo(ResReport report)
         {
-            if (!string.IsNullOrWhiteSpace(a.txtInvoice) && a.txtInvoice.Contains(':'))
+            if (!string.IsNullOrWhiteSpace(report.txtInvoice) && report.txtInvoice.Contains(':'))
             {
-                a.InvoiceTitle = $"->{a.txtInvoice?.Split(':')[0]} (NIF {a.txtInvoice?.Split(':')[1]})";
-                a.txtInvoice = a.txtInvoice?.Replace(":", Environment.NewLine);
+                report.InvoiceTitle = $"->{report.txtInvoice?.Split(':')[0]} (NIF {report.txtInvoice?.Split(':')[1]})";
+                report.txtInvoice = report.txtInvoice?.Replace(":", Environment.NewLine);
             }
         }
     }

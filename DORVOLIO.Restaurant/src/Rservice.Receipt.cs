@@ -87,7 +87,7 @@ public partial class Rservice
         string logo = "";
         // 初始化各个区块变量
         string top = null;
-        string customerInfo = null;
+        string numberLine = null;
         string other = null;
         string dateLine = null;
         string PrnParameter = null;
@@ -124,27 +124,27 @@ public partial class Rservice
         // 发票/单据号信息
         if (options.Head != null)
         {
-            customerInfo = options.Head;
+            numberLine = options.Head;
         }
         else if (eInvoiceUrl != null && eInvoiceUrl.Length > 0)
         {
             dateLine = "";
-            customerInfo = "";
+            numberLine = "";
         }
         else if (vouching?.Length > 0 || !string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
-            customerInfo = GetConfig(EnumsRes.ConfigKey.Voucher) + invoice;
+            numberLine = GetConfig(EnumsRes.ConfigKey.Voucher) + invoice;
         }
         else if (invoice.Length > 0)
         {
-            customerInfo = GetConfig(EnumsRes.ConfigKey.Number) + invoice;
+            numberLine = GetConfig(EnumsRes.ConfigKey.Number) + invoice;
         }
         else
         {
-            customerInfo = GetConfig(EnumsRes.ConfigKey.Number_No_Ticket) + options?.OrderID;
+            numberLine = GetConfig(EnumsRes.ConfigKey.Number_No_Ticket) + options?.OrderID;
         }
 
-        customerInfo = (customerInfo?.PadRight(maxWidth, ' ') + Environment.NewLine);
+        numberLine = (numberLine?.PadRight(maxWidth, ' ') + Environment.NewLine);
 
         string ticketHead = logo;
         if (!GetConfigBool(EnumsRes.ConfigKey.Print_Qr_Head))
@@ -157,7 +157,7 @@ public partial class Rservice
         string head = borderLine;
         head += top;
         head += dateLine;
-        head += customerInfo;
+        head += numberLine;
         if (!string.IsNullOrWhiteSpace(options.InvoiceInfo))
         {
             head += separatorLine + options.InvoiceInfo + separatorLine + Environment.NewLine;
@@ -337,14 +337,14 @@ public partial class Rservice
 
         if (GetConfigBool(EnumsRes.ConfigKey.PhoneFoot))
         {
-            string phoneDigits = options.OrderID.ToString();
+            string orderNumber = options.OrderID.ToString();
             try
             {
-                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (phoneDigits.Length > 3 ? phoneDigits.Substring(phoneDigits.Length - 3, 3) : phoneDigits) + Environment.NewLine;
+                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + (orderNumber.Length > 3 ? orderNumber.Substring(orderNumber.Length - 3, 3) : orderNumber) + Environment.NewLine;
             }
             catch
             {
-                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + phoneDigits + Environment.NewLine;
+                totalLines += Environment.NewLine + GetConfig(EnumsRes.ConfigKey.Phone2) + " : " + orderNumber + Environment.NewLine;
             }
         }
 

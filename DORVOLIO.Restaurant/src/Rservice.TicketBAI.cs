@@ -272,8 +272,8 @@ namespace DORVOLIO.Restaurant
                     cuota_re = a.Sum(b => b.cuota_re),
                     total = a.Sum(b => b.total)
                 });
-            bool req = totalsByRate.Sum(a => a.cuota_re) == 0;
-            if (req)
+            bool noRecargo = totalsByRate.Sum(a => a.cuota_re) == 0;
+            if (noRecargo)
             {
                 ObjectUtils.AddNewLine(ref strivadetalles, "Tipo" + "   Base ".PadLeft(8) + "   IVA  ".PadLeft(8) + "   Total".PadLeft(10), false);
             }
@@ -283,7 +283,7 @@ namespace DORVOLIO.Restaurant
             }
             totalsByRate.OrderBy(a => a.tipo_iva).ToList().ForEach(a =>
             {
-                if (req)
+                if (noRecargo)
                 {
                     ObjectUtils.AddNewLine(ref strivadetalles, $"{a.tipo_iva.Format2Num(3, 0)}%" +
                           $"{a._base.Format2Num(8)}" +
