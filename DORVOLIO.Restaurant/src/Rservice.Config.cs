@@ -23,8 +23,7 @@ namespace DORVOLIO.Restaurant
 
         public List<DORVOLIO.Models.Restaurant.ResCategories> LoadCategories()
         {
-            var items = fsql.Select<DORVOLIO.Models.Restaurant.ResCategories>().OrderBy(a=>a.PrintGroup).OrderBy(a=>a.CategoryID).ToList();
-            return items;
+            return fsql.Select<DORVOLIO.Models.Restaurant.ResCategories>().OrderBy(a=>a.PrintGroup).OrderBy(a=>a.CategoryID).ToList();
         }
 
         public long DeleteCategories(int CategoryID)

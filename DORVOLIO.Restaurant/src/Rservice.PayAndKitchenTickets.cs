@@ -35,7 +35,7 @@ namespace DORVOLIO.Restaurant
                 {
                     orderID++;
                 }
-                var newOrder = fsql.Insert<ResOrders>().AppendData(new ResOrders
+                fsql.Insert<ResOrders>().AppendData(new ResOrders
                 {
                     OrderID = orderID.Value,
                     CustomerID = customerID,
@@ -160,12 +160,11 @@ namespace DORVOLIO.Restaurant
                         }
                         G.Global_LastOrderID = null;
                         Pay_mode = EnumsRes.PayModes.Normal;
-                        int result = 1;
                         if (GetConfigBool(EnumsRes.ConfigKey._结账后打开钱箱))
                         {
                             Services.Printer_ESC_POS.Prn_pulse(G.CFG_Printer);
                         }
-                        actionFinish?.Invoke(result);
+                        actionFinish?.Invoke(1);
                     }
                     catch (Exception ex)
                     {

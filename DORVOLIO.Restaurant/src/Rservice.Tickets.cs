@@ -217,7 +217,7 @@ namespace DORVOLIO.Restaurant
                 ProductID = a.ProductID,
                 CategoryID = a.ProductsLite.CategoryID,
                 Option0 = a.Category.PrintGroup,
-                Option2 = (int?)a.ProductsLite.Option2
+                Option2 = a.ProductsLite.Option2
 
 
             });
