@@ -148,7 +148,7 @@ namespace DORVOLIO.Services
             if (string.IsNullOrEmpty(Content))
                 return "";
 
-            var result = ESC + 'a' + Chr(1);
+            var result = ESC + 'a' + Chr(JUSTIFY_CENTER);
             result = result + GS + 'H' + height + attChr + GS + 'k' + Chr(BARCODE_type) + Chr(Content.Length + 2) + Chr(0x7b) + Chr(0x42) + Content;
             return result;
         }
@@ -304,7 +304,7 @@ namespace DORVOLIO.Services
             if (string.IsNullOrEmpty(Content))
                 return "";
 
-            var result = ESC + 'a' + Chr(1);
+            var result = ESC + 'a' + Chr(JUSTIFY_CENTER);
             if (makemodel == 1)
             {
                 var encoding = Encoding.GetEncoding("iso-8859-1");
