@@ -663,11 +663,10 @@ namespace DORVOLIO.Services
         /// <returns></returns>
         public static string TransESpos(string strOutputData)
         {
-            var p = ESC;
-            strOutputData = strOutputData.Replace("ñ", p + "R" + Chr(7) + "|" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("Ñ", p + "R" + Chr(7) + @"\" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("¡", p + "R" + Chr(7) + "[" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("¿", p + "R" + Chr(7) + "]" + p + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("ñ", ESC + "R" + Chr(7) + "|" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("Ñ", ESC + "R" + Chr(7) + @"\" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("¡", ESC + "R" + Chr(7) + "[" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("¿", ESC + "R" + Chr(7) + "]" + ESC + "R" + Chr(0));
             return strOutputData;
         }
 
