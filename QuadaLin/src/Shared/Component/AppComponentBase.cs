@@ -14,7 +14,6 @@ using Microsoft.JSInterop;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using System.Text.Encodings.Web;
 using static AlleRia.Shared.RoleExtensions;
 
@@ -231,14 +230,7 @@ namespace AlleRia.Shared.Component
 
         public List<UploadFile> DefaultFormatFileList(DORVOLIO.Models.Restaurant.ResProducts item)
         {
-            var fileList = new List<UploadFile>();
-            CollectionsMarshal.SetCount(fileList, 1);
-            var span = CollectionsMarshal.AsSpan(fileList);
-            ref var first = ref MemoryMarshal.GetReference(span);
-
-            first = new UploadFile() { PrevUrl = checkAvatarUrl(item) };
-
-            return fileList;
+            return new List<UploadFile> { new UploadFile() { PrevUrl = checkAvatarUrl(item) } };
         }
         public async Task OnAvatarUpload(UploadFile file, DORVOLIO.Models.Restaurant.ResProducts item)
         {
