@@ -26,18 +26,9 @@ public class NumKeys : ComponentBase
             //小键盘处理
 
             string 输入 = "ABC-789*456+123-0.";
-            int i = 0;
-            while (true)
+            for (int i = 0; i < 输入.Length; i++)
             {
-                if (i >= 输入
-                    .Length)
-                {
-                    break;
-                }
-
-                KeyBoards.Add(输入
-                    .Substring(i, 1));
-                i++;
+                KeyBoards.Add(输入.Substring(i, 1));
             }
             StateHasChanged();
         }
