@@ -472,9 +472,9 @@ public partial class Orders : AppComponentBase
         await OnChangeQuantity(item, quantityOrg, true);
     }
 
-    private async Task OnAdditionalButtonClick(string v)
+    private async Task OnAdditionalButtonClick(string button)
     {
-        if (v == Localizer["关闭"])
+        if (button == Localizer["关闭"])
         {
             isPopUpChangePrice = false;
             StateHasChanged();

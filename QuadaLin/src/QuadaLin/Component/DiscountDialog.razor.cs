@@ -44,33 +44,33 @@ public class DiscountDialog : AppComponentBase, IResultDialog
     {
         return Task.CompletedTask;
     }
-    async Task OnKeyBoardsItemClick(string v)
+    async Task OnKeyBoardsItemClick(string key)
     {
-        if (v == "C")
+        if (key == "C")
         {
             NumPadvalue = string.Empty;
         }
-        else if (v == "←")
+        else if (key == "←")
         {
             if (NumPadvalue.Length > 0)
                 NumPadvalue = NumPadvalue[..^1];
         }
-        else if (v == "+" && NumPadvalue.IsNumeric())
+        else if (key == "+" && NumPadvalue.IsNumeric())
         {
             var current = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
             NumPadvalue = (current + Step).ToString(StringFormat);
         }
-        else if (v == "-" && NumPadvalue.IsNumeric())
+        else if (key == "-" && NumPadvalue.IsNumeric())
         {
             var current = Convert.ToDecimal(NumPadvalue.FormatNum2(2));
             NumPadvalue = (current - Step).ToString(StringFormat);
         }
-        else if (v != "Enter" && v != "+" && v != "-")
+        else if (key != "Enter" && key != "+" && key != "-")
         {
             if (NumPadvalue == "0") NumPadvalue = string.Empty;
-            NumPadvalue += v;
+            NumPadvalue += key;
         }
-        if (v == "Enter" && NumPadvalue.IsNumeric())
+        if (key == "Enter" && NumPadvalue.IsNumeric())
         {
             if (OnResult.HasDelegate)
             {

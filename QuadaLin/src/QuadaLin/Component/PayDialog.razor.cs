@@ -124,11 +124,11 @@ public partial class PayDialog : AppComponentBase, IResultDialog
     /// <summary>
     /// 小键盘事件
     /// </summary>
-    /// <param name="v"></param>
+    /// <param name="key"></param>
     /// <returns></returns>
-    private async Task OnKeyBoardsItemClick(string v)
+    private async Task OnKeyBoardsItemClick(string key)
     {
-        if (v == "Enter")
+        if (key == "Enter")
         {
             if (Value.NeedPay == 0)
             {
@@ -138,11 +138,11 @@ public partial class PayDialog : AppComponentBase, IResultDialog
                 return;
             }
         }
-        else if (v == "C")
+        else if (key == "C")
         {
             NumPadvalue = string.Empty;
         }
-        else if (v == "←")
+        else if (key == "←")
         {
             if (NumPadvalue.Length > 0)
             {
@@ -155,7 +155,7 @@ public partial class PayDialog : AppComponentBase, IResultDialog
             {
                 NumPadvalue = string.Empty;
             }
-            NumPadvalue += v;
+            NumPadvalue += key;
         }
         decimal amount = 0;
         if (NumPadvalue.IsNumeric())

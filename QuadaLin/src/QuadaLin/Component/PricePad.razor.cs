@@ -103,15 +103,15 @@ namespace QuadaLin.Component
             KeyBoards.Add("Enter");
         }
 
-        private Task OnFocus(int v)
+        private Task OnFocus(int mode)
         {
             isFirstInput = true;
 
-            NumPadMode = v;
+            NumPadMode = mode;
             return Task.CompletedTask;
         }
 
-        private async Task OnKeyBoardsItemClick(string v)
+        private async Task OnKeyBoardsItemClick(string key)
         {
             if (SelectItem == null)
             {
@@ -120,23 +120,23 @@ namespace QuadaLin.Component
 
             string targetValue = NumPadMode == 0 ? Pricevalue : NumPadMode == 1 ? Qtyvalue : Discountvalue;
 
-            if (v == "C")
+            if (key == "C")
             {
                 targetValue = string.Empty;
             }
-            else if (v == "←")
+            else if (key == "←")
             {
                 if (targetValue.Length > 0)
                 {
                     targetValue = targetValue.Substring(0, targetValue.Length - 1);
                 }
             }
-            else if (v == "+" && StringExt.IsNumeric(targetValue))
+            else if (key == "+" && StringExt.IsNumeric(targetValue))
             {
                 decimal current = Convert.ToDecimal(targetValue.FormatNum2(2));
                 targetValue = (current + 0.1m).ToString();
             }
-            else if (v == "Enter")
+            else if (key == "Enter")
             {
 
             }
@@ -148,7 +148,7 @@ namespace QuadaLin.Component
                     targetValue = string.Empty;
                 }
 
-                targetValue += v;
+                targetValue += key;
             }
 
 
@@ -163,7 +163,7 @@ namespace QuadaLin.Component
                     break;
             }
 
-            if (v == "Enter" && StringExt.IsNumeric(targetValue))
+            if (key == "Enter" && StringExt.IsNumeric(targetValue))
             {
                 decimal result = Convert.ToDecimal(targetValue.FormatNum2(2));
 
@@ -184,9 +184,9 @@ namespace QuadaLin.Component
             isFirstInput = false;
         }
 
-        private Task OnAddButtonClick(string v)
+        private Task OnAddButtonClick(string button)
         {
-            return OnAdditionalButtonClick?.Invoke(v) ?? Task.CompletedTask;
+            return OnAdditionalButtonClick?.Invoke(button) ?? Task.CompletedTask;
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
