@@ -50,10 +50,10 @@ public class Dashboard : AppComponentBase
         builder.CloseElement();
         builder.OpenElement(11, "table");
         builder.AddAttribute(12, "class", "table table-sm top-products");
-        foreach (var p in Top)
+        foreach (var product in Top)
         {
             builder.OpenElement(13, "tr");
-            builder.AddMarkupContent(14, $"<td>{Encode(p.UserCode)}</td><td>{Encode(p.ProductName)}</td><td>{Encode(p.resCategories?.CategoryName)}</td><td class=\"text-end\">{p.UnitsOnOrder:N0}</td>");
+            builder.AddMarkupContent(14, $"<td>{Encode(product.UserCode)}</td><td>{Encode(product.ProductName)}</td><td>{Encode(product.resCategories?.CategoryName)}</td><td class=\"text-end\">{product.UnitsOnOrder:N0}</td>");
             builder.CloseElement();
         }
         builder.CloseElement();

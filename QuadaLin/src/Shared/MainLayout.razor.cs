@@ -322,9 +322,9 @@ public sealed class MainLayout : AppLayoutComponentBase
     /// </summary>
     public bool IsWinOrMacApp => IsWinApp || IsMacApp;
 
-    private RenderFragment? RenderSide() => isPC ? null : RenderFragment;
+    private RenderFragment? RenderSide() => isPC ? null : Banner;
 
-    RenderFragment RenderFragment = builder => { builder.AddMarkupContent(9, "<div class=\"layout-banner\" ></div>"); };
+    RenderFragment Banner = builder => { builder.AddMarkupContent(9, "<div class=\"layout-banner\" ></div>"); };
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
