@@ -277,11 +277,9 @@ namespace DORVOLIO.Restaurant
 
         public string GetConfigFromkeyname(string keyname)
         {
-            {
-                var query = fsql.Select<DORVOLIO.Models.Entity.ConfigWebLite>().Where(a => a.keyname == keyname).Take(1).ToList(a => a.kevalue);
-                if (!query.Any()) return null;
-                return query.First();
-            }
+            var query = fsql.Select<DORVOLIO.Models.Entity.ConfigWebLite>().Where(a => a.keyname == keyname).Take(1).ToList(a => a.kevalue);
+            if (!query.Any()) return null;
+            return query.First();
         }
 
         public int SetConfig(string keyname, string kevalue)

@@ -780,9 +780,7 @@ namespace DORVOLIO.Restaurant
                     int count = (int)fsql.Select<ResOrders>().Where(a => a.OrderID == options.OrderID).Count();
                     if (count == 0)
                     {
-                        {
-                            return null;
-                        }
+                        return null;
                     }
                 }
                 catch
