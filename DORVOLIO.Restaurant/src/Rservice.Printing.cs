@@ -348,7 +348,7 @@ namespace DORVOLIO.Restaurant
                 .Replace(asciiEncoding.GetString(new byte[] { 28, 112, 1, 0 }), "")
                 .Replace(gs + "\x0021" + (char)3, "")
                 .Replace(Printer_ESC_POS.SetFontSize("", 0), "")
-                .Replace(gs + "H2" + gs + "k" + "\x0049" + "{" + "B", "")
+                .Replace(gs + "H2" + gs + "k" + Printer_ESC_POS.Chr(Printer_ESC_POS.BARCODE_CODE128) + "{" + "B", "")
                 .Replace(Printer_ESC_POS.NUL, "").Replace(Printer_ESC_POS.ESC, "").Replace(Printer_ESC_POS.DLE, "")
                 .Replace(Printer_ESC_POS.GS, "")
                 .Replace(((char)1).ToString(), "")
