@@ -233,7 +233,6 @@ namespace DORVOLIO.Services
 
         public static string GetLogo(string bitmapPath)
         {
-            var result = "";
             if (!File.Exists(bitmapPath))
                 return null;
             var bmpData = GetBitmapData(bitmapPath);
@@ -283,7 +282,7 @@ namespace DORVOLIO.Services
             writer.Flush();
 
             var bytes = stream.ToArray();
-            return result + Encoding.GetEncoding("GB2312").GetString(bytes);
+            return Encoding.GetEncoding("GB2312").GetString(bytes);
         }
 
 
