@@ -23,8 +23,7 @@ namespace DORVOLIO.Restaurant
 
         public List<DORVOLIO.Models.Restaurant.ResCategories> LoadCategories()
         {
-            var items = fsql.Select<DORVOLIO.Models.Restaurant.ResCategories>().OrderBy(a=>a.PrintGroup).OrderBy(a=>a.CategoryID).ToList();
-            return items;
+            return fsql.Select<DORVOLIO.Models.Restaurant.ResCategories>().OrderBy(a=>a.PrintGroup).OrderBy(a=>a.CategoryID).ToList();
         }
 
         public long DeleteCategories(int CategoryID)
@@ -278,11 +277,9 @@ namespace DORVOLIO.Restaurant
 
         public string GetConfigFromkeyname(string keyname)
         {
-            {
-                var query = fsql.Select<DORVOLIO.Models.Entity.ConfigWebLite>().Where(a => a.keyname == keyname).Take(1).ToList(a => a.kevalue);
-                if (!query.Any()) return null;
-                return query.First();
-            }
+            var query = fsql.Select<DORVOLIO.Models.Entity.ConfigWebLite>().Where(a => a.keyname == keyname).Take(1).ToList(a => a.kevalue);
+            if (!query.Any()) return null;
+            return query.First();
         }
 
         public int SetConfig(string keyname, string kevalue)

@@ -148,7 +148,7 @@ namespace DORVOLIO.Services
             if (string.IsNullOrEmpty(Content))
                 return "";
 
-            var result = ESC + 'a' + Chr(1);
+            var result = ESC + 'a' + Chr(JUSTIFY_CENTER);
             result = result + GS + 'H' + height + attChr + GS + 'k' + Chr(BARCODE_type) + Chr(Content.Length + 2) + Chr(0x7b) + Chr(0x42) + Content;
             return result;
         }
@@ -233,7 +233,6 @@ namespace DORVOLIO.Services
 
         public static string GetLogo(string bitmapPath)
         {
-            var result = "";
             if (!File.Exists(bitmapPath))
                 return null;
             var bmpData = GetBitmapData(bitmapPath);
@@ -283,7 +282,7 @@ namespace DORVOLIO.Services
             writer.Flush();
 
             var bytes = stream.ToArray();
-            return result + Encoding.GetEncoding("GB2312").GetString(bytes);
+            return Encoding.GetEncoding("GB2312").GetString(bytes);
         }
 
 
@@ -304,7 +303,7 @@ namespace DORVOLIO.Services
             if (string.IsNullOrEmpty(Content))
                 return "";
 
-            var result = ESC + 'a' + Chr(1);
+            var result = ESC + 'a' + Chr(JUSTIFY_CENTER);
             if (makemodel == 1)
             {
                 var encoding = Encoding.GetEncoding("iso-8859-1");
@@ -663,11 +662,10 @@ namespace DORVOLIO.Services
         /// <returns></returns>
         public static string TransESpos(string strOutputData)
         {
-            var p = ESC;
-            strOutputData = strOutputData.Replace("ñ", p + "R" + Chr(7) + "|" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("Ñ", p + "R" + Chr(7) + @"\" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("¡", p + "R" + Chr(7) + "[" + p + "R" + Chr(0));
-            strOutputData = strOutputData.Replace("¿", p + "R" + Chr(7) + "]" + p + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("ñ", ESC + "R" + Chr(7) + "|" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("Ñ", ESC + "R" + Chr(7) + @"\" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("¡", ESC + "R" + Chr(7) + "[" + ESC + "R" + Chr(0));
+            strOutputData = strOutputData.Replace("¿", ESC + "R" + Chr(7) + "]" + ESC + "R" + Chr(0));
             return strOutputData;
         }
 
